@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace Support {
+    public partial class SettingsPanel : UserControl, IToolItem {
+        private PageDescriptor.PanelControls controls = new PageDescriptor.PanelControls();
+
+        public SettingsPanel(IDocumentEntry entry) {
+            controls.f = entry;
+            InitializeComponent();
+        }
+
+        public string GetPrimaryText()
+        {
+            return controls.P.Text;
+        }
+
+        public bool IsEnabled() {
+            return !(controls.P.Text == PreferencesPanel3.LookupString(1421701378, 3, 15L));
+        }
+
+        public string GetLabel() {
+            return SafeNativeHandle.DecodeString(994723285, null, 4);
+        }
+
+        public string GetTooltip() {
+            return PreferencesPanel3.LookupString(1421702329, 7, 6L);
+        }
+
+        public bool IsChecked()
+        {
+            return true;
+        }
+
+        public Control GetHostControl()
+        {
+            return controls.P;
+        }
+
+        private void OnPathTextChanged(object sender, EventArgs e) {
+            if (IsEnabled()) {
+                controls.f.Enabled(true);
+            }
+
+        }
+
+        internal sealed class ControlFields {
+            internal RecordBase helper;
+            internal IItemReference options;
+
+            internal ControlFields() {
+            }
+        }
+    }
+}

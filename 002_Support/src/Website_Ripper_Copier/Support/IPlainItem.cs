@@ -1,0 +1,44 @@
+namespace Support
+{
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Security;
+
+    [SuppressUnmanagedCodeSecurity, ComImport, Guid("D537D2B0-9FB3-4D34-9739-1FF5CE7B1EF3"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    internal interface IPlainItem : IItemBase
+    {
+        [SpecialName]
+        ItemKind Context();
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Target();
+        [SpecialName]
+        void Context([In, MarshalAs(UnmanagedType.BStr)] string value);
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IItemReference Host();
+        [SpecialName]
+        void Target([In, MarshalAs(UnmanagedType.Interface)] IItemReference value);
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Label();
+        [SpecialName]
+        void Host([In, MarshalAs(UnmanagedType.BStr)] string value);
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Caption();
+        [SpecialName]
+        void Label([In, MarshalAs(UnmanagedType.BStr)] string value);
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Description();
+        [SpecialName]
+        void Caption([In, MarshalAs(UnmanagedType.BStr)] string value);
+        [SpecialName]
+        bool Visible();
+        [SpecialName]
+        void Visible([In] bool value);
+    }
+}
