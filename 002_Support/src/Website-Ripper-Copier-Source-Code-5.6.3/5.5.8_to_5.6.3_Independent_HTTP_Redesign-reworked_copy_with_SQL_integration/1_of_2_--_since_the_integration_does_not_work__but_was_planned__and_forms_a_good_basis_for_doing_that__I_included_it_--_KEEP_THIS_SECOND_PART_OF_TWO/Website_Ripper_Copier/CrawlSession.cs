@@ -136,59 +136,5 @@ namespace Support
                 });
             }
         }
-
-        public const string HtmlExtension = ".htm";
-
-        public const string StartPage = "start.htm";
-
-        public const int BufferSize = 5120;
-
-        internal static readonly int DefaultLimit = 0;
-
-        public static readonly int InitialPageCapacity = 0;
-
-        protected ProjectContext Project;
-
-        private MainJobAdapter JobAdapter;
-
-        private JobQueue Jobs;
-
-        protected WebProxy Proxy;
-
-        internal bool CanRetry = false;
-
-        protected Stream ResponseStream;
-
-        protected WebResponse Response;
-
-        protected WebRequest Request;
-
-        protected WebFetcher.AsyncRequestState Options;
-
-        protected WebFetcher.FetchRequest Job;
-
-        protected CrawlSession2 CurrentEntry;
-
-        protected FileUtilities.ContentStore Cache;
-
-        protected bool IsBinary;
-
-        protected bool AcceptCookies;
-
-        protected bool Finished;
-
-        private string CurrentUrl;
-
-        protected string[] ExcludedPatterns;
-
-        protected bool FollowLinks;
-
-        protected MirroringPreference MirrorPolicy;
-
-        protected SavePreference SaveOption;
-
-        private FetchMode CurrentState;
-
-        private ItemList.ParseOptions State;
     }
 }
