@@ -10,6 +10,11 @@ namespace Support
 {
 	public class RegistryAccess
 	{
+		internal static string DecodeString(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
 		public enum LookupKind : byte
 		{
 			Primary,

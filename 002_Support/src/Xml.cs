@@ -11,6 +11,16 @@ namespace Support
 {
     internal static partial class SettingsXml
     {
+        internal static string DecodeString(int key, char unused, int id, object unusedValue)
+        {
+            return Strings.Get(id ^ key);
+        }
+
+        internal static string a(int key, char unused, int id, object unusedValue)
+        {
+            return Strings.Get(id ^ key);
+        }
+
         /// <summary>
         /// Read the xml data.
         /// </summary>

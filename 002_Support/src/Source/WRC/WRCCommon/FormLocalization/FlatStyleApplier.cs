@@ -6,6 +6,11 @@ namespace Support
 {
   public class FlatStyleApplier
   {
+    internal static string DecryptCachedString(object unused, Type unusedType, int id, int key)
+    {
+      return Strings.Get(id ^ key);
+    }
+
     protected static void ApplySystemFlatStyle(Control control)
     {
       switch (control.GetType())

@@ -1,0 +1,27 @@
+using System;
+
+namespace Support
+{
+	public class ParameterEncoder
+	{
+		internal static string P(char unused, int id, Type unusedType, int key)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string Decode(char unused, int id, Type unusedType, int key)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string DecodeString(char unused, int id, Type unusedType, int key)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string Resolve(char unused, int id, Type unusedType, int key)
+		{
+			return Strings.Get(id ^ key);
+		}
+	}
+}

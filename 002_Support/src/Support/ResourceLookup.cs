@@ -1,0 +1,42 @@
+using System;
+
+namespace Support
+{
+	public class ResourceLookup
+	{
+		internal static string j(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string Resolve(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string GetString(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string DecodeString(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string GetText(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string Lookup(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+
+		internal static string LookupString(int id, int key, object unused)
+		{
+			return Strings.Get(id ^ key);
+		}
+	}
+}
