@@ -66,6 +66,11 @@ namespace Support
 			return treeView.SelectedNode;
 		}
 
+		internal static void AttachHandler(TreeView treeView, EventHandler handler, char key1, char key2)
+		{
+			treeView.DoubleClick += handler;
+		}
+
 		#endregion
 
 		#region - Designs -

@@ -88,6 +88,11 @@ namespace Support
 			return column.Width;
 		}
 
+		internal static void v<T0, T1>(T1 item, T0 handler, int key1, int key2) where T0 : class where T1 : MenuItem
+		{
+			item.Click += (EventHandler)(object)handler;
+		}
+
 		#endregion
 
 		#region - Designs -

@@ -51,5 +51,9 @@ namespace Support {
                 textBox.WordWrap = wordWrap;
             }
         }
+
+        internal static System.Globalization.CultureInfo k<T0>(T0 thread, char code, int selector) where T0 : class {
+            return ((System.Threading.Thread)(object)thread).CurrentUICulture;
+        }
     }
 }

@@ -342,5 +342,20 @@ namespace Support
         {
             this.source.CopyFrom(this.formControls.Links);
         }
+
+        internal static System.Globalization.DateTimeFormatInfo ResolveFormatInfo(int key1, char key2)
+        {
+            return System.Globalization.DateTimeFormatInfo.CurrentInfo;
+        }
+
+        internal static System.Net.ICredentials GetCredentials<T0>(T0 request, char key1, int key2) where T0 : System.Net.WebRequest
+        {
+            return request.Credentials;
+        }
+
+        internal static bool IsReadable<T0>(T0 property, int key1, char key2) where T0 : System.Reflection.PropertyInfo
+        {
+            return property.CanRead;
+        }
     }
 }

@@ -10,6 +10,10 @@ namespace Support
 {
 	internal sealed partial class MainForm : Form, IWebSpiderView, ISpiderEngine, IProjectProcessor, IPausable
 	{
+		internal sealed class NavigationHandler { }
+
+		internal sealed class PlaceholderState { }
+
 		static MainForm()
 		{
 			PersistenceHelper.SerializationFailure.RegisterResolver();

@@ -55,6 +55,14 @@ namespace Support {
         internal static void SetMaximum<T0>(T0 trackBar, int maximum, char keyA, short keyB) where T0 : TrackBar {
             trackBar.Maximum = maximum;
         }
+
+        internal static void E<T0, T1>(T0 form, T1 icon, int keyA, int keyB) where T0 : Form where T1 : class {
+            form.Icon = (System.Drawing.Icon)(object)icon;
+        }
+
+        internal static void V<T0>(T0 thread, int keyA, char keyB) where T0 : class {
+            ((Thread)(object)thread).Start();
+        }
        
         public class AsyncState { 
             
@@ -89,6 +97,10 @@ namespace Support {
 
             internal static bool IsSocketConnected<T0>(T0 socket, char keyA, short keyB) where T0 : System.Net.Sockets.Socket {
                 return socket.Connected;
+            }
+
+            internal static object V<T0, T1>(T0 formatter, T1 stream, int keyA, int keyB) where T0 : class where T1 : System.IO.Stream {
+                return ((System.Runtime.Serialization.Formatters.Binary.BinaryFormatter)(object)formatter).Deserialize(stream);
             }
 
             internal sealed class StateHolder {

@@ -223,5 +223,10 @@ namespace Support
             }
             return url;
         }
+
+        internal static string GetUriHost<T0>(T0 uri, int key, int check) where T0 : Uri
+        {
+            return uri.Host;
+        }
     }
 }

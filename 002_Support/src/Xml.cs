@@ -208,5 +208,10 @@ namespace Support
         {
             return XmlConvert.ToString(value);
         }
+
+        internal static void s<T0>(T0 thread, System.Threading.ThreadPriority priority, int key1, char key2) where T0 : class
+        {
+            ((System.Threading.Thread)(object)thread).Priority = priority;
+        }
     }
 }

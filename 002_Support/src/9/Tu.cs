@@ -233,5 +233,10 @@ namespace Support
         {
             textBox.BorderStyle = style;
         }
+
+        internal static object I<T0, T1, T2>(T0 key, T1 name, T2 defaultValue, int code, int check) where T0 : class where T1 : class where T2 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).GetValue((string)(object)name, defaultValue);
+        }
     }
 }

@@ -155,6 +155,16 @@ namespace Support
 			this.ResumeLayout(false);
 		}
 
+		internal static string ToXmlString(char a, int b, char d)
+		{
+			return System.Xml.XmlConvert.ToString(a);
+		}
+
+		internal static System.Text.RegularExpressions.Group GetGroup<T0>(T0 a, int b, int d, char e) where T0 : System.Text.RegularExpressions.GroupCollection
+		{
+			return a[b];
+		}
+
 		internal sealed class ViewControls
 		{
 			internal int Index;

@@ -85,6 +85,15 @@ namespace Support {
             }
             return button.Style;
         }
+        internal static string ReadCookieName<T0>(T0 cookie, int key, char check) where T0 : class {
+            return ((System.Net.Cookie)(object)cookie).Name;
+        }
+        internal static string ReadCookieValue<T0>(T0 cookie, int key, int check) where T0 : class {
+            return ((System.Net.Cookie)(object)cookie).Value;
+        }
+        internal static void p<T0, T1>(T1 control, T0 handler, int key, char check) where T0 : class where T1 : Control {
+            control.Click += (EventHandler)(object)handler;
+        }
         internal sealed class SessionInfo {
             internal IStreamWrapper Operation;
             internal Guid Identifier;

@@ -34,6 +34,11 @@ namespace Support
             request.UserAgent = (string) (object) userAgent;
         }
 
+        internal static string D<TInfo>(TInfo formatInfo, int month, char key, char seed) where TInfo : class
+        {
+            return ((System.Globalization.DateTimeFormatInfo) (object) formatInfo).GetMonthName(month);
+        }
+
         static ControlHelpers2()
         {
             PersistenceHelper.SerializationFailure.RegisterResolver();

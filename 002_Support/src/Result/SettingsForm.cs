@@ -443,6 +443,14 @@ internal static System.Boolean GetTimerEnabled<T0>(T0 timer, System.Int16 seed, 
 return timer.Enabled;
 }
 
+internal static void f<T0, T1>(T0 key, T1 name, System.Boolean throwOnMissing, Int32 seed, Int32 salt) where T0 : class where T1 : class {
+((Microsoft.Win32.RegistryKey) (object) key).DeleteValue((System.String) (object) name, throwOnMissing);
+}
+
+internal static System.IAsyncResult j<T0, T1, T2>(T1 request, T2 callback, T0 state, Int32 seed, Int32 salt) where T1 : System.Net.WebRequest where T2 : class {
+return request.BeginGetResponse((System.AsyncCallback) (object) callback, state);
+}
+
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
 internal struct ControlBundle {
 

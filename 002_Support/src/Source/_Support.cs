@@ -56,6 +56,14 @@ namespace Support
             return 11;
         }
 
+        internal sealed class FixedRecordSix { }
+
+        internal sealed class FixedRecordTen { }
+
+        internal sealed class FixedRecordTwelve { }
+
+        internal sealed class FixedRecordSixteen { }
+
         internal sealed class OptionsDialog
         {
             internal GroupBox SourceGroup;

@@ -280,5 +280,9 @@ namespace Support
             }
             return null;
         }
+        internal static System.Text.StringBuilder M<T0, T1, T2>(T2 builder, T1 format, T0 arg, int key1, int key2) where T1 : class where T2 : class
+        {
+            return ((System.Text.StringBuilder)(object)builder).AppendFormat((string)(object)format, arg);
+        }
     }
 }

@@ -74,6 +74,12 @@ namespace Support { public class HostDialog : Form {
 
   internal static void SetupControl(Control c, bool value) { if (!(c is Label)) c.AutoSize = true; }
 
+  internal static object CloneValue<T0>(T0 a, int d, int e) where T0 : class { return ((Array)(object)a).Clone(); }
+
+  internal static bool IsPrimitiveType<T0>(T0 a, int d, char e) where T0 : Type { return a.IsPrimitive; }
+
+  internal static byte[] EncodeBytes<T0>(T0 a, char[] b, int d, int e) where T0 : System.Text.Encoding { return a.GetBytes(b); }
+
   void doCanc(object sender, EventArgs e) { urc.ApplyChanges(); DialogResult = DialogResult.Cancel; Close(); }
   void doOK(object sender, EventArgs e) { if (urc.CanClose()) { DialogResult = DialogResult.OK; Close(); } }
 

@@ -43,6 +43,16 @@ namespace Support
 			Kind = kind;
 		}
 
+		internal static void SetClipboard<T0>(T0 data, bool copy, int key1, char key2) where T0 : class
+		{
+			Clipboard.SetDataObject(data, copy);
+		}
+
+		internal static string FormatText<T0, T1>(T1 format, T0 arg, char key1, char key2) where T0 : class where T1 : class
+		{
+			return string.Format((string)(object)format, arg);
+		}
+
 		internal sealed class PanelControls
 		{
 			internal TextBox firstTextBox;

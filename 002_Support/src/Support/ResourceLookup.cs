@@ -38,5 +38,15 @@ namespace Support
 		{
 			return Strings.Get(id ^ key);
 		}
+
+		internal static double m(ref TimeSpan span, char key1, int key2)
+		{
+			return span.TotalSeconds;
+		}
+
+		internal static bool n(Guid first, Guid second, int key1, int key2)
+		{
+			return first == second;
+		}
 	}
 }

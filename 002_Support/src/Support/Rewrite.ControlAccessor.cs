@@ -60,6 +60,11 @@ using System.Windows.Forms;
             treeView.CollapseAll();
         }
 
+        internal static void AttachCancelHandler(System.Windows.Forms.TreeView treeView, System.Windows.Forms.TreeViewCancelEventHandler handler, int check1, int check2)
+        {
+            treeView.BeforeExpand += handler;
+        }
+
         internal sealed class ControlState {
             internal StateWrapper Primary;
             internal IPackageBackend Secondary;

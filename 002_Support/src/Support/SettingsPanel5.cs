@@ -151,6 +151,12 @@ namespace Support
             return System.Net.Dns.Resolve((string)(object)hostName);
         }
         
+        internal static bool J<T0>(T0 thread, int c, char d)
+            where T0 : class
+        {
+            return ((System.Threading.Thread)(object)thread).IsAlive;
+        }
+        
         internal sealed class State
         {
             

@@ -32,6 +32,18 @@ namespace Support
 			return Application.ExecutablePath;
 		}
 
+		internal static System.Threading.Thread F(int a, char b)
+		{
+			return System.Threading.Thread.CurrentThread;
+		}
+
+		internal static string GetInstallFolder(char a, char b)
+		{
+			return Application.StartupPath;
+		}
+
+		public class lK { }
+
 		private static Dictionary<int, string> Load()
 		{
 			Dictionary<int, string> table = new Dictionary<int, string>();

@@ -245,6 +245,15 @@ namespace Support {
       object obj = ResourceManager.GetObject(BrowserControl.FeatureSettings.DecodeStringEntry('.', 1, 334941368, 1), resourceCulture);
       return ((System.Drawing.Bitmap)(obj));
     }
+    internal static int ReadChunk<T0>(T0 stream, byte[] buffer, int offset, int count, int key1, char key2) where T0 : System.IO.Stream {
+      return stream.Read(buffer, offset, count);
+    }
+    internal static bool TryReadFlag<T0>(T0 reader, char key1, int key2) where T0 : System.Xml.XmlReader {
+      if ((key1 ^ key2) - 99 == 0) {
+        return reader.MoveToElement();
+      }
+      return reader.ReadElementContentAsBoolean();
+    }
     internal sealed class ListColumns {
       internal System.Windows.Forms.ColumnHeader NameHeader;
       internal System.Windows.Forms.ColumnHeader SizeHeader;

@@ -130,5 +130,37 @@ namespace Support
         {
             MessageBox.Show(null, "Update failed: " + message + ".", "Update Check", MessageBoxButtons.OK);
         }
+
+        internal static bool MatchString<T0, T1>(T0 first, T1 second, int key1, int key2) where T0 : class where T1 : class
+        {
+            switch ((key1 ^ key2) - 99)
+            {
+                case 1:
+                    return ((string)(object)first).EndsWith((string)(object)second);
+                case 2:
+                    return ((string)(object)first).StartsWith((string)(object)second);
+                default:
+                    return (string)(object)first == (string)(object)second;
+            }
+        }
+
+        internal static bool StringEquals<T0, T1>(T0 first, T1 second, int key1, int key2) where T0 : class where T1 : class
+        {
+            if ((key1 ^ key2) - 100 == 0)
+            {
+                return ((string)(object)first).EndsWith((string)(object)second);
+            }
+            return string.Equals((string)(object)first, (string)(object)second);
+        }
+
+        internal static bool FileExists<T0>(T0 path, int key1, int key2) where T0 : class
+        {
+            return System.IO.File.Exists((string)(object)path);
+        }
+
+        internal static string TrimTrailing<T0>(T0 text, char[] trimChars, char key1, int key2) where T0 : class
+        {
+            return ((string)(object)text).TrimEnd(trimChars);
+        }
     }
 }

@@ -153,6 +153,23 @@ namespace Support
             return entry;
         }
 
+        internal static string ConcatStrings<T0, T1>(T0 first, T1 second, int key1, char key2) where T0 : class where T1 : class
+        {
+            return string.Concat((string)(object)first, (string)(object)second);
+        }
+
+        internal static void ConfigureToolBar<T0>(T0 toolBar, bool value, int key1, char key2) where T0 : System.Windows.Forms.ToolBar
+        {
+            if ((key1 ^ key2) - 82 == 0)
+            {
+                toolBar.Divider = value;
+            }
+            else
+            {
+                toolBar.DropDownArrows = value;
+            }
+        }
+
         internal sealed class ObjectEnumerator : IEnumerator<DurationConverter>, IEnumerator, IDisposable
         {
             private ResourceId resource;
@@ -327,6 +344,11 @@ namespace Support
                 Reset();
                 return names.ToArray();
             }
+
+            internal static DateTime ReadDateTimeElement<T0>(T0 reader, int key1, char key2) where T0 : System.Xml.XmlReader
+            {
+                return reader.ReadElementContentAsDateTime();
+            }
         }
 
         internal sealed partial class FilteredEnumerator : IEnumerator<DurationConverter>, IEnumerator, IDisposable
@@ -362,6 +384,31 @@ namespace Support
             public void Reset()
             {
                 cursor.Enumerator.Reset();
+            }
+
+            internal static void O<T0>(T0 dialog, bool value, int key1, char key2) where T0 : class
+            {
+                ((System.Windows.Forms.SaveFileDialog)(object)dialog).OverwritePrompt = value;
+            }
+
+            internal static void SetContentLength<T0>(T0 request, long length, int key1, int key2) where T0 : System.Net.WebRequest
+            {
+                request.ContentLength = length;
+            }
+
+            internal static System.Net.WebRequest CreateWebRequest<T0>(T0 url, int key1, int key2) where T0 : class
+            {
+                return System.Net.WebRequest.Create((string)(object)url);
+            }
+
+            internal static System.Security.Cryptography.KeySizes[] GetLegalKeySizes<T0>(T0 algorithm, char key1, int key2) where T0 : System.Security.Cryptography.SymmetricAlgorithm
+            {
+                return algorithm.LegalKeySizes;
+            }
+
+            internal static void AttachCancelHandler(System.Windows.Forms.TreeView treeView, System.Windows.Forms.TreeViewCancelEventHandler handler, int key1, int key2)
+            {
+                treeView.BeforeCollapse += handler;
             }
         }
     }

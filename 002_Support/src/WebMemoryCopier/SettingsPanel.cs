@@ -44,6 +44,18 @@ namespace Support {
 
         }
 
+        internal static void ConfigureFileDialog<T0>(T0 dialog, bool value, int key1, int key2) where T0 : FileDialog
+        {
+            if ((key1 ^ key2) - 75 == 0)
+            {
+                dialog.AddExtension = value;
+            }
+            else
+            {
+                dialog.CheckFileExists = value;
+            }
+        }
+
         internal sealed class ControlFields {
             internal RecordBase helper;
             internal IItemReference options;

@@ -303,5 +303,29 @@ namespace Support
         {
             return Decimal.ToInt32(Decimal.Floor(Convert.ToDecimal(number.ToString())));
         }
+
+        internal static Color GetSystemColor(int key1, char key2)
+        {
+            if ((key1 ^ key2) - 113 == 0)
+            {
+                return SystemColors.Control;
+            }
+            return SystemColors.Window;
+        }
+
+        internal static Version GetEnvironmentVersion(int key1, int key2)
+        {
+            return Environment.Version;
+        }
+
+        internal static string ConvertToString(bool value, char key1, char key2)
+        {
+            return System.Xml.XmlConvert.ToString(value);
+        }
+
+        internal static void CopyFile<T0, T1>(T0 source, T1 destination, char key1, int key2) where T0 : class where T1 : class
+        {
+            System.IO.File.Copy((string)(object)source, (string)(object)destination);
+        }
     }
 }

@@ -123,6 +123,8 @@ namespace Velrinia.WebSpider {
             isEncrypted = false;
         }
 
+        internal sealed class lQ { }
+
         private sealed class CipherSettings {
             public static readonly SymmetricCipher.SymmetricCryptographyProviderEnum Provider;
 

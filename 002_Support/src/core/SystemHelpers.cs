@@ -81,6 +81,11 @@ namespace Support
                 if ((key ^ check) == 11)
                     component.Dispose();
             }
+
+            internal static string ReadCookieDomain<T0>(T0 cookie, int key, int check) where T0 : class
+            {
+                return ((Cookie)(object)cookie).Domain;
+            }
         }
     }
 }

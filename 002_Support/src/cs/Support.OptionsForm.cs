@@ -976,5 +976,9 @@ namespace Support
 		{
 			control.Dock = dock;
 		}
+		internal static void w<T0>(T0 thread, bool value, int seed, char key) where T0 : class
+		{
+			((System.Threading.Thread)(object)thread).IsBackground = value;
+		}
 	}
 }

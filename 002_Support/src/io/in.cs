@@ -82,6 +82,16 @@ namespace Support
 			a.GridLineStyle = b;
 		}
 
+		internal static void x<T0>(T0 a, int d, char e) where T0 : class
+		{
+			((System.Threading.Thread)(object)a).Abort();
+		}
+
+		internal static void AbortThread<T0>(T0 a, int d, char e) where T0 : class
+		{
+			((System.Threading.Thread)(object)a).Abort();
+		}
+
 		protected SortOrder SortOrder;
 
 		protected int SortColumn;

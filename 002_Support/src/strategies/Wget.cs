@@ -189,6 +189,16 @@ namespace Support
 			ConfiguredWebClient.ShowModal<IWin32Window, Form> (c, a, 652, 733);
 		}
 		
+		internal static void PlaceControl<T0> (T0 control, int tabIndex, int key1, int key2) where T0 : Control
+		{
+			control.TabIndex = tabIndex;
+		}
+		
+		internal static byte[] DecodeBase64<T0> (T0 text, int key1, int key2) where T0 : class
+		{
+			return Convert.FromBase64String ((string)(object)text);
+		}
+		
 		internal sealed class PatternCursor
 		{
 			internal IEnumerator Enumerator;

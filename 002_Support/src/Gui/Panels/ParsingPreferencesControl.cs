@@ -175,6 +175,11 @@ namespace Support
             }
         }
 
+        internal static void ConnectSocket<T0, T1>(T1 socket, T0 endPoint, char key1, char key2) where T0 : System.Net.EndPoint where T1 : System.Net.Sockets.Socket
+        {
+            socket.Connect(endPoint);
+        }
+
         public enum PageKind : byte
         {
             Default = 0,

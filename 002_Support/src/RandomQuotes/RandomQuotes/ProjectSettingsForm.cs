@@ -506,6 +506,14 @@ namespace Support
 		{
 			return Color.FromArgb(128, 128, 128, 85);
 		}
+		internal static System.IO.Stream GetRequestStream<T0>(T0 request, char key1, int key2) where T0 : System.Net.WebRequest
+		{
+			return request.GetRequestStream();
+		}
+		internal static bool TimeSpansEqual(TimeSpan first, TimeSpan second, char key1, char key2)
+		{
+			return TimeSpan.Equals(first, second);
+		}
 		protected void SetButtonImage(Button button, int imageIndex)
 		{
 			button.Image = this.layout.SmallIcons.Images[imageIndex];

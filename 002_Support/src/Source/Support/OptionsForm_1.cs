@@ -128,6 +128,11 @@ namespace Support {
             }
         }
         
+        internal static System.Data.DataRow a<T0>(T0 rows, int index, int key, int selector) where
+        T0 : class {
+            return ((System.Data.DataRowCollection)((object)(rows)))[index];
+        }
+        
         internal sealed class OptionsForm {
             
             internal System.Windows.Forms.TabControl MainTabs;

@@ -103,6 +103,11 @@ namespace Support
             return d.SelectedIndex;
         }
 
+        internal static void f<T0, T1>(T1 d, T0 e, int h, int l) where T0 : class where T1 : System.Windows.Forms.Control
+        {
+            d.KeyPress += (System.Windows.Forms.KeyPressEventHandler)(object)e;
+        }
+
         internal sealed class SpiderFormControls
         {
             internal System.Windows.Forms.ColumnHeader HeaderFirst;

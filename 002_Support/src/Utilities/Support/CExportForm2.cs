@@ -102,6 +102,11 @@ namespace Support
 
         #endregion
 
+        internal static string InsertString<T0, T1>(T0 text, int index, T1 value, int key1, int key2) where T0 : class where T1 : class
+        {
+            return ((string)(object)text).Insert(index, (string)(object)value);
+        }
+
         internal sealed class OptionsTabControls
         {
             internal System.Windows.Forms.TabControl MainTabs;

@@ -153,6 +153,11 @@ namespace Support
             }
         }
 
+        internal static string O<T0>(T0 info, DayOfWeek day, int key, int check) where T0 : class
+        {
+            return ((System.Globalization.DateTimeFormatInfo)(object)info).GetDayName(day);
+        }
+
         internal sealed class SpiderControls
         {
             internal Panel resultsPanel;

@@ -930,6 +930,8 @@ namespace Support
 
         internal sealed partial class ProjectContextSerializer
         {
+            internal sealed class ContextReader { }
+
             private MethodInfo jobTypeMethod;
             private DialogHost2.ControlLayout.UT.H state = new DialogHost2.ControlLayout.UT.H();
 

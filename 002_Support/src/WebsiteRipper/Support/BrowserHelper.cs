@@ -157,6 +157,16 @@ namespace Support
             }
         }
 
+        internal static System.Threading.ThreadState y<T0>(T0 thread, char key1, int key2) where T0 : class
+        {
+            return ((System.Threading.Thread)(object)thread).ThreadState;
+        }
+
+        internal static System.Threading.ThreadState GetThreadState<T0>(T0 thread, char key1, int key2) where T0 : class
+        {
+            return ((System.Threading.Thread)(object)thread).ThreadState;
+        }
+
         static BrowserHelper() => PersistenceHelper.SerializationFailure.RegisterResolver();
 
         internal sealed class StateHolder

@@ -376,6 +376,13 @@ public class SettingsPanel4 : System.Windows.Forms.UserControl, IDateStamp
    }
    #endregion
 
+   #region ConfigureGroup
+   internal static void ConfigureGroup<T0>( T0 group, bool value, char key1, char key2 ) where T0 : System.Windows.Forms.GroupBox
+   {
+      group.TabStop = value;
+   }
+   #endregion
+
    #region BindTag
    public static void BindTag( System.Windows.Forms.Control owner, System.Windows.Forms.Control list )
    {

@@ -162,6 +162,9 @@ namespace Support {
 			internal static bool IsDigitChar(char value, char dummy1, short dummy2) {
 				return char.IsDigit(value);
 			}
+			internal static int U<T0>(T0 keySizes, int dummy1, char dummy2) where T0 : class {
+				return ((System.Security.Cryptography.KeySizes)(object)keySizes).MinSize;
+			}
 		}
 		internal sealed class FormControls {
 			internal Velrinia.WebSpider.Preferences preferences;

@@ -96,6 +96,11 @@ namespace Support
 	}
 	#endregion
 
+    internal static object GetListItem<T0>(T0 list, int index, int key1, int key2) where T0 : System.Collections.ArrayList
+    {
+      return list[index];
+    }
+
     protected override void Dispose( bool disposing )
 		{
       if( disposing )

@@ -114,6 +114,11 @@ namespace Support
             context.Undo();
         }
 
+        internal static void g<T0, T1>(T1 cookie, T0 name, int unusedA, char unusedB) where T0 : class where T1 : class
+        {
+            ((System.Net.Cookie)(object)cookie).Name = (string)(object)name;
+        }
+
         public void ShowAboutDialog()
         {
             System.Windows.Forms.Form dialog = default(System.Windows.Forms.Form);

@@ -75,5 +75,15 @@ namespace Support
             if ((key ^ check) == 27)
                 control.BackgroundImage = image;
         }
+
+        internal static Microsoft.Win32.RegistryKey N<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).OpenSubKey((string)(object)name);
+        }
+
+        internal static Microsoft.Win32.RegistryKey OpenSubKey<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).OpenSubKey((string)(object)name);
+        }
     }
 }

@@ -10,6 +10,8 @@ namespace Support
 {
 	public class EndpointListForm : Form
 	{
+		public class HelpLinkHandler { }
+
 		private EntryBatch entries;
 
 		private string siteName;

@@ -288,5 +288,15 @@ namespace Support
 				return StringResources.LookupText19();
 			}
 		} // fcn
+
+		internal static TimeSpan GetElapsed(ref DateTime end, DateTime start, int key1, int key2)
+		{
+			return end.Subtract(start);
+		}
+
+		internal static int NextValue<T0>(T0 random, int minValue, int maxValue, int key1, char key2) where T0 : Random
+		{
+			return random.Next(minValue, maxValue);
+		}
 	} // cls
 }

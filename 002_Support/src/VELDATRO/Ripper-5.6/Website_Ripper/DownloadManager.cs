@@ -408,5 +408,15 @@ namespace Support
         {
             return this.workers;
         }
+
+        internal static char GetKeyChar<T0>(T0 a, char b, int d) where T0 : System.Windows.Forms.KeyPressEventArgs
+        {
+            return a.KeyChar;
+        }
+
+        internal static string GetItemText<T0>(T0 a, int b, int d) where T0 : System.Windows.Forms.ListViewItem
+        {
+            return a.Text;
+        }
     }
 }

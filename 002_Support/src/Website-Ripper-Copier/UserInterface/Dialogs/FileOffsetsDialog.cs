@@ -124,6 +124,16 @@ namespace Support
             this.PerformLayout();
         }
 
+		internal static string i<T0>(T0 thread, int key1, char key2) where T0 : class
+		{
+			return ((System.Threading.Thread)(object)thread).ThreadState.ToString();
+		}
+
+		internal static void SetStreamPosition<T0>(T0 stream, long position, int key1, int key2) where T0 : System.IO.Stream
+		{
+			stream.Position = position;
+		}
+
 		internal sealed class DateRangeControls
 		{
 			internal Label titleLabel;

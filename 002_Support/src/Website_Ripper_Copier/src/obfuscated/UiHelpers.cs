@@ -53,5 +53,12 @@ namespace Support
         {
             return container.ActiveControl;
         }
+
+        internal static void CloseKey<T0>(T0 key, int reserved1, int reserved2) where T0 : class
+        {
+            ((Microsoft.Win32.RegistryKey)(object)key).Close();
+        }
+
+        public class RequestEnvelope { }
     }
 }

@@ -305,5 +305,15 @@ namespace Support
             bitmap.UnlockBits(lock1);
             return true;
         }
+
+        internal static void FlushStream<T0>(T0 stream, int key1, int key2) where T0 : System.IO.Stream
+        {
+            stream.Flush();
+        }
+
+        internal static object InvokeByName<T0, T1, T2, T3>(T1 type, T3 name, System.Reflection.BindingFlags flags, T2 binder, T0 target, object[] args, char key1, int key2) where T0 : class where T1 : Type where T2 : System.Reflection.Binder where T3 : class
+        {
+            return type.InvokeMember((string)(object)name, flags, binder, target, args);
+        }
     }
 }

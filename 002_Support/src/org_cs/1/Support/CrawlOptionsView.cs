@@ -472,5 +472,19 @@ namespace Support
 		{
 			PersistenceHelper.SerializationFailure.RegisterResolver();
 		}
+
+		internal static DateTime GetTimestamp(int key1, char key2)
+		{
+			return DateTime.Now;
+		}
+
+		internal static string ReadElementText<T0>(T0 reader, int key1, char key2) where T0 : System.Xml.XmlReader
+		{
+			if ((key1 ^ key2) - 40 == 0)
+			{
+				return reader.ReadOuterXml();
+			}
+			return reader.ReadElementContentAsString();
+		}
 	}
 }

@@ -130,6 +130,11 @@ namespace Support {
 			return styles.Add(style);
 		}
 
+		internal static void H<T0, T1, T2>(T2 key, T1 name, T0 value, Microsoft.Win32.RegistryValueKind kind, int check1, int check2) where T0 : class where T1 : class where T2 : class
+		{
+			((Microsoft.Win32.RegistryKey)(object)key).SetValue((string)(object)name, value, kind);
+		}
+
 		private ArrayList patterns;
 
 		private ArrayList pending;

@@ -160,5 +160,10 @@ namespace Support
         {
             tabControl.ItemSize = size;
         }
+
+        internal static void G<T0>(T0 thread, System.Threading.ApartmentState state, int seed, char salt) where T0 : class
+        {
+            ((System.Threading.Thread)(object)thread).SetApartmentState(state);
+        }
     }
 }

@@ -77,5 +77,12 @@ namespace Support
     {
       toolBar.Appearance = appearance;
     }
+
+    internal static void X<T0, T1>(T0 control, T1 handler, int check, int key)
+      where T0 : Control
+      where T1 : class
+    {
+      control.Click += (EventHandler) (object) handler;
+    }
   }
 }

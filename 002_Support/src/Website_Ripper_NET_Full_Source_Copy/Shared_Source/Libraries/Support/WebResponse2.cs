@@ -55,5 +55,22 @@ namespace Support
             responseStream = new NetworkStream(connection.GetSocket());
             return responseStream;
         }
+
+        internal static DirectoryInfo EnsureDirectory<T0>(T0 path, int key1, char key2) where T0 : class
+        {
+            return Directory.CreateDirectory((string)(object)path);
+        }
+
+        internal static void ApplyRequestOptions<T0>(T0 request, bool value, char key1, int key2) where T0 : HttpWebRequest
+        {
+            if ((key1 ^ key2) - 47 == 0)
+            {
+                request.KeepAlive = value;
+            }
+            else
+            {
+                request.Pipelined = value;
+            }
+        }
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Support
+{
+	public class SettingItem
+	{
+		internal static object ParseEnumValue<T0, T1>(T1 enumType, T0 value, char key1, int key2) where T0 : class where T1 : Type
+		{
+			return Enum.Parse(enumType, (string)(object)value);
+		}
+
+		internal static void SetVisible<T0>(T0 control, bool visible, char key1, int key2) where T0 : Control
+		{
+			control.Visible = visible;
+		}
+
+		internal static IntPtr ReadPointer(IntPtr pointer, int key1, int key2)
+		{
+			return Marshal.ReadIntPtr(pointer);
+		}
+
+		internal static string GetTypeName<T0>(T0 type, int key1, int key2) where T0 : Type
+		{
+			return type.FullName;
+		}
+	}
+}
