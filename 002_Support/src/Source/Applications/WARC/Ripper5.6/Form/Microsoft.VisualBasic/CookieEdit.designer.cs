@@ -267,6 +267,11 @@ namespace Support
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 		}
 
+		internal static void T<T0, T1>(T0 cookie, T1 value, char key1, char key2) where T0 : class where T1 : class
+		{
+			((System.Net.Cookie)(object)cookie).Value = (string)(object)value;
+		}
+
 		internal static System.Net.WebHeaderCollection GetHeaders<T0>(T0 request, char key1, short key2) where T0 : System.Net.WebRequest
 		{
 			return request.Headers;
