@@ -12,7 +12,7 @@ using System.Xml;
 
 namespace Support
 {
-	public class DialogHost2
+	public partial class DialogHost2
 	{
 		internal static void o<T0, T1, T2>(T1 a, T2 b, T0 d, int e, char f) where T0 : class where T1 : class where T2 : Stream
 		{
@@ -131,27 +131,6 @@ namespace Support
 		public class Resources
 		{
 			public class ResourceType { }
-		}
-
-		public class Uw
-		{
-			internal static void j<T0>(T0 a, char b, int d) where T0 : System.Windows.Forms.Timer
-			{
-				switch ((b ^ d) - 102)
-				{
-					case 0:
-						a.Stop();
-						break;
-					case 1:
-						a.Start();
-						break;
-				}
-			}
-
-			internal static long W<T0>(T0 a, int b, int d) where T0 : class
-			{
-				return long.Parse((string)(object)a);
-			}
 		}
 	}
 }

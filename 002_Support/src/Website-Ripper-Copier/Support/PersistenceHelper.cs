@@ -340,12 +340,14 @@ namespace Support
 
             internal static MethodInfo GetPropertyGetter()
             {
-                return SpiderSetting.GetPublicMethods<Type>(GetSettingsType(), '.', 'E')[19];
+                // SerializeWithLengthPrefix<T>(Stream, T, PrefixStyle, int): [21] in protobuf-net 2.4.4, which has two more methods before it than the build this index was written for
+                return SpiderSetting.GetPublicMethods<Type>(GetSettingsType(), '.', 'E')[21];
             }
 
             internal static MethodInfo GetValueMethod()
             {
-                return SpiderSetting.GetPublicMethods<Type>(GetSettingsType(), '\u035B', '\u0330')[16];
+                // DeserializeWithLengthPrefix<T>(Stream, PrefixStyle, int): [18] in protobuf-net 2.4.4
+                return SpiderSetting.GetPublicMethods<Type>(GetSettingsType(), '\u035B', '\u0330')[18];
             }
 
             private static Expression<Func<TSource, TField>> FieldSelector<TSource, TField>(string parameterName, string fieldName)
