@@ -53,6 +53,10 @@ namespace Support
 
 		internal static long GetStreamSize<T0>(T0 stream, short key1, int key2) where T0 : Stream
 		{
+			if ((key1 ^ key2) - 89 == 0)
+			{
+				return stream.Position;
+			}
 			return stream.Length;
 		}
 

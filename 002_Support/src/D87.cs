@@ -13,7 +13,7 @@ namespace Support
 {
 	public class DownloadJob
 	{
-		protected enum DownloadStatus : short
+		internal enum DownloadStatus : short
 		{
 			Failed = -1,
 			Pending,
@@ -135,7 +135,7 @@ namespace Support
 			}
 		}
 
-		protected class DownloadResult
+		internal class DownloadResult
 		{
 			public DownloadStatus Status;
 

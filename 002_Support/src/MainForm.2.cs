@@ -14,6 +14,57 @@ namespace Support
 
 		internal sealed class PlaceholderState { }
 
+		#region	Fields
+
+		internal static readonly string LogFileName;
+		internal static readonly string AppTitle;
+		internal static readonly string DefaultFileName;
+		internal static readonly string TitleText;
+		internal static readonly string ApplicationKey;
+		internal static readonly string CacheFolderName;
+		internal static readonly string HelpText;
+		internal static readonly string MenuIconKey;
+		internal static readonly string ContactEmail;
+		internal static readonly string ErrorMessage;
+		internal static readonly string ConfirmCaption;
+		internal static readonly string AppVersion;
+		internal static readonly string ErrorText;
+		internal static readonly string SavingText;
+		internal static readonly string CultureName;
+		internal static readonly string CancelText;
+		internal static readonly string LastOpenedPath;
+		internal static readonly int InstanceCount;
+		internal static readonly int SeedMinimum;
+		internal static readonly int SeedMaximum;
+		internal static readonly string ApplicationDataSubfolder;
+		internal static bool IsBusy2;
+		internal static bool IsShuttingDown;
+		internal static readonly RegistryKey RegistryRoot;
+		internal static RegistryKey ProductRegistryKey;
+
+		private static readonly OptionMapper hashProvider = new OptionMapper();
+
+		private ProjectContext projectContext;
+		private Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext applicationContext;
+		private ParsingThreadManager Coordinator;
+		private DownloadManager crawlQueue;
+		private ProjectMenu contextState;
+		private MainForm5 documentModel;
+		private readonly object syncLock = new object();
+		private long lastClickTicks;
+		private readonly int TabLimit = 2;
+		private string LabelText;
+		private readonly string ApplicationKey2 = "The page has not been downloaded yet. Do you want to view it online?";
+		private CommandLineOptions commandLineOptions;
+
+		private readonly FileUtilities.TertiaryOptions TrackerHandler;
+		private readonly FileUtilities.ContentStore DetectorHandler;
+		private readonly FileUtilities.CompletionDelegate ErrorHandler;
+		private readonly FileUtilities.CounterRecord CloseHandler;
+		private readonly UiHelpers.HistoryRecord projectTree;
+
+		#endregion	Fields
+
 		static MainForm()
 		{
 			PersistenceHelper.SerializationFailure.RegisterResolver();
@@ -65,7 +116,144 @@ namespace Support
 			ProductRegistryKey = RegistryRoot.OpenSubKey( BuildCaption(), true );
 		}
 
+		public MainForm(string commandLine)
+		{
+			Session = new HostDialog.TabControls();
+			TrackerHandler = new FileUtilities.TertiaryOptions(StartJob2);
+			DetectorHandler = new FileUtilities.ContentStore(RebuildJobTree);
+			ErrorHandler = new FileUtilities.CompletionDelegate(AddJobNode);
+			CloseHandler = new FileUtilities.CounterRecord(UpdateJobUrl);
+			projectTree = new UiHelpers.HistoryRecord(OnProjectCompleted);
+
+			SplashForm.Launch(BuildPrefix(), AppVersion, null, Application.ProductVersion, false);
+
+			InitializeComponent();
+			Shown += new EventHandler(OnFormShown);
+			LoadApplicationContext();
+			BuildControls();
+			ApplyStoredSettings();
+
+			LabelText = GetInstallPath();
+			IsShuttingDown = IsRunning();
+			SetSecondaryStatus(ProductVersion);
+			SetTitle(null);
+
+			if (commandLine != null) {
+				commandLineOptions = new CommandLineOptions(commandLine);
+			}
+			Application.Run(this);
+		}
+
 		#region	Methods
+
+		// The window is up: close the splash, then open the project given on the command line.
+		private void OnFormShown(object sender, EventArgs e)
+		{
+			InitializeLayout();
+			if (applicationContext.viewOptions.minimizedToSystemTray) {
+				SetOptions(true, false);
+			}
+			if (commandLineOptions != null && commandLineOptions.ProjectFile != null) {
+				contextState.GetProjectView().SaveWithPrompt(commandLineOptions.ProjectFile, false, commandLineOptions.AutoAction, true);
+			}
+		}
+
+		// Parsing and downloading have both finished: the progress view handles the completion.
+		private void OnProjectCompleted()
+		{
+			if (Session.configuration != null && Session.configuration.controller != null) {
+				Session.configuration.controller.ApplyRunState();
+			}
+		}
+
+		// The product name shown in captions: "Website Ripper Copier Pro".
+		internal static string BuildPrefix()
+		{
+			return LogFileName + SafeNativeHandle.DecodeString( 994725527, null, 5 ) + TitleText;
+		}
+
+		// The product key under HKEY_CURRENT_USER: "Software\Velrinia\Website Ripper CopierPro\".
+		internal static string BuildCaption()
+		{
+			return ApplicationDataSubfolder;
+		}
+
+		// The same key under HKEY_CURRENT_USER\Software, where the installer writes the program's path.
+		internal static string BuildHeader()
+		{
+			return AppTitle + CacheFolderName;
+		}
+
+		// Appended to the order, support and feedback addresses.
+		internal static string BuildSummary()
+		{
+			return Application.ProductVersion;
+		}
+
+		// Compares two editions (as written in the third field of a project file header): Lite < standard < Pro.
+		internal static int CompareLevels(string level, string other)
+		{
+			return GetLevelRank(level) - GetLevelRank(other);
+		}
+
+		private static int GetLevelRank(string level)
+		{
+			if (string.IsNullOrEmpty(level)) {
+				return 1;
+			}
+			if (level == FlatStyleApplier.DecryptCachedString( null, typeof( ItemCollection ), 1198586424, 0 )) {
+				return 0;
+			}
+			if (level == TitleText) {
+				return 2;
+			}
+			return 3;
+		}
+
+		// The product key is missing (first run): create it so that the general options can be stored.
+		private static void CleanUpRegistry()
+		{
+			try {
+				ProductRegistryKey = RegistryRoot.CreateSubKey(BuildCaption());
+			} catch {
+				ProductRegistryKey = null;
+			}
+		}
+
+		// "/restart": the program no longer starts with Windows (its value under the Run key goes).
+		private static void RemoveStartupEntry()
+		{
+			try {
+				RegistryKey run = RegistryRoot.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+				if (run != null) {
+					run.DeleteValue(LogFileName, false);
+					run.Close();
+				}
+			} catch {
+			}
+		}
+
+		// Starts the program again.
+		private static void OpenHelp()
+		{
+			System.Diagnostics.Process.Start(Strings.K('M', 'C'));
+		}
+
+		// "/register <digest> <token>": stores the registration code when the licence token verifies.
+		private static void HandleArguments(string digest, string token)
+		{
+			try {
+				TokenRecord record = TokenRecord.Parse(digest, HardwareFingerprint.ComputeFingerprint(), token);
+				if (!new SignatureVerifier(record).Verify()) {
+					return;
+				}
+				if (ProductRegistryKey == null) {
+					CleanUpRegistry();
+				}
+				ProductRegistryKey.SetValue(FlatStyleApplier.DecryptCachedString( null, typeof( WizardDialog ), 1198584711, 7 ), token);
+			} catch {
+			}
+		}
 
 		private void OnTreeBeforeSelect(object sender, TreeViewCancelEventArgs e)
 		{

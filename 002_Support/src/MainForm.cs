@@ -257,5 +257,17 @@ namespace Support
             }
             base.WndProc(ref m);
         }
+
+        private static ThreadExceptionEventHandler threadExceptionHandler;
+        private HostDialog.TabControls Session;
+        private NotifyIcon trayIcon;
+        private TreeView jobTree;
+        private ImageList iconList;
+        private Splitter splitter;
+        private TabPage secondTabPage;
+        private ImageList stateIcons;
+        private ToolStripStatusLabel mainStatusLabel;
+        private ToolStripStatusLabel progressLabel;
+        private ToolStripStatusLabel readyStatusLabel;
     }
 }

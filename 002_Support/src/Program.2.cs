@@ -203,7 +203,7 @@ namespace Support
 
         internal sealed class EnumeratorState
         {
-            internal IEnumerator Enumerator;
+            internal IEnumerator o;
 
             internal EnumeratorState()
             {

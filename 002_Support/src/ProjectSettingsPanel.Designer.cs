@@ -317,7 +317,7 @@ namespace Support
         {
             try
             {
-                m_project.parsingConstrains.depth = int.Parse(m_controls.PrimaryCombo.Text);
+                m_project.parsingConstrains.depth = short.Parse(m_controls.PrimaryCombo.Text);
             }
 
             catch

@@ -41,8 +41,8 @@ namespace Support
         internal RecordBase(IItemBase source)
         {
             Source = source;
-            ObjectKind = source.Context;
-            if (WizardDialog.IsBlank(Source.Caption, 502, 'ǧ'))
+            ObjectKind = source.Context();
+            if (WizardDialog.IsBlank(Source.Caption(), 502, 'ǧ'))
             {
                 Timestamp = DateTime.SpecifyKind(CrawlOptionsView.GetTimestamp(988, 'ψ'), DateTimeKind.Unspecified);
             }
@@ -77,14 +77,14 @@ namespace Support
             get
             {
                 if (Source != null)
-                    return Source.Visible;
+                    return Source.Visible();
                 return !((State.Flags & HandleFlags.Disabled) == HandleFlags.Disabled);
             }
             set
             {
                 if (Source != null)
                 {
-                    Source.Visible = value;
+                    Source.Visible(value);
                     return;
                 }
                 if (value)
@@ -106,9 +106,9 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    if (WizardDialog.IsBlank(Source.Description, 906, 'Λ'))
+                    if (WizardDialog.IsBlank(Source.Description(), 906, 'Λ'))
                         return DateTime.MaxValue;
-                    return LinkExtractor.ParseDate(Source.Description, 949, 898);
+                    return LinkExtractor.ParseDate(Source.Description(), 949, 898);
                 }
                 if (ExtraValues != null && ExtraValues.ContainsKey(BrowserControl.FeatureSettings.DecodeStringEntry('\u0086', 30, 334940239, 8)))
                     return (DateTime)ExtraValues[BrowserControl.FeatureSettings.DecodeStringEntry('E', 28, 334940227, 4)];
@@ -118,9 +118,9 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    Source.Caption = DialogHost2.ControlLayout.DatesEqual(value, DateTime.MaxValue, 934, 914)
+                    Source.Caption(DialogHost2.ControlLayout.DatesEqual(value, DateTime.MaxValue, 934, 914)
                         ? null
-                        : RecordAdapter.FormatDate(ref value, ResourceLookup.DecodeString(309488049, 0, null), 199, 'Ã');
+                        : RecordAdapter.FormatDate(ref value, ResourceLookup.DecodeString(309488049, 0, null), 199, 'Ã'));
                     return;
                 }
                 State.SetEnd(value);
@@ -138,7 +138,7 @@ namespace Support
             get
             {
                 if (Source != null)
-                    return DurationConverter.FromText(Source.Label);
+                    return DurationConverter.FromText(Source.Label());
                 if (ComObject != null)
                     throw new TextProcessingException();
                 if (ExtraValues != null && ExtraValues.ContainsKey(FlatStyleApplier.DecryptCachedString(null, typeof(IEntryStream), 1198585196, 0)))
@@ -149,7 +149,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    Source.Host = DurationConverter.ToText(value);
+                    Source.Host(DurationConverter.ToText(value));
                     return;
                 }
                 if (ComObject != null)
@@ -165,7 +165,7 @@ namespace Support
             get
             {
                 if (Source != null)
-                    return Source.Target;
+                    return Source.Target();
                 if (ComObject != null)
                     throw new TextProcessingException();
                 if (ExtraValues.ContainsKey(SettingsXml.DecodeString(1, 't', 86944135, null)))
@@ -176,7 +176,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    Source.Context = value;
+                    Source.Context(value);
                     return;
                 }
                 if (ComObject != null)
@@ -201,10 +201,10 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    if (WizardDialog.IsBlank(Source.Caption, 872, '\u0379'))
+                    if (WizardDialog.IsBlank(Source.Caption(), 872, '\u0379'))
                         return DateTime.MinValue;
-                    DateTime start = LinkExtractor.ParseDate(Source.Caption, 545, 534);
-                    if (UpdateChecker.MatchString(Source.Caption, RegistryAccess.DecodeString(605062456, 6, null), 997, 897))
+                    DateTime start = LinkExtractor.ParseDate(Source.Caption(), 545, 534);
+                    if (UpdateChecker.MatchString(Source.Caption(), RegistryAccess.DecodeString(605062456, 6, null), 997, 897))
                         start = MainForm5.ConvertToUtc(ref start, 559, 554);
                     return start;
                 }
@@ -216,9 +216,9 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    Source.Label = DialogHost2.ControlLayout.DatesEqual(value, DateTime.MinValue, 845, 889)
+                    Source.Label(DialogHost2.ControlLayout.DatesEqual(value, DateTime.MinValue, 845, 889)
                         ? null
-                        : RecordAdapter.FormatDate(ref value, ResourceLookup.DecodeString(309488051, 2, null), 897, '΅');
+                        : RecordAdapter.FormatDate(ref value, ResourceLookup.DecodeString(309488051, 2, null), 897, '΅'));
                     return;
                 }
                 State.SetStart(value);
@@ -376,7 +376,7 @@ namespace Support
 
         internal static RecordBase FromSource(IItemBase source)
         {
-            switch (source.Context)
+            switch (source.Context())
             {
                 case ItemKind.None:
                     return new TimeoutSetting(source);

@@ -109,7 +109,7 @@ namespace Support
 
         public static string StripLeadingSlash(ref string url)
         {
-            string prefix = "http" + Uri.SchemeDelimiter;
+            string prefix = "./";
             if(url.StartsWith(prefix))
             {
                 url = url.Substring(2);
@@ -124,13 +124,13 @@ namespace Support
             {
                 return baseUrl;
             }
-            if(link.StartsWith("unreadable-1"))
+            if(link.StartsWith("#"))
             {
                 return baseUrl;
             }
-            if(link.StartsWith("unreadable-2"))
+            if(link.StartsWith("//"))
             {
-                return "unreadable-3" + link;
+                return baseUrl.Substring(0, baseUrl.IndexOf(':') + 1) + link;
             }
             int levels = 0;
             int hostStart = baseUrl.IndexOf(':') + 2;

@@ -144,6 +144,78 @@ namespace Support
 			}
 		}
 
+		protected List<CrawlSession.ImportToken> TokenizeLinks(string text)
+		{
+			List<CrawlSession.ImportToken> tokens = null;
+			int j = 0;
+			while (j < text.Length)
+			{
+				char quotech = text[j];
+				if (quotech != '\'' && quotech != '"')
+				{
+					j++;
+					continue;
+				}
+				int tempstart = j + 1;
+				int end = tempstart;
+				while (end < text.Length && text[end] != quotech && text[end] != '\n')
+				{
+					if (text[end] == '\\')
+					{
+						end++;
+					}
+					end++;
+				}
+				if (end >= text.Length || text[end] != quotech)
+				{
+					j = end;
+					continue;
+				}
+				string value = text.Substring(tempstart, end - tempstart);
+				if (this.IsFileLink(value))
+				{
+					if (tokens == null)
+					{
+						tokens = new List<CrawlSession.ImportToken>();
+					}
+					tokens.Add(new CrawlSession.ImportToken(value, tempstart));
+				}
+				j = end + 1;
+			}
+			return tokens;
+		}
+
+		// A script string is taken for a link when it has no spaces or script punctuation and names a
+		// folder (ends with '/') or a file whose extension starts with a letter.
+		private bool IsFileLink(string value)
+		{
+			if (value.Length == 0 || value[0] == '#')
+			{
+				return false;
+			}
+			for (int i = 0; i < value.Length; i++)
+			{
+				char c = value[i];
+				if (char.IsWhiteSpace(c) || c == '<' || c == '>' || c == '(' || c == ')' || c == '{' || c == '}' || c == '[' || c == ']' || c == ';' || c == ',' || c == '+' || c == '\\' || c == '\'' || c == '"')
+				{
+					return false;
+				}
+			}
+			int query = value.IndexOfAny(new char[] { '?', '#' });
+			string path = query == -1 ? value : value.Substring(0, query);
+			if (path.Length == 0)
+			{
+				return false;
+			}
+			if (path[path.Length - 1] == '/')
+			{
+				return path.Length > 1;
+			}
+			int dot = path.LastIndexOf('.');
+			int extensionLength = path.Length - dot - 1;
+			return dot > path.LastIndexOf('/') && extensionLength > 0 && extensionLength <= CrawlSession.DefaultLimit && char.IsLetter(path[dot + 1]);
+		}
+
 		protected void ScanText(string text, CrawlSession.ParseStage stage)
 		{
 			if (text != null)

@@ -111,6 +111,88 @@ namespace Support
 			this.stateButton.Enabled = item.State != ItemState.Paused;
 			this.ToggleStyleButton.Enabled = item.State == ItemState.Paused;
 		}
+		private void OnButtonClick(object sender, ToolBarButtonClickEventArgs e)
+		{
+			if (e.Button == this.firstButton)
+			{
+				this.EditTask(null);
+			}
+			else if (e.Button == this.secondButton)
+			{
+				DurationConverter item = this.session.GetSelectedItem() as DurationConverter;
+				if (item != null)
+				{
+					this.EditTask(item);
+				}
+			}
+			else if (e.Button == this.buttons.OpenButton)
+			{
+				DurationConverter[] items = this.GetSelectedData();
+				if (items != null)
+				{
+					foreach (DurationConverter item in items)
+					{
+						item.J(null);
+					}
+				}
+				this.ReloadItems();
+			}
+			else if (e.Button == this.buttons.SaveButton)
+			{
+				DurationConverter[] items = this.GetSelectedData();
+				if (items != null && BaseForm.J(this.session, System.Drawing.SystemIcons.Warning, this.session.Text, ToolbarForm.resolvedText, null, "&Delete") == DialogResult.Yes)
+				{
+					foreach (DurationConverter item in items)
+					{
+						this.session.GetStore().Jar.Delete(item.Name + ".job");
+					}
+					this.ReloadItems();
+				}
+			}
+			else if (e.Button == this.stateButton || e.Button == this.ToggleStyleButton)
+			{
+				DurationConverter[] items = this.GetSelectedData();
+				if (items != null)
+				{
+					foreach (DurationConverter item in items)
+					{
+						ToolbarForm.SetTaskEnabled(item, e.Button == this.ToggleStyleButton);
+					}
+				}
+				this.ReloadItems();
+			}
+			else if (e.Button == this.buttons.PasteButton)
+			{
+				this.ReloadItems();
+			}
+			this.UpdateButtonStates();
+		}
+
+		private void EditTask(DurationConverter item)
+		{
+			using (WizardDialog wizard = new WizardDialog(this.session, item))
+			{
+				if (wizard.ShowDialog(this.session) == DialogResult.OK)
+				{
+					this.ReloadItems();
+				}
+			}
+		}
+
+		// A 2.0 task through its Enabled property; a 1.0 work item through its TASK_FLAG_DISABLED flag, saved
+		// to its .job file.
+		private static void SetTaskEnabled(DurationConverter item, bool enabled)
+		{
+			if (item.Registered != null)
+			{
+				item.Registered.SetOpen(enabled);
+				return;
+			}
+			DataRange flags = item.Job.GetSpan();
+			item.Job.SetSpan(enabled ? flags & ~(DataRange)4 : flags | (DataRange)4);
+			((System.Runtime.InteropServices.ComTypes.IPersistFile)item.Job).Save(null, true);
+		}
+
 		static ToolbarForm()
 		{
 			PersistenceHelper.SerializationFailure.RegisterResolver();

@@ -47,23 +47,24 @@ namespace Support
             }
         }
 
-        public static string SendMail(bool configureServer, string server, int port, bool useSsl, string password, string subject, string sender, string fallbackSender, string recipient)
+        public static string SendMail(bool configureServer, string server, int port, bool useSsl, string emailAddress, string subject, string userName, string password, string body)
         {
             System.Web.Mail.MailMessage message = new System.Web.Mail.MailMessage();
-            message.From = fallbackSender;
-            message.To = recipient;
-            message.From = sender;
+            message.From = emailAddress;
+            message.To = emailAddress;
+            message.From = userName;
             if(message.From == null || message.From.StartsWith("sentry") || message.From.IndexOf('@') == -1 || message.From.IndexOf('.') == -1)
             {
-                message.From = fallbackSender;
+                message.From = emailAddress;
             }
             message.Subject = subject;
+            message.Body = body;
             SmtpMail.SmtpServer = server;
             try
             {
                 if(configureServer || port == DefaultPriority)
                 {
-                    PopulateMailFields(message, SmtpMail.SmtpServer, port, useSsl, message.From, password);
+                    PopulateMailFields(message, SmtpMail.SmtpServer, port, useSsl, configureServer ? userName : null, password);
                 }
                 SmtpMail.Send(message);
                 return null;

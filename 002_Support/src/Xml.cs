@@ -213,5 +213,69 @@ namespace Support
         {
             ((System.Threading.Thread)(object)thread).Priority = priority;
         }
+
+        internal delegate void ReadHandler(XmlReader reader);
+
+        internal delegate void WriteHandler(XmlWriter writer);
+
+        internal static class oC
+        {
+            internal static void j<T0, T1, T2>(T2 reader, T0 name, T1 ns, int key1, int key2) where T0 : class where T1 : class where T2 : XmlReader
+            {
+                reader.ReadStartElement((string)(object)name, (string)(object)ns);
+            }
+        }
+
+        private static readonly string[] DayNames = { "Sunday", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday" };
+
+        private static readonly string[] MonthNames = { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
+
+        internal static void WriteDaysOfWeek(XmlWriter writer, EffectFlags days)
+        {
+            writer.WriteStartElement("DaysOfWeek");
+            for (int day = 0; day < DayNames.Length; day++)
+                if (((int)days & (1 << day)) != 0)
+                    writer.WriteElementString(DayNames[day], string.Empty);
+            writer.WriteEndElement();
+        }
+
+        internal static EffectFlags ReadDaysOfWeek(XmlReader reader)
+        {
+            return (EffectFlags)ReadNamedFlags(reader, DayNames);
+        }
+
+        internal static void WriteMonths(XmlWriter writer, CrawlOptions months)
+        {
+            writer.WriteStartElement("Months");
+            for (int month = 0; month < MonthNames.Length; month++)
+                if (((int)months & (1 << month)) != 0)
+                    writer.WriteElementString(MonthNames[month], string.Empty);
+            writer.WriteEndElement();
+        }
+
+        internal static CrawlOptions ReadMonths(XmlReader reader)
+        {
+            return (CrawlOptions)ReadNamedFlags(reader, MonthNames);
+        }
+
+        private static short ReadNamedFlags(XmlReader reader, string[] names)
+        {
+            short flags = 0;
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return flags;
+            }
+            reader.ReadStartElement();
+            while (reader.MoveToContent() == XmlNodeType.Element)
+            {
+                int index = Array.IndexOf(names, reader.LocalName);
+                if (index >= 0)
+                    flags |= (short)(1 << index);
+                reader.Skip();
+            }
+            reader.ReadEndElement();
+            return flags;
+        }
     }
 }

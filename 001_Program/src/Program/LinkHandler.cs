@@ -243,7 +243,7 @@ basicUrls[26] = "mp3.zing.vn/video-clip/*"; basicUrls[27] = "mp3.zing.vn/bai-hat
             }
         }
 
-        public static bool startDownload(String linksFile) { return LinkHandler.startProcess(LinkHandler.getProgramExecutablePath(), "-fromjava \"" + linksFile); }
+        public static bool startDownload(String linksFile) { return LinkHandler.startProcess(LinkHandler.getProgramExecutablePath(), "-fromjava \"" + linksFile + "\""); }
         public static bool runMediaGrabberStatic() { return LinkHandler.startProcess(LinkHandler.getProgramFolderPath() + "streamgrabber.exe", null); }
         public bool runMediaGrabber() { return LinkHandler.runMediaGrabberStatic(); }
 

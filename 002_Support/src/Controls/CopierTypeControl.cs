@@ -21,6 +21,13 @@ namespace Support {
             (this.dialog.Store.Source() as IItemCollection2).i_.d = (Lo)(this.detailsCheckBox.Checked ? 6 : 3);
         }
 
+        /// <summary>
+        /// This method is used to pull the current data out of the control's source.
+        /// </summary>
+        public void o() {
+            this.detailsCheckBox.Checked = (this.dialog.Store.Source() as IItemCollection2).i_.d == (Lo)6;
+        }
+
         public bool IsDetailsChecked() {
             return this.detailsCheckBox.Checked;
         }

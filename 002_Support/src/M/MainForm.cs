@@ -236,7 +236,7 @@ namespace Support
                 {
                     matches.Clear();
                     queue.Reset();
-                    lock (projectContext.mainJobAdapter.syncRoot())
+                    lock (projectContext.mainJobAdapter.syncRoot)
                     {
                         while (queue.MoveNext())
                         {

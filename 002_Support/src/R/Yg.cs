@@ -21,6 +21,160 @@ namespace Support {
 				throw X as Exception;
 			}
 		}
+		protected void ReadSavePreferences(SavePreference save) {
+			string saveDirectory = this.SaveDirectoryBox.Text.Trim();
+			if (saveDirectory == string.Empty) {
+				this.ControlRefs.MainTabs.SelectedTab = this.SaveTabPage;
+				MessageBox.Show(this, ErrorCaption, ProjectSettingsForm.GetRootControl(this).Text, MessageBoxButtons.OK);
+				this.ActiveControl = this.SaveDirectoryBox;
+				throw new Exception(ErrorCaption);
+			}
+			string tmpDirectory = saveDirectory;
+			if (this.CustomTempDirRadio.Checked) {
+				tmpDirectory = this.ControlRefs.ThirdTabFourthBox.Text.Trim();
+				if (tmpDirectory == string.Empty) {
+					this.ControlRefs.MainTabs.SelectedTab = this.SaveTabPage;
+					MessageBox.Show(this, CookieStoragePath, ProjectSettingsForm.GetRootControl(this).Text, MessageBoxButtons.OK);
+					this.ActiveControl = this.ControlRefs.ThirdTabFourthBox;
+					throw new Exception(CookieStoragePath);
+				}
+			}
+			save.saveDirectory = EnsureTrailingSeparator(saveDirectory);
+			save.tmpDirectory = EnsureTrailingSeparator(tmpDirectory);
+			if (this.ControlRefs.RadioOptionOne.Checked) {
+				save.saveMethod = 0;
+			} else if (this.ControlRefs.RadioOptionTwo.Checked) {
+				save.saveMethod = 1;
+			} else if (this.ConnectionModeRadio.Checked) {
+				save.saveMethod = 2;
+			} else {
+				save.saveMethod = 3;
+			}
+			if (this.ControlRefs.RadioOptionFour.Checked) {
+				save.fileNamePollutionControlMethod = 0;
+			} else if (this.ControlRefs.RadioOptionFive.Checked) {
+				save.fileNamePollutionControlMethod = 1;
+			} else {
+				save.fileNamePollutionControlMethod = 2;
+			}
+		}
+		public void ApplyAllPreferences() {
+			SavePreference save = this.preferences.savePreference;
+			this.SaveDirectoryBox.Text = save.saveDirectory;
+			this.ControlRefs.ThirdTabFourthBox.Text = save.tmpDirectory;
+			this.UseTempDirRadio.Checked = save.tmpDirectory == null || save.tmpDirectory == save.saveDirectory;
+			this.CustomTempDirRadio.Checked = !this.UseTempDirRadio.Checked;
+			this.OnModeChanged(null, null);
+			switch (save.saveMethod) {
+			case 0:
+				this.ControlRefs.RadioOptionOne.Checked = true;
+				break;
+			case 1:
+				this.ControlRefs.RadioOptionTwo.Checked = true;
+				break;
+			case 2:
+				this.ConnectionModeRadio.Checked = true;
+				break;
+			default:
+				this.ControlRefs.RadioOptionThree.Checked = true;
+				break;
+			}
+			switch (save.fileNamePollutionControlMethod) {
+			case 0:
+				this.ControlRefs.RadioOptionFour.Checked = true;
+				break;
+			case 1:
+				this.ControlRefs.RadioOptionFive.Checked = true;
+				break;
+			default:
+				this.ControlRefs.ThirdTabRadio.Checked = true;
+				break;
+			}
+			ParsingPreference parsing = this.preferences.parsingPreference;
+			this.ControlRefs.ThirdNameBox.Text = parsing.connectionTimeoutSec.ToString();
+			this.ControlRefs.SecondNameBox.Text = parsing.connectionRetries.ToString();
+			this.ControlRefs.FirstNameBox.Text = parsing.connectionPauseSec.ToString();
+			this.ParsingMethodBox.Text = parsing.GetPriorityLevel().ToString();
+			this.ControlRefs.ThirdTabThirdBox.Text = FormatPageInfo(parsing);
+			DownloadPreference download = this.preferences.downloadPreference;
+			this.ConnectionCountSlider.Value = download.connectionNumber;
+			this.ControlRefs.SecondTabLabelFive.Text = download.connectionNumber.ToString();
+			this.PriorityCombo.SelectedIndex = Array.IndexOf(PriorityLevels, download.threadPriority);
+			this.TimeoutBox.Text = download.connectionTimeoutSec.ToString();
+			this.RetriesBox.Text = download.connectionRetries.ToString();
+			this.ControlRefs.SecondTabBox.Text = download.connectionPauseSec.ToString();
+			this.ControlRefs.FourthTabBox.Text = download.GetCurrentState().ToString();
+			Authentication authentication = this.preferences.privacyPreference.projectAuthentication;
+			if (authentication == null) {
+				this.ControlRefs.ThirdTabSecondBox.Text = string.Empty;
+				this.ControlRefs.ThirdTabBox.Text = string.Empty;
+				this.AuthHintBox.Text = string.Empty;
+			} else {
+				this.ControlRefs.ThirdTabSecondBox.Text = authentication.GetPassword();
+				this.ControlRefs.ThirdTabBox.Text = authentication.GetPassword();
+				this.AuthHintBox.Text = authentication.hint;
+			}
+			CookiePreference cookies = this.preferences.GetCookiePreference();
+			this.ControlRefs.ListTabCheck.Checked = cookies.shouldAcceptAndReturnCookies;
+			this.ImportIeCookiesCheck.Checked = cookies.shouldImportInternetExplorerCookies;
+			this.CustomCookiesCheck.Checked = cookies.shouldUseCustomCookies;
+			this.ControlRefs.FileListView.Items.Clear();
+			if (cookies.customCookies != null) {
+				foreach (Cookie cookie in cookies.customCookies) {
+					this.AddCookieItem(cookie);
+				}
+			}
+			this.OnHostCheckChanged(null, null);
+			MirroringPreference mirroring = this.preferences.GetMirroringPreference();
+			this.LocalizeLinksCheck.Checked = mirroring.shouldLocalizeLinks;
+			this.AppendFileExtCheck.Checked = mirroring.shouldAppendDefaultPageFileExtension;
+			switch (mirroring.unretrievedLinkPreference) {
+			case MirroringPreference.UnretrievedLinkPreference.LinkToMessageForExplanation:
+				this.UnretrievedMessageRadio.Checked = true;
+				break;
+			case MirroringPreference.UnretrievedLinkPreference.LinkToInternetAddress:
+				this.ControlRefs.FourthTabRadioOne.Checked = true;
+				break;
+			case MirroringPreference.UnretrievedLinkPreference.LinkToFileDirectory:
+				this.ControlRefs.FourthTabRadioTwo.Checked = true;
+				break;
+			default:
+				this.PageFileNameRadio.Checked = true;
+				break;
+			}
+			switch (mirroring.fileNameConversionPreference) {
+			case MirroringPreference.FileNameConversionPreference.DoNotConvertAnyFileNames:
+				this.DoNotConvertNamesRadio.Checked = true;
+				break;
+			case MirroringPreference.FileNameConversionPreference.ConvertOnlyPageFileNames:
+				this.ConvertPageNamesRadio.Checked = true;
+				break;
+			case MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames:
+				this.ControlRefs.FourthTabRadioFour.Checked = true;
+				break;
+			default:
+				this.ControlRefs.FourthTabRadioThree.Checked = true;
+				break;
+			}
+			this.OnLimitChanged(null, null);
+			this.ControlRefs.FourthTabCheck.Checked = this.preferences.IsFlagSet();
+			this.TrimWildcardSuffix(this.ControlRefs.FourthTabButtonTwo);
+		}
+		protected void ShowDefaultSaveDirectory() {
+			this.SaveDirectoryBox.Text = SavePreference.GetDefaultSaveDirectory();
+		}
+		public Control Surface() {
+			return this.SaveDirectoryBox;
+		}
+		public static string FormatPageInfo(ParsingPreference preference) {
+			return FileTypeSettingsPanel.JoinExtensions(preference.pageInfo.ToArray());
+		}
+		public static string EnsureTrailingSeparator(string path) {
+			if (path.EndsWith(DownloadWorker.PathSeparator.ToString())) {
+				return path;
+			}
+			return path + DownloadWorker.PathSeparator;
+		}
 		public void SaveSettingsState() {
 			bool changed = !(this.ControlRefs.FourthTabCheck.Checked == this.preferences.IsFlagSet());
 			bool active;

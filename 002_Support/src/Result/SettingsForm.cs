@@ -38,7 +38,7 @@ if (b) {
 }
 
 private void InitializeComponent() {
-System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(SettingsForm));
+System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsForm));
 controls.HeaderLabel = new System.Windows.Forms.Label();
 this.noteLabel = new System.Windows.Forms.Label();
 this.rangeGroupBox = new System.Windows.Forms.GroupBox();

@@ -11,6 +11,11 @@ namespace Support
 {
     internal sealed class InteropHelpers
     {
+        // lookup tables from a name to its switch index, built on first use
+        internal static System.Collections.Generic.Dictionary<string, int> FileCache;
+        internal static System.Collections.Generic.Dictionary<string, int> NameCache;
+        internal static System.Collections.Generic.Dictionary<string, int> ValueCache;
+
         internal static Encoding ResolveEncoding(short key, char check)
         {
             if ((key ^ check) - 3 == 0)
@@ -208,6 +213,18 @@ namespace Support
 		void SetVisible(bool visible);
 
 		string Caption();
+
+		Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext bc();
+
+		string tX();
+
+		void tQ(bool visible);
+
+		Delegate RemoveJobCallback();
+
+		Delegate StartJobCallback();
+
+		Delegate SubmitJobsCallback();
 
 	}
 

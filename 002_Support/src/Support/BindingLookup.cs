@@ -13,5 +13,17 @@ namespace Support
 		{
 			return Strings.Get(id ^ key);
 		}
+
+		// The control connection of an FTP request: socket, host, password, buffer and the last reply.
+		internal sealed class TransferState
+		{
+			internal System.Net.Sockets.Socket E;
+			internal string M;
+			internal string q;
+			internal byte[] jh;
+			internal bool B;
+			internal int i;
+			internal string a;
+		}
 	}
 }

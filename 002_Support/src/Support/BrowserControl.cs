@@ -10,6 +10,8 @@ namespace Support
 {
 	public class BrowserControl
 	{
+		public class FeatureFlags { }
+
 		internal static string FormatDecimal(decimal a, char b, int d)
 		{
 			return XmlConvert.ToString(a);
@@ -33,7 +35,7 @@ namespace Support
 				{
 					return Marshal.SizeOf(a);
 				}
-				return Marshal.ReleaseComObject(a);
+				return Marshal.IsComObject(a) ? Marshal.ReleaseComObject(a) : 0;
 			}
 
 			internal static MethodInfo FindMethod<T0, T1>(T1 a, T0 b, Type[] d, int e, int f) where T0 : class where T1 : Type

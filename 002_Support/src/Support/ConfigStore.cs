@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Support
 {
-	public class ConfigStore
+	public partial class ConfigStore
 	{
 		internal static int Y<T0>(T0 text, char value, int key1, int key2) where T0 : class
 		{

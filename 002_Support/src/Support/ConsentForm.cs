@@ -32,5 +32,14 @@ namespace Support
 		{
 			return File.Create((string)(object)a);
 		}
+
+		// The task service and the Task Scheduler 1.0 or 2.0 collection that a task collection reads.
+		internal sealed class SessionState
+		{
+			internal ResourceId sessionKey;
+			internal CookieJar cookieJar;
+			internal RequestLog requestLog;
+			internal SecureHandle userProfile;
+		}
 	}
 }

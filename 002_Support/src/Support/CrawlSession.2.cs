@@ -43,6 +43,12 @@ namespace Support
             return false;
         }
 
+        private bool InvokeCallback(string url)
+        {
+            object loaded = Callback.Invoke(new Func<string, CookieContainer, bool>(Callback.LoadCookies), new object[] { url, Cookies });
+            return loaded is bool && (bool)loaded;
+        }
+
         protected void ReportAllItems()
         {
             foreach (PageDescriptor entry in ImportedSheets)
@@ -61,6 +67,13 @@ namespace Support
             CanRetry = false;
             State.IsEnabled = false;
             State.IsActive = false;
+        }
+
+        private void ResetState2()
+        {
+            State.Timeout = 0;
+            LastStatus = 0;
+            CurrentState = FetchMode.Unknown;
         }
 
         public void Shutdown()
@@ -295,7 +308,7 @@ namespace Support
                         {
                             WindowController.SleepFor(1000, 567, 570);
                         }
-                        while (!CanRetry && !Callback.GetScheduler().IsReady());
+                        while (!CanRetry && !Callback.GetScheduler().HasActiveWorkers());
 
                         if (CanRetry)
                         {
@@ -310,7 +323,7 @@ namespace Support
                         try
                         {
                             Owner.SetPaused(false);
-                            Callback.GetScheduler().SetReady(false);
+                            Callback.GetScheduler().ApplyWorkerSetting(false);
                             JobType job = Project.DequeueJob() as JobType;
                             if (job != null)
                             {

@@ -127,7 +127,7 @@ namespace Support
             }
         }
         // Support.CrawlSession
-        protected struct LinkInfo
+        protected internal struct LinkInfo
         {
             // Support.CrawlSession.LinkInfo
             public string Url;
@@ -143,7 +143,7 @@ namespace Support
             }
         }
         // Support.CrawlSession
-        protected enum ParseStage : int
+        protected internal enum ParseStage : int
         {
 
             // Support.CrawlSession.ParseStage

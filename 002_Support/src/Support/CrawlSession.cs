@@ -222,7 +222,7 @@ namespace Support {
 							if (IsBinary && FollowLinks) {
 								int rawLength = LinkTagDialog.x<string>(baseUrl, 976, 'ϗ');
 								baseUrl = SystemHelpers.ObjectHelpers.DecodeHtml<string>(baseUrl, 885, 849);
-								if (CurrentEntry.h(baseUrl)) {
+								if (CurrentEntry.IsSameHost(baseUrl)) {
 									ProcessLink(baseUrl, rawLength, false, false, ByteBuffer.Count - rawLength - 1, JobState.Idle);
 								}
 							}
@@ -315,11 +315,18 @@ namespace Support {
 							: JobState.Idle
 					: JobState.Idle);
 			bool linkFlag = false;
-			bool linkAdded = CurrentEntry.K(ref page, ImportedSheets, ExcludeRules, ref linkFlag);
+			bool linkAdded = CurrentEntry.DispatchJob(ref page, ImportedSheets, ExcludeRules, ref linkFlag);
 
 			if (IsBinary && FollowLinks) {
 				ProcessLink(link, trimmedLength, linkFlag, linkAdded, linkOffset + leadingLength, page.Kind);
 			}
+		}
+
+		private bool IsValidLink(ref string link) {
+			for (int i = 0; i + 1 < KnownExtensions.Length; i += 2) {
+				link = link.Replace(KnownExtensions[i], KnownExtensions[i + 1]);
+			}
+			return System.Uri.IsWellFormedUriString(link, System.UriKind.RelativeOrAbsolute);
 		}
 	}
 }

@@ -23,6 +23,34 @@ namespace Support
 			{
 				return long.Parse((string)(object)a);
 			}
+
+			// EWX_* flags of ExitWindowsEx
+			private const uint LogOff = 0x00, ShutDown = 0x01, Reboot = 0x02, Force = 0x04, PowerOff = 0x08;
+
+			internal static bool c(bool force)
+			{
+				return PowerActions.ExitWindowsEx(ShutDown | (force ? Force : 0u), 0u);
+			}
+
+			internal static bool N()
+			{
+				return PowerActions.ExitWindowsEx(LogOff, 0u);
+			}
+
+			internal static bool T(bool hibernate, bool force)
+			{
+				return PowerActions.SetSuspendState(hibernate, force, false);
+			}
+
+			internal static bool o(bool force)
+			{
+				return PowerActions.ExitWindowsEx(Reboot | (force ? Force : 0u), 0u);
+			}
+
+			internal static bool X(bool force)
+			{
+				return PowerActions.ExitWindowsEx(PowerOff | (force ? Force : 0u), 0u);
+			}
 		}
 	}
 }

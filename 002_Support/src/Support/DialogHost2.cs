@@ -3,12 +3,16 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Net.NetworkInformation;
+using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Microsoft.Win32;
+using Velrinia.WebSpider;
 
 namespace Support
 {
@@ -17,6 +21,36 @@ namespace Support
 		internal static void o<T0, T1, T2>(T1 a, T2 b, T0 d, int e, char f) where T0 : class where T1 : class where T2 : Stream
 		{
 			((BinaryFormatter)(object)a).Serialize(b, d);
+		}
+
+		// True when a network connection is up, so that a failed project can be put down to the connection settings.
+		internal static bool d()
+		{
+			try
+			{
+				return NetworkInterface.GetIsNetworkAvailable();
+			}
+			catch
+			{
+				return false;
+			}
+		}
+
+		// True when the Internet settings route the requests through a proxy server.
+		internal static bool I()
+		{
+			try
+			{
+				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", false))
+				{
+					object value = key == null ? null : key.GetValue("ProxyEnable");
+					return value is int && (int)value != 0;
+				}
+			}
+			catch
+			{
+				return false;
+			}
 		}
 
 		public class BuilderAppender
@@ -42,6 +76,18 @@ namespace Support
 			}
 
 			public class UR { }
+
+			// The transfer settings of a download worker.
+			internal sealed class W
+			{
+				internal JobQueue u;
+				internal int x;
+				internal ushort o;
+				internal int P;
+				internal bool k;
+				internal bool s;
+				internal bool L;
+			}
 		}
 
 		public class ControlLayout
@@ -69,6 +115,28 @@ namespace Support
 			internal static CultureInfo m<T0>(T0 a, char b, int d) where T0 : class
 			{
 				return ((Thread)(object)a).CurrentCulture;
+			}
+
+			// Creates the folder of a file that is about to be written.
+			internal static void N(string path)
+			{
+				string folder = Path.GetDirectoryName(path);
+				if (!string.IsNullOrEmpty(folder) && !Directory.Exists(folder))
+				{
+					Directory.CreateDirectory(folder);
+				}
+			}
+
+			// Opens a file; the stream owns its handle, so none is left to close (handle stays zero).
+			internal static Stream N(ref string path, ref IntPtr handle, FileAccess access, FileMode mode)
+			{
+				handle = IntPtr.Zero;
+				return new FileStream(path, mode, access, FileShare.Read);
+			}
+
+			internal static void C(ref IntPtr handle)
+			{
+				handle = IntPtr.Zero;
 			}
 
 			public class BuilderEditor
@@ -119,6 +187,16 @@ namespace Support
 				internal static string P<T0, T1>(T1 a, T0 b, int d, int e) where T0 : class where T1 : ResourceManager
 				{
 					return a.GetString((string)(object)b);
+				}
+
+				// The stream and the serializer methods of a project file being read or written.
+				internal sealed class H
+				{
+					internal Stream M;
+					internal MethodInfo B;
+					internal MethodInfo o;
+					internal MethodInfo N;
+					internal MethodInfo E;
 				}
 			}
 		}

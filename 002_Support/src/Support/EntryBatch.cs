@@ -32,7 +32,7 @@ namespace Support {
             return IsUnprotected((ProtectionMode)this.Mode);
         }
 
-        public void EncodeAll() {
+        public void SaveState() {
             if (Items == null || Items.Count() == 0) {
                 return;
             }
@@ -44,7 +44,7 @@ namespace Support {
             }
         }
 
-        public void DecodeAll() {
+        public void RestoreState() {
             if (Items == null || Items.Count() == 0) {
                 return;
             }

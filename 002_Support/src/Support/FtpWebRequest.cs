@@ -531,6 +531,34 @@ namespace Support
             return ActiveSocket;
         }
 
+        // Opens the data connection in passive mode: PASV answers "227 ... (h1,h2,h3,h4,p1,p2)".
+        private Socket z()
+        {
+            SendCommand("PASV");
+            if (state.i != 227)
+            {
+                throw new IOException(state.a.Substring(4));
+            }
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(state.a.Substring(4), @"(\d+),(\d+),(\d+),(\d+),(\d+),(\d+)");
+            if (!match.Success)
+            {
+                throw new IOException(state.a.Substring(4));
+            }
+            IPAddress address = IPAddress.Parse(string.Join(".", new string[] { match.Groups[1].Value, match.Groups[2].Value, match.Groups[3].Value, match.Groups[4].Value }));
+            int dataPort = int.Parse(match.Groups[5].Value) * 256 + int.Parse(match.Groups[6].Value);
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            try
+            {
+                socket.Connect(new IPEndPoint(address, dataPort));
+            }
+            catch (Exception)
+            {
+                socket.Close();
+                throw new IOException(FeatureSettings.DecodeStringEntry('f', 11, 334944516, 6));
+            }
+            return socket;
+        }
+
         public override void Abort()
         {
             CloseConnection();

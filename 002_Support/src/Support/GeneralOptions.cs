@@ -206,6 +206,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
         public class NotificationSettings : ICloneable
         {
             public bool Enabled;
+            public bool enabled
+            {
+                get { return Enabled; }
+                set { Enabled = value; }
+            }
             public object Clone()
             {
                 NotificationSettings settings;
@@ -235,6 +240,36 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
                     return settings;
                 }
                 public int Limit = DefaultCount;
+                public bool sendEmail
+                {
+                    get { return IsEnabled; }
+                    set { IsEnabled = value; }
+                }
+                public string smtpServer
+                {
+                    get { return Title; }
+                    set { Title = value; }
+                }
+                public int smtpPort
+                {
+                    get { return Limit; }
+                    set { Limit = value; }
+                }
+                public string userName
+                {
+                    get { return BodyData; }
+                    set { BodyData = value; }
+                }
+                public string emailAddress
+                {
+                    get { return Subject; }
+                    set { Subject = value; }
+                }
+                public string password
+                {
+                    get { return FooterData; }
+                    set { FooterData = value; }
+                }
             }
             public NotificationDetails Details = new NotificationDetails();
         }

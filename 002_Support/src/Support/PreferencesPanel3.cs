@@ -4,6 +4,13 @@ namespace Support
 {
 	public class PreferencesPanel3
 	{
+		/// <summary>How much of the parsing preferences the settings page shows.</summary>
+		public enum ViewMode
+		{
+			Full,
+			Compact
+		}
+
 		internal static string LookupString(int id, int key, long unused)
 		{
 			return Strings.Get(id ^ key);

@@ -13,6 +13,9 @@ namespace Support
 {
     internal static partial class PropertySerializer
     {
+        // lets the caller replace the value read from or written to a property; true when it did
+        internal delegate bool nJ(PropertyInfo property, object target, ref object value);
+
         private static object GetDefaultValue(PropertyInfo prop)
         {
             Attribute[] defAtts = (Attribute[])GetAttributes<Type, MemberInfo>(prop, typeof(DefaultValueAttribute), true, 606, 624);

@@ -1,9 +1,58 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace Support
 {
-	public class SafeNativeHandle
+	// a string that the native side allocated with CoTaskMemAlloc (freed when disposed)
+	public class SafeNativeHandle : SafeHandle
 	{
+		public SafeNativeHandle() : base(IntPtr.Zero, true)
+		{
+		}
+
+		public SafeNativeHandle(IntPtr handle) : this()
+		{
+			SetHandle(handle);
+		}
+
+		public SafeNativeHandle(string text) : this()
+		{
+			SetHandle(Marshal.StringToCoTaskMemUni(text));
+		}
+
+		public override bool IsInvalid
+		{
+			get { return handle == IntPtr.Zero; }
+		}
+
+		protected override bool ReleaseHandle()
+		{
+			Marshal.FreeCoTaskMem(handle);
+			return true;
+		}
+
+		public override string ToString()
+		{
+			return Marshal.PtrToStringUni(handle);
+		}
+
+		public static implicit operator string(SafeNativeHandle value)
+		{
+			return value == null ? null : value.ToString();
+		}
+
+		internal struct HandleState
+		{
+			internal bool IsActive;
+			internal int Offset;
+			internal int Length;
+		}
+
+		internal struct Timestamp
+		{
+			internal long Ticks;
+		}
+
 		internal static string DecodeString(int id, object unused, int key)
 		{
 			return Strings.Get(id ^ key);

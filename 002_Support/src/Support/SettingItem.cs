@@ -4,8 +4,27 @@ using System.Windows.Forms;
 
 namespace Support
 {
-	public class SettingItem
+	[System.Xml.Serialization.XmlType(IncludeInSchema = false)]
+	public sealed partial class SettingItem : RecordBase
 	{
+		public SettingItem() : base(ItemKind.Reserved)
+		{
+		}
+
+		internal SettingItem(IItemBase source) : base(source)
+		{
+		}
+
+		static SettingItem()
+		{
+			PersistenceHelper.SerializationFailure.RegisterResolver();
+		}
+
+		protected override string Heading()
+		{
+			return "On a change of the session state";
+		}
+
 		internal static object ParseEnumValue<T0, T1>(T1 enumType, T0 value, char key1, int key2) where T0 : class where T1 : Type
 		{
 			return Enum.Parse(enumType, (string)(object)value);

@@ -37,6 +37,19 @@ namespace Support {
             ControlRefs.ThirdTabFourthBox.Text = ((FolderBrowserDialog)dialog).SelectedPath;
         }
 
+        private void OnBrowseClick(object sender, EventArgs e) {
+            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            dialog.SelectedPath = SaveDirectoryBox.Text;
+            if (DialogResult.OK != dialog.ShowDialog(this)) {
+                return;
+            }
+            SaveDirectoryBox.Text = dialog.SelectedPath;
+        }
+
+        private void OnConnectionCountChanged(object sender, EventArgs e) {
+            ControlRefs.SecondTabLabelFive.Text = ConnectionCountSlider.Value.ToString();
+        }
+
         private void OnModeChanged(object sender, EventArgs e) {
             if (UseTempDirRadio.Checked) {
                 ControlRefs.ThirdTabFourthBox.Enabled = false;
@@ -116,7 +129,7 @@ namespace Support {
         }
 
         private void ShowPreferenceDialog(PreferencesPanel3.ViewMode mode) {
-            Form dialog = new HostDialog(new PreferencesPanel3(mode, preferences));
+            Form dialog = new HostDialog(new ParsingPreferencesControl(preferences.parsingPreference, mode == PreferencesPanel3.ViewMode.Full ? ParsingPreferencesControl.PageKind.Default : ParsingPreferencesControl.PageKind.Basic));
             dialog.ShowDialog(this);
         }
 

@@ -89,13 +89,13 @@ namespace Support
             this.Header.Timestamp(value);
         }
         
-        public void ReadFromView(BasicSettings copierSettings)
+        public void ReadFromView(ObjectConverter copierSettings)
         {
             DateRangePanel.ReadDateFromPickers(copierSettings, this.Header.datePicker, this.Header.timePicker);
             copierSettings.c = short.Parse(this.ValueTextBox.Text);
         }
         
-        public void WriteToView(BasicSettings copierSettings)
+        public void WriteToView(ObjectConverter copierSettings)
         {
             DateRangePanel.ApplyDateToPickers(copierSettings, this.Header.datePicker, this.Header.timePicker);
             this.ValueTextBox.Text = copierSettings.c.ToString();

@@ -13,5 +13,13 @@ namespace Support
 		{
 			return menu.MenuItems;
 		}
+
+		// State that ProjectMenu keeps beside its items.
+		internal sealed class MenuItemGroup
+		{
+			internal bool IsSelected;
+			internal bool IsPinned;
+			internal MenuItem Exit;
+		}
 	}
 }

@@ -70,6 +70,9 @@ namespace Velrinia.WebSpider {
         this.AddUrl(regularExtension);
       }
     }
+    public void E(String[] extensions) {
+      this.AddRange(extensions);
+    }
     public void AddUrl(String extension) {
       if (!this.__et.Contains(extension)) {
         this.__et.Add(extension);
@@ -134,7 +137,7 @@ namespace Velrinia.WebSpider {
     }
 
     #region 扩展名
-    private static class KnownKeys {
+    internal static class KnownKeys {
       public static readonly short Version = 37;
       public static readonly String PageTitleKey = BrowserControl.FeatureSettings.DecodeStringEntry('á', 9, 334944387, 0);
       public static readonly String AuthorKey = BrowserControl.FeatureSettings.DecodeStringEntry('\x0', 7, 334944398, 6);

@@ -44,6 +44,10 @@ namespace Support
 	public class xC { }
 	public class xN { }
 	public class xi { }
+	public class ByteLookupTable
+	{
+		public class FQ { }
+	}
 	public class ByteKeys
 	{
 		public class FieldCache { }

@@ -381,6 +381,28 @@ namespace Support
                 }
             }
 
+            public DurationConverter Current
+            {
+                get
+                {
+                    return new DurationConverter(handle.Service, (IItemObject)cursor.Enumerator.Current);
+                }
+            }
+
+            public bool MoveNext()
+            {
+                bool found = cursor.Enumerator.MoveNext();
+                while (found)
+                {
+                    if (cursor.Pattern == null || cursor.Pattern.IsMatch(((IItemObject)cursor.Enumerator.Current).FullName()))
+                    {
+                        break;
+                    }
+                    found = cursor.Enumerator.MoveNext();
+                }
+                return found;
+            }
+
             public void Reset()
             {
                 cursor.Enumerator.Reset();

@@ -54,9 +54,9 @@ namespace Support
             if (!IsBinary)
                 return false;
 
-            iT.ControlEventHelper.N(path);
+            DialogHost2.ControlLayout.N(path);
             IntPtr handle = IntPtr.Zero;
-            Stream file = iT.ControlEventHelper.N(ref path, ref handle, FileAccess.Write, FileMode.Create);
+            Stream file = DialogHost2.ControlLayout.N(ref path, ref handle, FileAccess.Write, FileMode.Create);
             Stream responseStream = response.GetResponseStream();
             int size = 1024;
             byte[] chunk = new byte[size];
@@ -65,7 +65,7 @@ namespace Support
                 file.Write(chunk, 0, count);
             responseStream.Close();
             file.Close();
-            iT.ControlEventHelper.C(ref handle);
+            DialogHost2.ControlLayout.C(ref handle);
             return true;
         }
 
@@ -178,15 +178,41 @@ namespace Support
 
             string path = DownloadWorker.ResolveSavePath(url, SaveOption, true, DownloadWorker.PathSeparator, MirrorPolicy);
             string relativePath = BuildRelativePath(target, true);
-            iT.ControlEventHelper.N(path);
+            DialogHost2.ControlLayout.N(path);
             IntPtr handle = IntPtr.Zero;
-            Stream file = iT.ControlEventHelper.N(ref path, ref handle, FileAccess.Write, FileMode.Create);
+            Stream file = DialogHost2.ControlLayout.N(ref path, ref handle, FileAccess.Write, FileMode.Create);
             StreamWriter writer = new StreamWriter(file);
             writer.Write(ConfigStore.StringResolver.S(401902925, 4, typeof(ProjectSettingsForm), 7) + relativePath + ResourceLookup.j(309492009, 0, url));
             writer.Close();
             file.Close();
-            iT.ControlEventHelper.C(ref handle);
+            DialogHost2.ControlLayout.C(ref handle);
             return true;
+        }
+
+        private void CloseStreams()
+        {
+            if (ResponseStream != null)
+            {
+                try
+                {
+                    ResponseStream.Close();
+                }
+                catch
+                {
+                }
+                ResponseStream = null;
+            }
+            if (Response != null)
+            {
+                try
+                {
+                    Response.Close();
+                }
+                catch
+                {
+                }
+                Response = null;
+            }
         }
     }
 }

@@ -457,7 +457,7 @@ namespace Support
         {
             credential.UserName = (string)(object)userName;
         }
-        protected class RegexRuleTable
+        protected internal class RegexRuleTable
         {
             private List<Regex>[,] patterns;
             public RegexRuleTable() {

@@ -6,17 +6,17 @@ namespace Support {
         private PageDescriptor.PanelControls controls = new PageDescriptor.PanelControls();
 
         public SettingsPanel(IDocumentEntry entry) {
-            controls.f = entry;
+            controls.entry = entry;
             InitializeComponent();
         }
 
         public string GetPrimaryText()
         {
-            return controls.P.Text;
+            return controls.firstTextBox.Text;
         }
 
         public bool IsEnabled() {
-            return !(controls.P.Text == PreferencesPanel3.LookupString(1421701378, 3, 15L));
+            return !(controls.firstTextBox.Text == PreferencesPanel3.LookupString(1421701378, 3, 15L));
         }
 
         public string GetLabel() {
@@ -34,12 +34,30 @@ namespace Support {
 
         public Control GetHostControl()
         {
-            return controls.P;
+            return controls.firstTextBox;
+        }
+
+        public bool IsVisible()
+        {
+            return IsEnabled();
+        }
+
+        public void Activate()
+        {
+            if (!IsEnabled()) {
+                controls.firstTextBox.Text = controls.entry.Name();
+            }
+        }
+
+        internal void f(DurationConverter model)
+        {
+            controls.firstTextBox.Text = model.Name;
+            controls.firstTextBox.ReadOnly = true;
         }
 
         private void OnPathTextChanged(object sender, EventArgs e) {
             if (IsEnabled()) {
-                controls.f.Enabled(true);
+                controls.entry.Enabled(true);
             }
 
         }

@@ -16,12 +16,57 @@ namespace Support
             request.Accept = (string)(object)value;
         }
 
+        internal static string EncodeToBase64(string text)
+        {
+            return System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text));
+        }
+
+        internal static byte[] LoadBytes(string text)
+        {
+            return System.Convert.FromBase64String(text);
+        }
+
+        // loads the serializer assembly by name and hands out its types
         internal static partial class PayloadLoader
         {
+            private const string AssemblyName = "protobuf-net";
+
+            internal static bool IsInitialized;
+            private static System.Reflection.Assembly payload;
+
             static PayloadLoader()
             {
                 PersistenceHelper.SerializationFailure.RegisterResolver();
                 IsInitialized = false;
+            }
+
+            internal static System.Type ResolveType(string name)
+            {
+                return Load().GetType(name, true);
+            }
+
+            internal static bool IsLoaded()
+            {
+                return payload != null;
+            }
+
+            internal static void Initialize<T>()
+            {
+                if (IsInitialized)
+                {
+                    return;
+                }
+                Load();
+                IsInitialized = true;
+            }
+
+            private static System.Reflection.Assembly Load()
+            {
+                if (payload == null)
+                {
+                    payload = System.Reflection.Assembly.Load(AssemblyName);
+                }
+                return payload;
             }
         }
     }

@@ -115,6 +115,19 @@ namespace Support
             return (hash as byte[]);
         }
 
+        public void CopyTo(SecureHandle[] array, int arrayIndex)
+        {
+            if (this.state.L != null)
+            {
+                foreach (ItemRefValue folder in this.state.L)
+                {
+                    array[arrayIndex++] = new SecureHandle(this.parent.Service, folder);
+                }
+                return;
+            }
+            Array.Copy(this.items, 0, array, arrayIndex, this.items.Length);
+        }
+
         public IEnumerator<SecureHandle> GetEnumerator()
         {
             SecureHandle[] array = new SecureHandle[this.Count];

@@ -14,17 +14,17 @@ namespace Velrinia.WebSpider
 			this.customCookies = null;
 		}
 
-		public void RebuildCookieCache()
+		public void SaveState()
 		{
 			this.__cc = CookiePreference.CookieSnapshot.FromCookies(this.customCookies);
 		}
 
-		public void ClearCookieCache()
+		public void ClearState()
 		{
 			this.__cc = null;
 		}
 
-		public void SaveCustomCookies()
+		public void RestoreState()
 		{
 			if (this.__cc == null)
 			{

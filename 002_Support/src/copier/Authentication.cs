@@ -76,6 +76,18 @@ namespace Velrinia.WebSpider {
             return isEncrypted;
         }
 
+        public string Y() {
+            return GetName();
+        }
+
+        public string n() {
+            return GetPassword();
+        }
+
+        public bool HasChanges() {
+            return IsEncrypted();
+        }
+
         private string EncryptValue(string a, string b) {
             if (a == null)
                 return a;
@@ -121,6 +133,18 @@ namespace Velrinia.WebSpider {
             name = this.DecryptValue(name, CipherSettings.Passphrase);
             password = this.DecryptValue(password, CipherSettings.Passphrase);
             isEncrypted = false;
+        }
+
+        public void Protect() {
+            Encrypt();
+        }
+
+        public void Commit() {
+            Decrypt();
+        }
+
+        public void K() {
+            Decrypt();
         }
 
         internal sealed class lQ { }

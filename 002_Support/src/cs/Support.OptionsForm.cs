@@ -84,7 +84,7 @@ namespace Support
 			this.autoSaveMinutesText.Text = generalOptions.autoSaveProjectMinutes.ToString();
 			this.autoSaveMinutesText.Enabled = generalOptions.autoSaveProject;
 			this.controls.EnableSortingCheck.Checked = generalOptions.recentProjectHistoryEnabled;
-			this.controls.VerboseCheck.Checked = generalOptions.autoNotificationSettings.enabled;
+			this.controls.VerboseCheck.Checked = generalOptions.autoNotificationSettings.Enabled;
 			this.autoRunActionCombo.SelectedIndex = (int)generalOptions.autoActionOptionOnProjectOpened;
 			this.controls.EnableProxyCheck.Checked = generalOptions.autoSaveOnProjectCompletion;
 			this.controls.UseCookiesCheck.Checked = generalOptions.autoForceProcessToExitOnShutdownComputer;
@@ -190,7 +190,7 @@ namespace Support
 			generalOptions.autoShutdownActionOptionOnProjectCompletion = (GeneralOptions.ShutdownActionOption)(byte)this.shutdownActionCombo.SelectedIndex;
 			generalOptions.autoForceProcessToExitOnShutdownComputer = this.controls.UseCookiesCheck.Checked;
 			generalOptions.recentProjectHistoryEnabled = this.controls.EnableSortingCheck.Checked;
-			generalOptions.autoNotificationSettings.enabled = this.controls.VerboseCheck.Checked;
+			generalOptions.autoNotificationSettings.Enabled = this.controls.VerboseCheck.Checked;
 			spiderView.ActiveSession().recentProjectsItem.Enabled = this.controls.EnableSortingCheck.Checked;
 			return result;
 		}

@@ -10,6 +10,18 @@ namespace Support
 {
 	internal static partial class GeneralHelpers
 	{
+		public enum Option
+		{
+			Md5,
+			Sha1
+		}
+
+		public enum InputKind
+		{
+			File,
+			Text
+		}
+
 		public static string DescribeOption(Option a)
 		{
 			switch (a)

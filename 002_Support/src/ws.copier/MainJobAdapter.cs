@@ -92,7 +92,7 @@ namespace Velrinia.WebSpider
 			}
         }
         
-        public void RebuildLocations()
+        public void SaveState()
         {
             JobType _t;
             JobLocation _s;
@@ -126,7 +126,7 @@ namespace Velrinia.WebSpider
             }
             
         }
-        public void ClearLocations()
+        public void ClearState()
         {
 			if (__jLocs != null)
 			{
@@ -160,7 +160,7 @@ namespace Velrinia.WebSpider
         	}
         }
 
-        public void RebuildLinkSets()
+        public void RestoreState()
         {
 			if (__hml != null
 				&& __hml.Count > 0)
@@ -281,6 +281,11 @@ namespace Velrinia.WebSpider
 			return __jl[js];
 		}
 
+		public JobType B(string _url)
+		{
+			return FindJob(_url);
+		}
+
 		public JobType[] ToJobArray()
 		{
 			JobType[] _jc;
@@ -329,6 +334,36 @@ namespace Velrinia.WebSpider
 			}
 
 			return __jl.Count;
+		}
+
+		public int C()
+		{
+			return JobCount();
+		}
+
+		public int Ni()
+		{
+			return JobCount();
+		}
+
+		public int GetJobCount()
+		{
+			return JobCount();
+		}
+
+		public JobType[] J()
+		{
+			return ToJobArray();
+		}
+
+		public JobType[] GetJobs()
+		{
+			return ToJobArray();
+		}
+
+		public string[] L()
+		{
+			return GetUrls();
 		}
 
 		public string[] GetProcessedUrls()
@@ -561,6 +596,11 @@ namespace Velrinia.WebSpider
 			return false;
 		}
 
+		public bool Contains(JobType j)
+		{
+			return ContainsJob(j);
+		}
+
 		public bool ReplaceJob(JobType _jtOld, JobType _jtNew)
 		{
 		    int i;
@@ -586,6 +626,11 @@ namespace Velrinia.WebSpider
 			__jl.Insert(i, _jtNew);
 
 			return true;
+		}
+
+		public TimeSpan GetOriginalStartTime()
+		{
+			return GetTotalElapsed();
 		}
 
 		public TimeSpan GetTotalElapsed()

@@ -90,15 +90,15 @@ namespace Support
 
 		protected void ApplyProxy()
 		{
-			if (Host.GetLog().kv().H())
+			if (Host.GetLog().GetTask().IsAuthenticated())
 			{
-				Proxy = new WebProxy(Host.GetLog().kv().y(), Host.GetLog().kv().k());
-				if (Host.GetLog().kv().m() != null)
+				Proxy = new WebProxy(Host.GetLog().GetTask().UserName(), Host.GetLog().GetTask().SessionId());
+				if (Host.GetLog().GetTask().Credentials() != null)
 				{
 					Proxy.Credentials
 						= new NetworkCredential(
-							Host.GetLog().kv().m().Y()
-							, Host.GetLog().kv().m().n());
+							Host.GetLog().GetTask().Credentials().Y()
+							, Host.GetLog().GetTask().Credentials().n());
 				}
 			}
 			else

@@ -1,6 +1,7 @@
 namespace Support {
 	using System;
 	using System.Collections;
+	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
@@ -566,7 +567,7 @@ namespace Support {
 	public
 	partial
 	class MainForm3 {
-		protected
+		internal
 		partial
 		class ColumnSorter : IComparer {
 			protected ColumnKey SortColumn;
@@ -603,6 +604,121 @@ namespace Support {
 			
 			public void ShowSecondaryIcon(object sender, EventArgs e) {
 				ToggleButton.ImageList = this.Context.Owner.IconList;
+			}
+		}
+	}
+	
+	public
+	partial
+	class MainForm3 {
+		internal sealed class m {
+		}
+		
+		// The task list, for the scheduler pages that read its items.
+		internal ListView d {
+			get { return ItemList; }
+		}
+		
+		// True when the system has only the Task Scheduler 1.0 (see LoadFrom).
+		internal bool b {
+			get { return IsLoaded; }
+		}
+		
+		// Whether the task service is the Task Scheduler 1.0 one (no 2.0 service).
+		bool LoadFrom(ResourceId service) {
+			return service.Store == null;
+		}
+		
+		// Every scheduled task of the system.
+		internal static object db() {
+			List<DurationConverter> tasks = new List<DurationConverter>();
+			foreach (DurationConverter task in new PatternMatches(new ResourceId(), null)) {
+				tasks.Add(task);
+			}
+			return tasks;
+		}
+		
+		// Lists the tasks of the service from the given one on, after clearing the list if asked; selects
+		// the first one if asked.
+		static void PopulateList(ResourceId service, int start, ListView list, bool clear, bool select) {
+			list.BeginUpdate();
+			if (clear) {
+				list.Items.Clear();
+			}
+			int index = 0;
+			foreach (DurationConverter task in new PatternMatches(service, null)) {
+				if (index++ < start) {
+					continue;
+				}
+				AddOrUpdateItem(task, list);
+			}
+			list.EndUpdate();
+			if (select && list.Items.Count > 0) {
+				list.Items[0].Selected = true;
+			}
+		}
+		
+		// Refreshes the item that shows the task of the same name; false when the list has none.
+		static bool TryUpdateItem(DurationConverter task, ListView list) {
+			foreach (ListViewItem item in list.Items) {
+				DurationConverter shown = item.Tag as DurationConverter;
+				if (shown != null && shown.Name == task.Name) {
+					UpdateListItem(task, item);
+					return true;
+				}
+			}
+			return false;
+		}
+		
+		// Fills the columns of an item: name, trigger kinds, schedules, next and last run (known for the
+		// tasks of the Task Scheduler 2.0), state and project.
+		public static void UpdateListItem(DurationConverter task, ListViewItem item) {
+			while (item.SubItems.Count < 8) {
+				item.SubItems.Add(string.Empty);
+			}
+			item.Tag = task;
+			item.SubItems[0].Text = task.Name;
+			string kinds = null;
+			string schedules = null;
+			if (!IsEmpty(task)) {
+				foreach (RecordBase trigger in task.w.T) {
+					kinds = kinds == null ? GetKindName(trigger.Kind) : kinds + ", " + GetKindName(trigger.Kind);
+					schedules = schedules == null ? trigger.ToString() : schedules + "; " + trigger.ToString();
+				}
+			}
+			item.SubItems[1].Text = kinds == null ? string.Empty : kinds;
+			item.SubItems[2].Text = schedules == null ? string.Empty : schedules;
+			item.SubItems[3].Text = task.Registered == null ? string.Empty : FormatRunTime(task.Registered.ModifiedAt());
+			item.SubItems[4].Text = task.Registered == null ? string.Empty : FormatRunTime(task.Registered.CreatedAt());
+			item.SubItems[5].Text = DescribeState(task.Context);
+			item.SubItems[6].Text = string.Empty;
+			item.SubItems[7].Text = GetItemLabel(task);
+		}
+		
+		static string FormatRunTime(DateTime time) {
+			return time == DateTime.MinValue || time.Year < 1900 ? "Never" : time.ToString();
+		}
+	}
+	
+	public
+	partial
+	class MainForm3 {
+		internal
+		partial
+		class ColumnSorter {
+			// Orders the items by the text of the sort column, as dates when both texts are dates.
+			public int Compare(object x, object y) {
+				ListViewItem first = (ListViewItem)x;
+				ListViewItem second = (ListViewItem)y;
+				int column = (int)SortColumn;
+				string a = column < first.SubItems.Count ? first.SubItems[column].Text : string.Empty;
+				string b = column < second.SubItems.Count ? second.SubItems[column].Text : string.Empty;
+				DateTime dateA;
+				DateTime dateB;
+				int result = DateTime.TryParse(a, out dateA) && DateTime.TryParse(b, out dateB)
+					? DateTime.Compare(dateA, dateB)
+					: string.Compare(a, b, StringComparison.CurrentCultureIgnoreCase);
+				return SortDirection == SortOrder.Descending ? -result : result;
 			}
 		}
 	}

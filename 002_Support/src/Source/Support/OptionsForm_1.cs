@@ -10,6 +10,8 @@ namespace Support {
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
     public sealed class ProxyWrapper : DurationConverter {
         
+        private ChildRef P;
+        
         internal ProxyWrapper(ResourceId d, IItemObject e, ChildRef j) : 
                 base(d, e) {
             this.P = j;

@@ -17,7 +17,7 @@ namespace Support
             get
             {
                 if (Source != null)
-                    return DurationConverter.ToTimeSpan(((ItemBase)Source).Footnote);
+                    return DurationConverter.ToTimeSpan(((IFootnoteItem)Source).Footnote());
                 if (ComObject != null)
                     throw new TextProcessingException();
                 if (ExtraValues.ContainsKey(BindingLookup.Resolve('`', 1284315723, typeof(WizardDialog), 4)))
@@ -29,7 +29,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    ((ItemBase)Source).Footnote = DurationConverter.FromTimeSpan(value);
+                    ((IFootnoteItem)Source).Footnote(DurationConverter.FromTimeSpan(value));
                     return;
                 }
                 if (ComObject != null)

@@ -188,7 +188,7 @@ namespace Support
 
         internal sealed class PageRefHolder
         {
-            internal ProjectPage ownerPage;
+            internal Ji ownerPage;
 
             internal PageRefHolder()
             {

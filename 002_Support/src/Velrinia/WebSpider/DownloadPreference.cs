@@ -10,7 +10,7 @@ namespace Velrinia.WebSpider
         // priority of the threads must be sufficiently low 
         // because Spider runs simultaneously to object building and its parsing. 
         // We don't wan't it to influence of downloading process;
-        private sealed class Defaults {
+        internal sealed class Defaults {
             public static readonly ThreadPriority DefaultThreadPriority;
             public static readonly int DefaultConnectionNumber, DefaultTimeoutSec, DefaultRetries, DefaultPauseSec, UnsetState;
             static Defaults() {
@@ -84,6 +84,10 @@ namespace Velrinia.WebSpider
                 return currentState;
             }
             return TransferLimits.DefaultResult;
+        }
+
+        public int O() {
+            return GetCurrentState();
         }
 
         public void SetCurrentState(int state) {

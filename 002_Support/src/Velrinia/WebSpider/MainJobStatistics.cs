@@ -36,6 +36,13 @@ namespace Velrinia.WebSpider
             totalCompletedDownloadBytes += rLen;
         } }
 
+        public void n(long drLen) {
+            AddParsingBytes(drLen);
+        }
+        public void B(long rLen) {
+            AddDownloadBytes(rLen);
+        }
+
         public void AddElapsedTime(TimeSpan elapsed) {
             totalElapsedTime = SoapMessage.AddDuration(ref totalElapsedTime, elapsed, 'ǀ', 441);
         }

@@ -11,7 +11,7 @@ namespace Velrinia.WebSpider {
 	/// </summary>
 	[Serializable()]
 	public class ParsingPreference : Support.SettingsBase, ICloneable, IDeserializationCallback {
-		[NonSerialized] private int state = ParsingPreference.PreferenceDefaults.InvalidState;
+		[NonSerialized] private int currentState = ParsingPreference.PreferenceDefaults.InvalidState;
 		public ParsingPreference() {
 			ResetToDefaults();
 		}
@@ -25,13 +25,13 @@ namespace Velrinia.WebSpider {
 			pageInfo = new PageInfo();
 			linkTagCollection = new LinkTagCollection();
 			tag = new ObjectWarehouse();
-			state = ParsingPreference.PreferenceDefaults.InvalidState;
+			currentState = ParsingPreference.PreferenceDefaults.InvalidState;
 		}
 
 		public int GetPriorityLevel() {
-            if (state != ParsingPreference.PreferenceDefaults.InvalidState) {
-                if (state <= Support.Limits.ReadTimeoutMs) {
-                    return state;
+            if (currentState != ParsingPreference.PreferenceDefaults.InvalidState) {
+                if (currentState <= Support.Limits.ReadTimeoutMs) {
+                    return currentState;
                 }
                 return Support.Limits.DisabledValue;
             } else {
@@ -39,8 +39,12 @@ namespace Velrinia.WebSpider {
             }
 		}
 
+		public int L() {
+			return GetPriorityLevel();
+		}
+
 		public void SetState(int value) {
-			state = value;
+			currentState = value;
 		}
 
 		public object Clone() {
@@ -61,7 +65,7 @@ namespace Velrinia.WebSpider {
 			if(tag != null) {
 				copy.tag = ((ICloneable)tag).Clone();
 			}
-			copy.state = state;
+			copy.currentState = currentState;
 			return copy;
 		}
 
@@ -80,11 +84,11 @@ namespace Velrinia.WebSpider {
         #region Serializable Implementation
 
 		void IDeserializationCallback.OnDeserialization(object sender) {
-			state = ParsingPreference.PreferenceDefaults.InvalidState;
+			currentState = ParsingPreference.PreferenceDefaults.InvalidState;
 		}
 		#endregion
 
-		private sealed class PreferenceDefaults {
+		internal sealed class PreferenceDefaults {
 			public static readonly ThreadPriority DefaultPriority = ThreadPriority.Highest;
 			public static readonly int DefaultTimeoutSec = 30;
 			public static readonly int DefaultRetries = 1;

@@ -26,6 +26,11 @@ namespace Velrinia.WebSpider
         public enum ADDITIONAL_PROPERTY_ID_ENUM : short
         {
             PROJECT_MODE,
+            WIZARD_MODE = PROJECT_MODE,
+            UPDATE_PROJECT_MODE = PROJECT_MODE,
+            project_mode = PROJECT_MODE,
+            m_startedFrom = PROJECT_MODE,
+            ProjectMode = PROJECT_MODE,
         }
        
 
@@ -91,7 +96,7 @@ namespace Velrinia.WebSpider
         /// <summary>
         /// Load the cached project mode from the additional properties.
         /// </summary>
-        public void LoadProjectMode()
+        public void SaveState()
         {
             object tObj;
             tObj = this.GetAdditionalProperty(ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE);

@@ -13,6 +13,9 @@ namespace Support
 
     public partial class PersistenceHelper
     {
+        // checks the header key of a file before its body is read; false skips the file
+        public delegate bool lU(string key);
+
         public const char Separator = ':';
         public const char PlaceholderChar = 'A';
         public const char PadChar = 'A';
@@ -934,6 +937,14 @@ namespace Support
         {
             internal sealed class ContextReader { }
 
+            // the sections that follow the project in a project file
+            internal enum lD : int
+            {
+                End = 0,
+                JobQueue = 1,
+                LinkSet = 2,
+            }
+
             private MethodInfo jobTypeMethod;
             private DialogHost2.ControlLayout.UT.H state = new DialogHost2.ControlLayout.UT.H();
 
@@ -1252,7 +1263,7 @@ namespace Support
             {
                 if ((key ^ check) - 121 == 0)
                 {
-                    return Marshal.PtrToStructure(pointer, type);
+                    return Marshal.PtrToStructure(pointer, (Type)type);
                 }
                 return null;
             }

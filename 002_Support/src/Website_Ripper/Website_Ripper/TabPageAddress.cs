@@ -135,7 +135,7 @@ namespace Support
 					return false;
 				}
 				text = GetBaseName(PC.mainJobAdapter.L()[0]);
-				hideForms = SaveDirectoryBox.Text != DownloadWorker.PathSeparator.ToString();
+				hideForms = !SaveDirectoryBox.Text.EndsWith(DownloadWorker.PathSeparator.ToString());
 				if (hideForms)
 				{
 					SaveDirectoryBox.Text = SaveDirectoryBox.Text + DownloadWorker.PathSeparator;

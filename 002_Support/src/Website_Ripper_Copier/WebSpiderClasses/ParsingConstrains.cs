@@ -262,6 +262,25 @@ namespace Velrinia.WebSpider {
       SetupPropert(Defaults.ItemKind.Root, collectionType, ref value);
     }
 
+    public bool tt(Defaults.ItemKind kind) {
+      return IsAllowed(kind);
+    }
+    public void a(Defaults.LoadState collectionType, string[] value) {
+      WriteNames(collectionType, value);
+    }
+    public void u(bool value) {
+      IsHidden(value);
+    }
+    public void x() {
+      ResetConstraints();
+    }
+    public string[] GetFilters(Defaults.LoadState collectionType) {
+      return ReadLinks(collectionType);
+    }
+    public void SetFilters(Defaults.LoadState collectionType, string[] value) {
+      WriteLinks(collectionType, value);
+    }
+
     #region for internal using
     private void SetupPropert(Defaults.ItemKind kind, Defaults.LoadState collectionType, ref string[] constrain) {
       switch (kind) {

@@ -200,6 +200,11 @@ namespace Velrinia.WebSpider
         /// </summary>
         /// <param name="type">The type of link tag.</param>
         /// <returns>An IList instance of the link tag type.</returns>
+        public IList<LinkTag> T(string type)
+		{
+			return FindTags(type);
+		}
+
         public IList<LinkTag> FindTags(string type)
 		{
 			if (!__lt.ContainsKey(type))

@@ -67,6 +67,13 @@ namespace Support
         folderComboBox.SelectedItem = (string) value;
     }
     
+    public void r()
+    {
+      ((IItemCollection2)entry.Source()).T.d();
+      WizardDialog wizard = (WizardDialog)entry;
+      wizard.targetPath = wizard.targetPath + " " + ResourceLookup.j( 309487732, 2, null ) + " \"" + folderComboBox.SelectedItem + "\"";
+    }
+    
     #region Handlers
     private void OnSelectedIndexChanged(object sender, EventArgs args)
     {

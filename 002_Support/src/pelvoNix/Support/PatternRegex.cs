@@ -5,8 +5,8 @@ using System.Text.RegularExpressions;
 
 namespace Support {
     public partial class PatternRegex : Regex {
-        public PatternRegex(string input, RegexOptions options) : base(DecodePattern(input), options) { }
-        public PatternRegex(string input) : base(DecodePattern(input), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace) { }
+        public PatternRegex(string input, RegexOptions options) : base(WinFormsHelpers.PatternRegex.BuildPattern(input), options) { }
+        public PatternRegex(string input) : base(WinFormsHelpers.PatternRegex.BuildPattern(input), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace) { }
 
         internal static IEnumerator EnumerateItems<T>(T k, short l, short m) where T : IEnumerable
         {

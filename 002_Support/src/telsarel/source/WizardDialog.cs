@@ -220,6 +220,27 @@ public partial class WizardDialog : System.Windows.Forms.Form, IDocumentEntry
 	}
 
 	public MainForm3 Filter() { return owner; }
+	// The name of the task being edited (none for a new one).
+	public string Description () { return layout.Presenter == null ? null : layout.Presenter.Name; }
+
+	// The arguments of the program that a task definition runs (none when it runs no program).
+	internal static string h (IItemCollection2 definition)
+	{
+		foreach (SerializableItem action in definition.Actions) {
+			ImageItem run = action as ImageItem;
+			if (run != null)
+				return run.Arguments;
+		}
+		return null;
+	}
+
+	// Makes the definition run this program with the wizard's arguments and saves it as the named task.
+	public void Bind (IItemCollection2 definition, string name)
+	{
+		definition.Actions.Clear();
+		definition.Actions.Add(new ImageItem(Name(), targetPath, null));
+		owner.GetStore().Register(name, definition);
+	}
 	internal void AttachModel(DurationConverter model) { layout.Session.f(model); }
 
 	void BuildPages()

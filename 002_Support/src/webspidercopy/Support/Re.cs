@@ -654,7 +654,7 @@ namespace Support
                 DialogResult result = ShowUnsavedChangesPrompt(view);
                 if (result == DialogResult.Yes)
                 {
-                    view.ActiveSession().GetProjectView().E();
+                    view.ActiveSession().GetProjectView().HasSaveFilePath();
                 }
                 else if (result == DialogResult.Cancel)
                 {

@@ -317,7 +317,7 @@ namespace Support
         {
             Host.AppendLog(NativeHelpers.ResourceStrings.MessageKey09);
             DialogHost2.Uw.j<Timer>(AutoSaveTimer, 'ſ', 281);
-            Host.ActiveSession().V().E();
+            Host.ActiveSession().GetProjectView().HasSaveFilePath();
             IWebSpiderView acE = Host;
             TimeSpan num1 = (TimeSpan)Project.GetElapsedTime();
             acE.AppendLog(NativeHelpers.ResourceStrings.ResolveName(num1.ToString()));
@@ -618,7 +618,7 @@ namespace Support
                     ((IProjectProcessor)Host).Process(Project, JobSource, JobStore);
                     if (Host.AppContext().generalOptions.autoSaveOnProjectCompletion)
                     {
-                        Host.ActiveSession().V().E();
+                        Host.ActiveSession().GetProjectView().HasSaveFilePath();
                     }
 
                     if (!interactive)
@@ -866,6 +866,12 @@ namespace Support
         {
             this.UpdateJobStatistics();
             this.ApplyRunState();
+        }
+
+        // Whether the run has reached its completion handling (ApplyRunState) since the timers last started.
+        public bool B()
+        {
+            return runState.Enabled;
         }
 
         public void ApplyTimerState()

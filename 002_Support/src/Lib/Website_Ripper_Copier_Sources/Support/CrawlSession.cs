@@ -106,15 +106,15 @@ namespace Support
         }
         protected void ApplyProxy()
         {
-            if (!this.Callback.GetLog().kv().H())
+            if (!this.Callback.GetLog().GetTask().IsAuthenticated())
             {
                 this.Proxy = null;
                 return;
             }
-            this.Proxy = new WebProxy(this.Callback.GetLog().kv().y(), this.Callback.GetLog().kv().k());
-            if (this.Callback.GetLog().kv().m() != null)
+            this.Proxy = new WebProxy(this.Callback.GetLog().GetTask().UserName(), this.Callback.GetLog().GetTask().SessionId());
+            if (this.Callback.GetLog().GetTask().Credentials() != null)
             {
-                OptionsPanel.SetProxyCredentials<ICredentials, WebProxy>(this.Proxy, new NetworkCredential(this.Callback.GetLog().kv().m().Y(), this.Callback.GetLog().kv().m().n()), 'Ϡ', 978);
+                OptionsPanel.SetProxyCredentials<ICredentials, WebProxy>(this.Proxy, new NetworkCredential(this.Callback.GetLog().GetTask().Credentials().Y(), this.Callback.GetLog().GetTask().Credentials().n()), 'Ϡ', 978);
             }
         }
         public void RunLocked()
@@ -156,6 +156,44 @@ namespace Support
             {
             }
             return false;
+        }
+        public static void InitializeCookies(ProjectContext context)
+        {
+            if (Cookies == null)
+            {
+                Cookies = new CookieContainer();
+            }
+            CookiePreference preference = context.preferences.GetCookiePreference();
+            if (preference == null || !preference.shouldAcceptAndReturnCookies)
+            {
+                return;
+            }
+            if (preference.shouldImportInternetExplorerCookies)
+            {
+                foreach (string url in context.mainJobAdapter.GetUrls())
+                {
+                    try
+                    {
+                        CookieHelper.ImportCookiesFromUri(new Uri(url), Cookies);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            if (preference.shouldUseCustomCookies && preference.customCookies != null)
+            {
+                foreach (Cookie cookie in preference.customCookies)
+                {
+                    try
+                    {
+                        Cookies.Add(cookie);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
         }
         protected void LoadLinks()
         {

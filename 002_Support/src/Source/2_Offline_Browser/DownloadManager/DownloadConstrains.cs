@@ -58,7 +58,7 @@ namespace Velrinia.WebSpider
 			InitializeFields();
 		}
 
-		public void RebuildFileTypeSizes()
+		public void SaveState()
 		{
 			if (fileTypeSizeList != null && fileTypeSizeList.Count > 0)
 			{
@@ -70,7 +70,7 @@ namespace Velrinia.WebSpider
 			}
 		}
 
-		public void ResetFileTypeSizes()
+		public void ClearState()
 		{
 			ClearFileTypeSizeInfos();
 		}
@@ -85,10 +85,19 @@ namespace Velrinia.WebSpider
 		}
 
 
-		public void ApplyFileTypeSizes()
+		public void RestoreState()
 		{
 			IEnumerator enumerator1;
 			FileTypeSizeInfo fileTypeSizeInfo1;
+			// the serializer makes this object without its constructor
+			if (extensionTable == null)
+			{
+				extensionTable = new Hashtable(80);
+			}
+			if (fileTypeSizeList == null)
+			{
+				fileTypeSizeList = new ArrayList(10);
+			}
 			if (FileTypeSizeInfos != null && FileTypeSizeInfos.Count > 0)
 			{
 				enumerator1 = FileTypeSizeInfos.GetEnumerator();

@@ -16,25 +16,25 @@ namespace Support
         public void ShowDebugMessage() { MessageBox.Show(BaseForm.LookupString(1330111330, null, 3) + queueId + ParameterEncoder.P('Ú', 1284311951, typeof(SingleInstanceGuard), 1) + qPos); }
         public static JobQueueState ResolveQueueState(JobType a)
         {
-            if (a.queue == null) { return JobQueueState.y; }
+            if (a.queue == null) { return JobQueueState.NONE; }
             switch (a.queue.jobType)
             {
                 case 0:
                     switch (a.queue.jobStatus)
                 {
-                    case 13: return JobQueueState.F;
-                    case 12: return JobQueueState.V;
-                    case 11: return JobQueueState.l;
-                    case 10: return JobQueueState.w;
+                    case 13: return JobQueueState.PARSING_SUSPENDED;
+                    case 12: return JobQueueState.PARSING_FAILED;
+                    case 11: return JobQueueState.PARSING_COMPLETED;
+                    case 10: return JobQueueState.PARSING_PENDING;
                     default: throw new Exception(BaseForm.LookupString(1330111341, null, 4) + a.queue.jobStatus);
                 }
                 case 1:
                     switch (a.queue.jobStatus)
                 {
-                    case 13: return JobQueueState.r;
-                    case 12: return JobQueueState.D;
-                    case 11: return JobQueueState.P;
-                    case 10: return JobQueueState.U;
+                    case 13: return JobQueueState.DOWNLOAD_SUSPENDED;
+                    case 12: return JobQueueState.DOWNLOAD_FAILED;
+                    case 11: return JobQueueState.DOWNLOAD_COMPLETED;
+                    case 10: return JobQueueState.DOWNLOAD_PENDING;
                     default: throw new Exception(BaseForm.LookupString(1330111329, null, 8) + a.queue.jobStatus);
                 }
                 default: throw new Exception(RegistryAccess.DecodeString(605066003, 3, null) + a.queue.jobType);

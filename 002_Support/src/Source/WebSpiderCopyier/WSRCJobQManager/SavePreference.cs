@@ -13,6 +13,11 @@ namespace Velrinia.WebSpider
 		protected int fileNamePollutionCount;
 
 		public object tag;
+
+		public static class SAVE_ENUM
+		{
+			public const int SAVE_BY_PARSE_RESULTS_IN_DIRECTORY = 3;
+		}
 		#region Construction Methods
 		public SavePreference()
 		{
@@ -50,6 +55,7 @@ namespace Velrinia.WebSpider
 			this.fileNamePollutionCount = 0;
 		}
 		public String GetSaveDirectory() { return this.saveDirectory; }
+		public String n() { return GetSaveDirectory(); }
 		public int GetSaveMethod() { return this.saveMethod; }
 		#region FileNamePollution Counter
 		public void SetSaveDirectory(String saveDirectory)

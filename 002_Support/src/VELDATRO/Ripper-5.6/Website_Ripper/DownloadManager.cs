@@ -297,7 +297,7 @@ namespace Support
             this.ProcessWorkers();
         }
 
-        protected void Refresh()
+        internal void Refresh()
         {
             this.RefreshWorkers();
         }

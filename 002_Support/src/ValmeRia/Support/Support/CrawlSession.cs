@@ -13,9 +13,9 @@ namespace Support
 			if (ByteBuffer.Count == 0)
 				return;
 			string fileName = StripFragment(host);
-			ControlEventHelper.N(fileName);
+			DialogHost2.ControlLayout.N(fileName);
 			IntPtr fileHandle = IntPtr.Zero;
-			BinaryWriter writer = new BinaryWriter((Stream)ControlEventHelper.N(ref fileName, ref fileHandle, FileAccess.Write, FileMode.Create));
+			BinaryWriter writer = new BinaryWriter((Stream)DialogHost2.ControlLayout.N(ref fileName, ref fileHandle, FileAccess.Write, FileMode.Create));
 			if (referer == null && CurrentDepth != -1 && State.Label != null)
 			{
 				int position = CurrentDepth;
@@ -27,7 +27,7 @@ namespace Support
 			foreach (byte value in ByteBuffer)
 				writer.Write(value);
 			writer.Close();
-			ControlEventHelper.C(ref fileHandle);
+			DialogHost2.ControlLayout.C(ref fileHandle);
 		}
 
 		private string StripFragment(string url)
@@ -53,12 +53,102 @@ namespace Support
 				case 1:
 					return DownloadWorker.ExtractHost(url) + '/';
 				case 2:
-					return PathUtilities.GetDirectoryUrl(url, true);
-				case 3:
 					return DownloadWorker.GetFileNameFromUrl(url) + '/';
+				case 3:
+					return PathUtilities.GetDirectoryUrl(url, false);
 				default:
 					throw new Exception(BrowserControl.FeatureSettings.DecodeStringEntry('\u0015', 16, 334944656, 0));
 			}
+		}
+
+		// Turns a save path (a bare file name, "folder/file", or a whole address when mirroring) into a relative
+		// file path joined with the joiner: no scheme, no characters that file names cannot hold, the query kept
+		// in the file name, a default file name for folders, the default page extension and the file name
+		// conversion of the mirroring preference.
+		public static string BuildMirrorFileName(string path, string url, bool isPage, bool isFile, char joiner, MirroringPreference mp)
+		{
+			if (path == null)
+				return null;
+			int scheme = path.IndexOf("://");
+			if (scheme != -1 && scheme < path.IndexOfAny(new char[] { '/', '?' }))
+				path = path.Substring(scheme + 3);
+			string query = null;
+			int index = path.IndexOf('?');
+			if (index != -1)
+			{
+				query = path.Substring(index);
+				path = path.Substring(0, index);
+			}
+			if (joiner != '/')
+				path = path.Replace(joiner, '/');
+			if (!isFile && (path.IndexOf('/') == -1 || path[path.Length - 1] == '/'))
+			{
+				if (path.IndexOf('/') == -1)
+					path += '/';
+				path += SafeNativeHandle.DecodeString(994727180, null, 5);
+			}
+			string[] parts = path.Split(new char[] { '/' });
+			for (int i = 0; i < parts.Length; i++)
+				parts[i] = PathUtilities.ReplaceInvalidChars(parts[i], PathSeparator);
+			string name = parts[parts.Length - 1];
+			if (query != null)
+				name += PathUtilities.ReplaceInvalidChars(query, PathSeparator);
+			if (name.Length > 0)
+			{
+				if (isPage && mp.shouldAppendDefaultPageFileExtension
+					&& !name.EndsWith(HtmlExtension, StringComparison.OrdinalIgnoreCase)
+					&& !name.EndsWith(HtmlExtension + "l", StringComparison.OrdinalIgnoreCase))
+					name += HtmlExtension;
+				MirroringPreference.FileNameConversionPreference conversion = mp.fileNameConversionPreference;
+				if (conversion == MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames
+					|| (isPage && conversion == MirroringPreference.FileNameConversionPreference.ConvertOnlyPageFileNames)
+					|| (!isPage && conversion == MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames))
+					name = ConvertFileName(name, string.IsNullOrEmpty(url) ? name : url, mp.fileNameConversionFormat);
+			}
+			parts[parts.Length - 1] = name;
+			return string.Join(joiner.ToString(), parts);
+		}
+
+		private static string ConvertFileName(string name, string url, MirroringPreference.FileNameConversionFormat format)
+		{
+			int dot = name.LastIndexOf('.');
+			string stem = dot > 0 ? name.Substring(0, dot) : name;
+			string extension = dot > 0 ? name.Substring(dot) : string.Empty;
+			int limit;
+			switch (format)
+			{
+				case MirroringPreference.FileNameConversionFormat.HashCode:
+					return ((uint)url.GetHashCode()).ToString("x8") + extension;
+				case MirroringPreference.FileNameConversionFormat.ISO_9660_8_3:
+					stem = ToIsoName(stem, 8);
+					extension = extension.Length > 1 ? '.' + ToIsoName(extension.Substring(1), 3) : string.Empty;
+					return (stem.Length == 0 ? "_" : stem) + extension;
+				case MirroringPreference.FileNameConversionFormat.Joliet:
+					limit = 64;
+					break;
+				case MirroringPreference.FileNameConversionFormat.MacintoshHFS:
+					limit = 31;
+					break;
+				default:
+					limit = PathLimits.MaxFileNameLength;
+					break;
+			}
+			if (name.Length <= limit)
+				return name;
+			if (extension.Length >= limit)
+				return name.Substring(0, limit);
+			return stem.Substring(0, limit - extension.Length) + extension;
+		}
+
+		private static string ToIsoName(string text, int length)
+		{
+			StringBuilder builder = new StringBuilder(length);
+			for (int i = 0; i < text.Length && builder.Length < length; i++)
+			{
+				char c = char.ToUpperInvariant(text[i]);
+				builder.Append((c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') ? c : '_');
+			}
+			return builder.ToString();
 		}
 
 		public static byte[] ParseHexBytes(string text)

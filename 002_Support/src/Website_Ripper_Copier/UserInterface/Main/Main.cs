@@ -26,6 +26,144 @@ namespace Support
             return ConfigEntry.GetIcon<System.Windows.Forms.Form>(this, 419, 495);
         }
 
+        public string ProjectName()
+        {
+            return LogFileName;
+        }
+
+        public string ProjectPath()
+        {
+            return AppTitle;
+        }
+
+        public string ProjectDescription()
+        {
+            return CacheFolderName;
+        }
+
+        public string StartUrl()
+        {
+            return ProductVersion;
+        }
+
+        public string StatusText()
+        {
+            return "wrc";
+        }
+
+        public string Caption()
+        {
+            return Session.title;
+        }
+
+        public void SetTitle(string path)
+        {
+            Session.title = path;
+            if (path == null)
+            {
+                Text = BuildPrefix();
+                return;
+            }
+            Text = string.Concat(System.IO.Path.GetFileName(path), ResourceLookup.j(309488514, 6, path), BuildPrefix());
+        }
+
+        public void ShowMessage(string text, string caption)
+        {
+            System.Windows.Forms.MessageBox.Show(this, text, caption);
+        }
+
+        public bool IsPaused()
+        {
+            return Coordinator != null && Coordinator.IsPaused();
+        }
+
+        public bool CanPause()
+        {
+            return projectContext != null && projectContext.IsReadyToRun();
+        }
+
+        public void PauseJob()
+        {
+            projectContext.currentState = 1;
+            Process(projectContext, Coordinator, crawlQueue);
+        }
+
+        // A project was just bound to the window: show or hide its link tree as the view options say.
+        private void ApplyProjectMode()
+        {
+            SetReadOnly(applicationContext.viewOptions.linkStructureTreeVisible);
+        }
+
+        public CommandLineOptions SettingsModel()
+        {
+            return commandLineOptions;
+        }
+
+        public void ApplySettings(CommandLineOptions options)
+        {
+            commandLineOptions = options;
+        }
+
+        public bool TrySetCookie(string url, string cookie)
+        {
+            try
+            {
+                if (CrawlSession.Cookies == null)
+                {
+                    CrawlSession.Cookies = new System.Net.CookieContainer();
+                }
+                CrawlSession.Cookies.SetCookies(new System.Uri(url), cookie);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public bool LoadCookies(string url, System.Net.CookieContainer cookies)
+        {
+            try
+            {
+                CookieHelper.ImportCookiesFromUri(new System.Uri(url), cookies);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext bc()
+        {
+            return AppContext();
+        }
+
+        public string tX()
+        {
+            return ProjectDescription();
+        }
+
+        public void tQ(bool visible)
+        {
+            SetVisible(visible);
+        }
+
+        public System.Delegate RemoveJobCallback()
+        {
+            return TrackerHandler;
+        }
+
+        public System.Delegate StartJobCallback()
+        {
+            return ErrorHandler;
+        }
+
+        public System.Delegate SubmitJobsCallback()
+        {
+            return DetectorHandler;
+        }
+
         public string LogFilePath()
         {
             return LastOpenedPath;
@@ -48,7 +186,7 @@ namespace Support
 
         public bool IsBusy()
         {
-            return ActiveSession().GetProjectView().IsBusy();
+            return ActiveSession().GetProjectView().HasSaveFilePath();
         }
 
         public bool OpenProject(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager threadManager, IWebSpiderView view)

@@ -33,6 +33,14 @@ namespace Support
             return appearance.MouseOverBackColor;
         }
 
+        public delegate void ContentStore(short level, System.Collections.Generic.IList<PageDescriptor> pages, JobQueue queue, JobType parent);
+
+        public delegate void CompletionDelegate(JobType job);
+
+        public delegate void TertiaryOptions(JobType job);
+
+        public delegate void CounterRecord(JobType job, string url);
+
         internal sealed class OptionsControls
         {
             internal TextBox UrlBox;

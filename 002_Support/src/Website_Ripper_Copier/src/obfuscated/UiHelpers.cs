@@ -5,6 +5,9 @@ namespace Support
 {
     public class UiHelpers
     {
+        // the callback the workers invoke when parsing and downloading have both finished
+        public delegate void HistoryRecord();
+
         public UiHelpers()
         {
         }

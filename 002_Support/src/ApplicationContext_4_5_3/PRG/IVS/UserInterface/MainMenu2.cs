@@ -109,6 +109,73 @@ namespace Support
             CreateViews();
         }
 
+        // Builds the six top-level menus; CreateViews wires one handler object into each, by position.
+        private void Vw()
+        {
+            recentFirstItem = new MenuItem();
+            recentSecondItem = new MenuItem();
+            recentThirdItem = new MenuItem();
+            recentFourthItem = new MenuItem();
+            recentProjectsItem = new MenuItem("Recent &Projects", new MenuItem[] { recentFirstItem, recentSecondItem, recentThirdItem, recentFourthItem });
+            projectNewItem = new MenuItem("&New Project...", null, Shortcut.CtrlN);
+            projectOpenItem = new MenuItem("&Open Project...", null, Shortcut.CtrlO);
+            projectSaveGroup = new MenuItem("&Save Project", null, Shortcut.CtrlS);
+            exportMenu = new MenuItem("Save Project &As...");
+            projectCloseItem = new MenuItem("&Close Project");
+            separator1 = new MenuItem("-");
+            separator2 = new MenuItem("-");
+            editMenu = new MenuItem("New &Window");
+            separator6 = new MenuItem("-");
+            viewMenu = new MenuItem("E&xit");
+            fileMenu = new MenuItem("&File", new MenuItem[] { projectNewItem, projectOpenItem, projectSaveGroup, exportMenu, projectCloseItem, separator1, recentProjectsItem, separator2, editMenu, separator6, viewMenu });
+
+            toolsSettingsItem = new MenuItem("&Scheduler...");
+            toolsMenu = new MenuItem("&Tools", new MenuItem[] { toolsSettingsItem });
+
+            runMenuItem = new MenuItem("&Start", null, Shortcut.F5);
+            stopAllItem = new MenuItem("&Pause");
+            pauseMenuItem = new MenuItem("S&top");
+            separator3 = new MenuItem("-");
+            separatorAnchor = new MenuItem("&Restart the Current Address");
+            separatorBelow = new MenuItem("&Clear and Restart");
+            viewToolbarItem = new MenuItem("Go On with the &Next Address");
+            viewLinkTreeItem = new MenuItem("Run All Addresses &Again");
+            separator4 = new MenuItem("-");
+            viewStatusBarItem = new MenuItem("&File Types...");
+            viewTrayItem = new MenuItem("&Disk Space...");
+            viewLogItem = new MenuItem("&Proxy Server...");
+            optionsMenuItem = new MenuItem("&Options", new MenuItem[] { viewStatusBarItem, viewTrayItem, viewLogItem });
+            viewResultsItem = new MenuItem("&File Types...");
+            viewToolsItem = new MenuItem("&Disk Space...");
+            viewFullScreenItem = new MenuItem("&Proxy Server...");
+            menuGroup.Exit = new MenuItem("Project O&ptions", new MenuItem[] { viewResultsItem, viewToolsItem, viewFullScreenItem });
+            separator5 = new MenuItem("-");
+            viewZoomItem = new MenuItem("Project S&ettings...");
+            projectMenuItems = new MenuItem("&Project", new MenuItem[] { runMenuItem, stopAllItem, pauseMenuItem, separator3, separatorAnchor, separatorBelow, viewToolbarItem, viewLinkTreeItem, separator4, optionsMenuItem, menuGroup.Exit, separator5, viewZoomItem });
+
+            viewFilterItem = new MenuItem("&Toolbar");
+            viewTreeItem = new MenuItem("&Link Structure Tree");
+            viewLegendItem = new MenuItem("&Status Bar");
+            separator7 = new MenuItem("-");
+            viewGridItem = new MenuItem("&Hide All");
+            viewDetailItem = new MenuItem("Show &All");
+            separator8 = new MenuItem("-");
+            viewMinimizeItem = new MenuItem("&Minimize to System Tray");
+            windowMenu = new MenuItem("&View", new MenuItem[] { viewFilterItem, viewTreeItem, viewLegendItem, separator7, viewGridItem, viewDetailItem, separator8, viewMinimizeItem });
+
+            startMenuItem = new MenuItem("&Buy Now...");
+            importMenu = new MenuItem("&Register", new MenuItem[] { startMenuItem });
+
+            helpLogItem = new MenuItem("&Support...");
+            helpFeedbackItem = new MenuItem("Send &Feedback...");
+            separator9 = new MenuItem("-");
+            helpAboutItem = new MenuItem("&Buy Now...");
+            helpUpdateItem = new MenuItem("&About...");
+            helpMenu = new MenuItem("&Help", new MenuItem[] { helpLogItem, helpFeedbackItem, separator9, helpAboutItem, helpUpdateItem });
+
+            MenuItems.AddRange(new MenuItem[] { fileMenu, toolsMenu, projectMenuItems, windowMenu, importMenu, helpMenu });
+        }
+
         public MainForm6 GetProjectView()
         {
             return projectView;

@@ -53,7 +53,7 @@ namespace Support
                 if (Source == null)
                     Attributes["Body"] = value;
                 else
-                    ((IDualProperties)(Source)).R(value);
+                    ((IDualProperties)(Source)).SetDescription(value);
             }
         }
 
@@ -77,7 +77,7 @@ namespace Support
                     Attributes["Body"] = value;
                 }
                 else
-                    ((IDualProperties)(Source)).U(value);
+                    ((IDualProperties)(Source)).SetVersion(value);
             }
         }
 

@@ -38,7 +38,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    return DurationConverter.FromText(((SettingsStore)Source).Tooltip2);
+                    return DurationConverter.FromText(((SettingsStore)Source).Tooltip2());
                 }
                 if (ComObject != null)
                 {
@@ -54,7 +54,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    ((SettingsStore)Source).Tooltip2 = DurationConverter.ToText(value);
+                    ((SettingsStore)Source).Tooltip2(DurationConverter.ToText(value));
                     return;
                 }
                 if (ComObject != null)
@@ -73,7 +73,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    return ((SettingsStore)Source).Format;
+                    return ((SettingsStore)Source).Format();
                 }
                 if (ComObject != null)
                 {
@@ -89,7 +89,7 @@ namespace Support
             {
                 if (Source != null)
                 {
-                    ((SettingsStore)Source).Format = value;
+                    ((SettingsStore)Source).Format(value);
                     return;
                 }
                 if (ComObject != null)

@@ -126,7 +126,7 @@ namespace Support
             {
                 return;
             }
-            object obj = this.BuildMirrorFileName(this.ResolveSavePath(response, this.SaveOption), "", false, true, '/', this.MirrorPolicy);
+            object obj = BuildMirrorFileName(ResolveSavePath(response, this.SaveOption), "", false, true, '/', this.MirrorPolicy);
             bool flag = obj != null;
             if (flag)
             {

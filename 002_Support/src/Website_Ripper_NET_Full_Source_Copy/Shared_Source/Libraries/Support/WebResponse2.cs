@@ -72,5 +72,10 @@ namespace Support
                 request.Pipelined = value;
             }
         }
+
+        internal struct LabelHolder
+        {
+            internal System.Windows.Forms.Label M;
+        }
     }
 }

@@ -25,6 +25,10 @@ namespace Velrinia.WebSpider
         {
             get { return current; }
         }
+        public JobType CurrentJob
+        {
+            get { return current; }
+        }
 
         public IEnumerator<JobType> GetEnumerator()
         {
@@ -156,6 +160,36 @@ namespace Velrinia.WebSpider
             return size;
         }
 
+        public int Count()
+        {
+            return GetCount();
+        }
+
+        public int J()
+        {
+            return GetCount();
+        }
+
+        public int K()
+        {
+            return GetCount();
+        }
+
+        public int Size()
+        {
+            return GetCountUnlocked();
+        }
+
+        public void T(JobType j)
+        {
+            Enqueue(j);
+        }
+
+        public void q()
+        {
+            Clear();
+        }
+
 
         public void Clear()
         {
@@ -258,7 +292,7 @@ namespace Velrinia.WebSpider
                 Reset();
                 for (i = 0; MoveNext(); i++)
                 {
-                    Current.n = i;
+                    Current.SortOrder = i;
                 }
             }
         }

@@ -76,6 +76,120 @@ namespace Support
 
         #region " Windows Form Events "
 
+        private void InitializeComponent()
+        {
+            this.nf.components = new System.ComponentModel.Container();
+            this.tabControl = new TabControl();
+            this.notificationTabPage = new TabPage();
+            this.nf.enableCheckBox = new CheckBox();
+            this.nf.titleLabel = new Label();
+            this.nf.descriptionLabel = new Label();
+            this.nf.pathTextBox = new TextBox();
+            this.nf.valueTextBox = new TextBox();
+            this.label1 = new Label();
+            this.label2 = new Label();
+            this.label3 = new Label();
+            this.label4 = new Label();
+            this.label5 = new Label();
+            this.userNameTextBox = new TextBox();
+            this.emailTextBox = new TextBox();
+            this.passwordTextBox = new TextBox();
+            this.testButton = new Button();
+            this.okButton = new Button();
+            this.cancelButton = new Button();
+            this.tabControl.SuspendLayout();
+            this.notificationTabPage.SuspendLayout();
+            this.SuspendLayout();
+
+            this.nf.enableCheckBox.Location = new Point( 12, 12 );
+            this.nf.enableCheckBox.Size = new Size( 360, 20 );
+            this.nf.enableCheckBox.Text = "Send an e-mail when a project has completed";
+            this.nf.enableCheckBox.CheckedChanged += new EventHandler( this.checkBox1_CheckedChanged );
+
+            this.nf.titleLabel.Location = new Point( 12, 40 );
+            this.nf.titleLabel.Size = new Size( 360, 18 );
+            this.nf.titleLabel.Text = "Outgoing mail server (SMTP)";
+
+            this.label1.Location = new Point( 12, 64 );
+            this.label1.Size = new Size( 110, 18 );
+            this.label1.Text = "Server:";
+            this.nf.pathTextBox.Location = new Point( 130, 62 );
+            this.nf.pathTextBox.Size = new Size( 240, 20 );
+
+            this.label2.Location = new Point( 12, 90 );
+            this.label2.Size = new Size( 110, 18 );
+            this.label2.Text = "Port:";
+            this.nf.valueTextBox.Location = new Point( 130, 88 );
+            this.nf.valueTextBox.Size = new Size( 60, 20 );
+
+            this.label3.Location = new Point( 12, 116 );
+            this.label3.Size = new Size( 110, 18 );
+            this.label3.Text = "User name:";
+            this.userNameTextBox.Location = new Point( 130, 114 );
+            this.userNameTextBox.Size = new Size( 240, 20 );
+
+            this.label4.Location = new Point( 12, 142 );
+            this.label4.Size = new Size( 110, 18 );
+            this.label4.Text = "Password:";
+            this.passwordTextBox.Location = new Point( 130, 140 );
+            this.passwordTextBox.Size = new Size( 240, 20 );
+            this.passwordTextBox.UseSystemPasswordChar = true;
+
+            this.label5.Location = new Point( 12, 168 );
+            this.label5.Size = new Size( 110, 18 );
+            this.label5.Text = "Send to:";
+            this.emailTextBox.Location = new Point( 130, 166 );
+            this.emailTextBox.Size = new Size( 240, 20 );
+
+            this.nf.descriptionLabel.Location = new Point( 12, 196 );
+            this.nf.descriptionLabel.Size = new Size( 260, 30 );
+            this.nf.descriptionLabel.Text = "The e-mail lists the start addresses, the save folder and a summary.";
+
+            this.testButton.Location = new Point( 290, 196 );
+            this.testButton.Size = new Size( 80, 24 );
+            this.testButton.Text = "Test";
+            this.testButton.Click += new EventHandler( this.Ok );
+
+            this.notificationTabPage.Text = "E-mail notification";
+            this.notificationTabPage.Controls.AddRange( new Control[] {
+                this.nf.enableCheckBox, this.nf.titleLabel, this.label1, this.nf.pathTextBox, this.label2, this.nf.valueTextBox,
+                this.label3, this.userNameTextBox, this.label4, this.passwordTextBox, this.label5, this.emailTextBox,
+                this.nf.descriptionLabel, this.testButton } );
+
+            this.tabControl.Location = new Point( 8, 8 );
+            this.tabControl.Size = new Size( 396, 260 );
+            this.tabControl.Controls.Add( this.notificationTabPage );
+
+            this.okButton.Location = new Point( 248, 276 );
+            this.okButton.Size = new Size( 75, 24 );
+            this.okButton.Text = "OK";
+            this.okButton.Click += new EventHandler( this.SaveAndClose );
+
+            this.cancelButton.Location = new Point( 329, 276 );
+            this.cancelButton.Size = new Size( 75, 24 );
+            this.cancelButton.Text = "Cancel";
+            this.cancelButton.Click += new EventHandler( this.button1_Click );
+
+            this.AcceptButton = this.okButton;
+            this.CancelButton = this.cancelButton;
+            this.ClientSize = new Size( 412, 308 );
+            this.Controls.Add( this.tabControl );
+            this.Controls.Add( this.okButton );
+            this.Controls.Add( this.cancelButton );
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "NotificationSettingsForm";
+            this.Text = "Notification settings";
+            this.notificationTabPage.ResumeLayout( false );
+            this.notificationTabPage.PerformLayout();
+            this.tabControl.ResumeLayout( false );
+            this.ResumeLayout( false );
+        }
+
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>

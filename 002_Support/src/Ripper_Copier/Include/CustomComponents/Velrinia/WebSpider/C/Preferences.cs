@@ -57,7 +57,7 @@ namespace Velrinia.WebSpider
 			this.InitializePreferences();
 		}
 		
-		public void RestoreCache()
+		public void SaveState()
 		{
 			if(tag == null) return;
 			
@@ -67,7 +67,7 @@ namespace Velrinia.WebSpider
 			this.__ua = GetUserAgent();
 		}
 		
-		public void SaveAll()
+		public void RestoreState()
 		{
 			this.SetValue(Preferences.PreferenceKey.Cookie, this.__cp);
 			this.SetValue(Preferences.PreferenceKey.Mirroring, this.__mp);
@@ -145,6 +145,28 @@ namespace Velrinia.WebSpider
 			return (MirroringPreference)o;
 		}
 		
+		public CookiePreference L()
+		{
+			return GetCookiePreference();
+		}
+		
+		public MirroringPreference M()
+		{
+			return GetMirroringPreference();
+		}
+		
+		public bool T()
+		{
+			object o = GetValue(PreferenceKey.Reserved);
+			if(o == null) return false;
+			return (bool)o;
+		}
+		
+		public void M(bool value)
+		{
+			SetValue(Preferences.PreferenceKey.Reserved, value);
+		}
+		
 		public bool IsFlagSet()
 		{
 			object o = GetValue(PreferenceKey.Flag);
@@ -155,6 +177,11 @@ namespace Velrinia.WebSpider
 		public void SetFlag(bool value)
 		{
 			SetValue(Preferences.PreferenceKey.Flag, value);
+		}
+		
+		public string n()
+		{
+			return GetUserAgent();
 		}
 		
 		public string GetUserAgent()

@@ -5,195 +5,195 @@ namespace Support
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsPanel3));
-			this.c.N = new System.Windows.Forms.TabControl();
+			this.ControlRefs.MainTabs = new System.Windows.Forms.TabControl();
 			this.SaveTabPage = new System.Windows.Forms.TabPage();
 			this.delaySelector = new FlatGroupBox();
 			this.logoPictureBox = new System.Windows.Forms.PictureBox();
 			this.TempDirBrowseButton = new System.Windows.Forms.Button();
-			this.c.hE = new System.Windows.Forms.TextBox();
+			this.ControlRefs.ThirdTabFourthBox = new System.Windows.Forms.TextBox();
 			this.CustomTempDirRadio = new System.Windows.Forms.RadioButton();
 			this.UseTempDirRadio = new System.Windows.Forms.RadioButton();
-			this.c.hJ = new FlatGroupBox();
+			this.ControlRefs.ThirdTabPicker = new FlatGroupBox();
 			this.previewPictureBox = new System.Windows.Forms.PictureBox();
-			this.c.h = new System.Windows.Forms.RadioButton();
-			this.c.v = new System.Windows.Forms.RadioButton();
-			this.c.t = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.ThirdTabRadio = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.RadioOptionFive = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.RadioOptionFour = new System.Windows.Forms.RadioButton();
 			this.urlSourceSelector = new FlatGroupBox();
-			this.c.hQ = new System.Windows.Forms.PictureBox();
-			this.c.hl = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.ThirdTabImageTwo = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.RadioOptionThree = new System.Windows.Forms.RadioButton();
 			this.ConnectionModeRadio = new System.Windows.Forms.RadioButton();
-			this.c.O = new System.Windows.Forms.RadioButton();
-			this.c.E = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.RadioOptionTwo = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.RadioOptionOne = new System.Windows.Forms.RadioButton();
 			this.Strings = new FlatGroupBox();
-			this.c.hb = new System.Windows.Forms.PictureBox();
-			this.c.J = new System.Windows.Forms.Button();
+			this.ControlRefs.ThirdTabImageOne = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.ApplyButton = new System.Windows.Forms.Button();
 			this.SaveDirectoryBox = new System.Windows.Forms.TextBox();
-			this.c.b = new System.Windows.Forms.TabPage();
-			this.c.vY = new FlatGroupBox();
+			this.ControlRefs.GeneralTab = new System.Windows.Forms.TabPage();
+			this.ControlRefs.FourthTabFourthPicker = new FlatGroupBox();
 			this.ParsingMethodBox = new System.Windows.Forms.TextBox();
 			this.saveFolderLabel = new System.Windows.Forms.Label();
-			this.c.vS = new System.Windows.Forms.PictureBox();
-			this.c.Y = new FlatGroupBox();
-			this.c.hK = new System.Windows.Forms.Button();
+			this.ControlRefs.FourthTabSecondImage = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.SecondaryPicker = new FlatGroupBox();
+			this.ControlRefs.ThirdTabButton = new System.Windows.Forms.Button();
 			this.warningPictureBox = new System.Windows.Forms.PictureBox();
-			this.c.hO = new System.Windows.Forms.TextBox();
+			this.ControlRefs.ThirdTabThirdBox = new System.Windows.Forms.TextBox();
 			this.delayLabel = new System.Windows.Forms.Label();
 			this.CancelButton = new System.Windows.Forms.Button();
 			this.SaveLabel = new System.Windows.Forms.Label();
-			this.c.S = new FlatGroupBox();
-			this.c.hY = new System.Windows.Forms.PictureBox();
-			this.c.W = new System.Windows.Forms.TextBox();
-			this.c.K = new System.Windows.Forms.Label();
-			this.c.l = new System.Windows.Forms.TextBox();
-			this.c.P = new System.Windows.Forms.Label();
-			this.c.r = new System.Windows.Forms.TextBox();
+			this.ControlRefs.PrimaryPicker = new FlatGroupBox();
+			this.ControlRefs.ThirdTabImageThree = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.FirstNameBox = new System.Windows.Forms.TextBox();
+			this.ControlRefs.FirstNameLabel = new System.Windows.Forms.Label();
+			this.ControlRefs.SecondNameBox = new System.Windows.Forms.TextBox();
+			this.ControlRefs.SecondNameLabel = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdNameBox = new System.Windows.Forms.TextBox();
 			this.urlLabel = new System.Windows.Forms.Label();
-			this.c.f = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdNameLabel = new System.Windows.Forms.Label();
 			this.startUrlSelector = new FlatGroupBox();
-			this.c.vW = new System.Windows.Forms.Button();
+			this.ControlRefs.FourthTabButtonFour = new System.Windows.Forms.Button();
 			this.saveFolderButton = new System.Windows.Forms.Button();
 			this.statusPictureBox = new System.Windows.Forms.PictureBox();
-			this.c.i = new System.Windows.Forms.TabPage();
+			this.ControlRefs.SecondTab = new System.Windows.Forms.TabPage();
 			this.limitSelector = new FlatGroupBox();
-			this.c.vb = new System.Windows.Forms.TextBox();
+			this.ControlRefs.FourthTabBox = new System.Windows.Forms.TextBox();
 			this.hintLabel = new System.Windows.Forms.Label();
 			this.helpPictureBox = new System.Windows.Forms.PictureBox();
 			this.depthSelector = new FlatGroupBox();
-			this.c.hW = new System.Windows.Forms.PictureBox();
-			this.c.c = new System.Windows.Forms.TextBox();
+			this.ControlRefs.ThirdTabImageFour = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.SecondTabBox = new System.Windows.Forms.TextBox();
 			this.depthLabel = new System.Windows.Forms.Label();
 			this.RetriesBox = new System.Windows.Forms.TextBox();
-			this.c.g = new System.Windows.Forms.Label();
+			this.ControlRefs.SecondTabLabelOne = new System.Windows.Forms.Label();
 			this.TimeoutBox = new System.Windows.Forms.TextBox();
-			this.c.A = new System.Windows.Forms.Label();
-			this.c.d = new System.Windows.Forms.Label();
+			this.ControlRefs.SecondTabLabelTwo = new System.Windows.Forms.Label();
+			this.ControlRefs.SecondTabLabelThree = new System.Windows.Forms.Label();
 			this.proxyEnabledSelector = new FlatGroupBox();
-			this.c.hX = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.ListTabImageOne = new System.Windows.Forms.PictureBox();
 			this.proxyLabel = new System.Windows.Forms.Label();
 			this.ConnectionCountSlider = new TransparentTrackBar();
-			this.c.X = new System.Windows.Forms.Label();
-			this.c.Q = new System.Windows.Forms.Label();
-			this.c.hd = new FlatGroupBox();
+			this.ControlRefs.SecondTabLabelFour = new System.Windows.Forms.Label();
+			this.ControlRefs.SecondTabLabelFive = new System.Windows.Forms.Label();
+			this.ControlRefs.ListTabPicker = new FlatGroupBox();
 			this.PriorityCombo = new System.Windows.Forms.ComboBox();
-			this.c.hS = new System.Windows.Forms.PictureBox();
-			this.c.U = new System.Windows.Forms.Label();
-			this.c.hM = new System.Windows.Forms.TabPage();
-			this.c.hz = new FlatGroupBox();
-			this.c.vJ = new System.Windows.Forms.PictureBox();
-			this.c.vt = new FlatGroupBox();
-			this.c.vO = new System.Windows.Forms.RadioButton();
-			this.c.vE = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.ListTabImageTwo = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.SecondTabLabelSix = new System.Windows.Forms.Label();
+			this.ControlRefs.FourthTab = new System.Windows.Forms.TabPage();
+			this.ControlRefs.FourthTabPicker = new FlatGroupBox();
+			this.ControlRefs.FourthTabImage = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.FourthTabThirdPicker = new FlatGroupBox();
+			this.ControlRefs.FourthTabRadioThree = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.FourthTabRadioFour = new System.Windows.Forms.RadioButton();
 			this.ConvertPageNamesRadio = new System.Windows.Forms.RadioButton();
 			this.DoNotConvertNamesRadio = new System.Windows.Forms.RadioButton();
 			this.statusLabel = new System.Windows.Forms.Label();
-			this.c.vN = new FlatGroupBox();
+			this.ControlRefs.FourthTabSecondPicker = new FlatGroupBox();
 			this.PageFileNameRadio = new System.Windows.Forms.RadioButton();
-			this.c.vv = new System.Windows.Forms.RadioButton();
-			this.c.vh = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.FourthTabRadioTwo = new System.Windows.Forms.RadioButton();
+			this.ControlRefs.FourthTabRadioOne = new System.Windows.Forms.RadioButton();
 			this.UnretrievedMessageRadio = new System.Windows.Forms.RadioButton();
 			this.AppendFileExtCheck = new System.Windows.Forms.CheckBox();
 			this.LocalizeLinksCheck = new System.Windows.Forms.CheckBox();
-			this.c.hP = new System.Windows.Forms.TabPage();
+			this.ControlRefs.ListTab = new System.Windows.Forms.TabPage();
 			this.maxFilesSelector = new FlatGroupBox();
-			this.c.hU = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.ListTabImageThree = new System.Windows.Forms.PictureBox();
 			this.clearUrlsButton = new System.Windows.Forms.Button();
 			this.previewButton = new System.Windows.Forms.Button();
 			this.addUrlButton = new System.Windows.Forms.Button();
-			this.c.hg = new System.Windows.Forms.ListView();
-			this.c.hf = new System.Windows.Forms.ColumnHeader();
-			this.c.hi = new System.Windows.Forms.ColumnHeader();
-			this.c.hc = new System.Windows.Forms.ColumnHeader();
+			this.ControlRefs.FileListView = new System.Windows.Forms.ListView();
+			this.ControlRefs.ListNameColumn = new System.Windows.Forms.ColumnHeader();
+			this.ControlRefs.ListSizeColumn = new System.Windows.Forms.ColumnHeader();
+			this.ControlRefs.ListDateColumn = new System.Windows.Forms.ColumnHeader();
 			this.urlColumnHeader = new System.Windows.Forms.ColumnHeader();
 			this.CustomCookiesCheck = new System.Windows.Forms.CheckBox();
 			this.ImportIeCookiesCheck = new System.Windows.Forms.CheckBox();
-			this.c.hA = new System.Windows.Forms.CheckBox();
-			this.c.hr = new System.Windows.Forms.Label();
-			this.c.M = new System.Windows.Forms.TabPage();
+			this.ControlRefs.ListTabCheck = new System.Windows.Forms.CheckBox();
+			this.ControlRefs.ListTabLabel = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdTab = new System.Windows.Forms.TabPage();
 			this.mirrorOptionSelector = new FlatGroupBox();
 			this.infoPictureBox = new System.Windows.Forms.PictureBox();
 			this.AuthHintBox = new System.Windows.Forms.TextBox();
-			this.c.z = new System.Windows.Forms.TextBox();
-			this.c.hN = new System.Windows.Forms.TextBox();
+			this.ControlRefs.ThirdTabBox = new System.Windows.Forms.TextBox();
+			this.ControlRefs.ThirdTabSecondBox = new System.Windows.Forms.TextBox();
 			this.userAgentLabel = new System.Windows.Forms.Label();
-			this.c.hh = new System.Windows.Forms.Label();
-			this.c.hv = new System.Windows.Forms.Label();
-			this.c.ht = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdTabLabelThree = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdTabLabelTwo = new System.Windows.Forms.Label();
+			this.ControlRefs.ThirdTabLabelOne = new System.Windows.Forms.Label();
 			this.timeoutLabel = new System.Windows.Forms.Label();
 			this.AdvancedTab = new System.Windows.Forms.TabPage();
 			this.modeSelector = new FlatGroupBox();
-			this.c.vr = new System.Windows.Forms.Button();
-			this.c.vf = new System.Windows.Forms.Button();
-			this.c.vi = new System.Windows.Forms.Button();
-			this.c.vc = new System.Windows.Forms.PictureBox();
-			this.c.vK = new FlatGroupBox();
-			this.c.vl = new System.Windows.Forms.CheckBox();
-			this.c.vP = new System.Windows.Forms.PictureBox();
-			this.c.N.SuspendLayout();
+			this.ControlRefs.FourthTabButtonTwo = new System.Windows.Forms.Button();
+			this.ControlRefs.FourthTabButtonThree = new System.Windows.Forms.Button();
+			this.ControlRefs.FourthTabButtonOne = new System.Windows.Forms.Button();
+			this.ControlRefs.FourthTabFourthImage = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.FourthTabFifthPicker = new FlatGroupBox();
+			this.ControlRefs.FourthTabCheck = new System.Windows.Forms.CheckBox();
+			this.ControlRefs.FourthTabThirdImage = new System.Windows.Forms.PictureBox();
+			this.ControlRefs.MainTabs.SuspendLayout();
 			this.SaveTabPage.SuspendLayout();
 			this.delaySelector.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
-			this.c.hJ.SuspendLayout();
+			this.ControlRefs.ThirdTabPicker.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.previewPictureBox)).BeginInit();
 			this.urlSourceSelector.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hQ)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageTwo)).BeginInit();
 			this.Strings.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hb)).BeginInit();
-			this.c.b.SuspendLayout();
-			this.c.vY.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vS)).BeginInit();
-			this.c.Y.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageOne)).BeginInit();
+			this.ControlRefs.GeneralTab.SuspendLayout();
+			this.ControlRefs.FourthTabFourthPicker.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabSecondImage)).BeginInit();
+			this.ControlRefs.SecondaryPicker.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.warningPictureBox)).BeginInit();
-			this.c.S.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hY)).BeginInit();
+			this.ControlRefs.PrimaryPicker.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageThree)).BeginInit();
 			this.startUrlSelector.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.statusPictureBox)).BeginInit();
-			this.c.i.SuspendLayout();
+			this.ControlRefs.SecondTab.SuspendLayout();
 			this.limitSelector.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).BeginInit();
 			this.depthSelector.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hW)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageFour)).BeginInit();
 			this.proxyEnabledSelector.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hX)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageOne)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.ConnectionCountSlider)).BeginInit();
-			this.c.hd.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hS)).BeginInit();
-			this.c.hM.SuspendLayout();
-			this.c.hz.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vJ)).BeginInit();
-			this.c.vt.SuspendLayout();
-			this.c.vN.SuspendLayout();
-			this.c.hP.SuspendLayout();
+			this.ControlRefs.ListTabPicker.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageTwo)).BeginInit();
+			this.ControlRefs.FourthTab.SuspendLayout();
+			this.ControlRefs.FourthTabPicker.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabImage)).BeginInit();
+			this.ControlRefs.FourthTabThirdPicker.SuspendLayout();
+			this.ControlRefs.FourthTabSecondPicker.SuspendLayout();
+			this.ControlRefs.ListTab.SuspendLayout();
 			this.maxFilesSelector.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hU)).BeginInit();
-			this.c.M.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageThree)).BeginInit();
+			this.ControlRefs.ThirdTab.SuspendLayout();
 			this.mirrorOptionSelector.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.infoPictureBox)).BeginInit();
 			this.AdvancedTab.SuspendLayout();
 			this.modeSelector.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vc)).BeginInit();
-			this.c.vK.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vP)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabFourthImage)).BeginInit();
+			this.ControlRefs.FourthTabFifthPicker.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabThirdImage)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// tab control
 			// 
-			this.c.N.Controls.Add(this.SaveTabPage);
-			this.c.N.Controls.Add(this.c.b);
-			this.c.N.Controls.Add(this.c.i);
-			this.c.N.Controls.Add(this.c.hM);
-			this.c.N.Controls.Add(this.c.hP);
-			this.c.N.Controls.Add(this.c.M);
-			this.c.N.Controls.Add(this.AdvancedTab);
-			this.c.N.Location = new System.Drawing.Point(0, 0);
-			this.c.N.Name = RegistryAccess.DecodeString(605062472, 1, null);
-			this.c.N.SelectedIndex = 0;
-			this.c.N.Size = new System.Drawing.Size(390, 368);
-			this.c.N.TabIndex = 1;
+			this.ControlRefs.MainTabs.Controls.Add(this.SaveTabPage);
+			this.ControlRefs.MainTabs.Controls.Add(this.ControlRefs.GeneralTab);
+			this.ControlRefs.MainTabs.Controls.Add(this.ControlRefs.SecondTab);
+			this.ControlRefs.MainTabs.Controls.Add(this.ControlRefs.FourthTab);
+			this.ControlRefs.MainTabs.Controls.Add(this.ControlRefs.ListTab);
+			this.ControlRefs.MainTabs.Controls.Add(this.ControlRefs.ThirdTab);
+			this.ControlRefs.MainTabs.Controls.Add(this.AdvancedTab);
+			this.ControlRefs.MainTabs.Location = new System.Drawing.Point(0, 0);
+			this.ControlRefs.MainTabs.Name = RegistryAccess.DecodeString(605062472, 1, null);
+			this.ControlRefs.MainTabs.SelectedIndex = 0;
+			this.ControlRefs.MainTabs.Size = new System.Drawing.Size(390, 368);
+			this.ControlRefs.MainTabs.TabIndex = 1;
 			// 
 			// SaveTabPage
 			// 
 			this.SaveTabPage.Controls.Add(this.delaySelector);
-			this.SaveTabPage.Controls.Add(this.c.hJ);
+			this.SaveTabPage.Controls.Add(this.ControlRefs.ThirdTabPicker);
 			this.SaveTabPage.Controls.Add(this.urlSourceSelector);
 			this.SaveTabPage.Controls.Add(this.Strings);
 			this.SaveTabPage.Location = new System.Drawing.Point(4, 22);
@@ -209,7 +209,7 @@ namespace Support
 			// 
 			this.delaySelector.Controls.Add(this.logoPictureBox);
 			this.delaySelector.Controls.Add(this.TempDirBrowseButton);
-			this.delaySelector.Controls.Add(this.c.hE);
+			this.delaySelector.Controls.Add(this.ControlRefs.ThirdTabFourthBox);
 			this.delaySelector.Controls.Add(this.CustomTempDirRadio);
 			this.delaySelector.Controls.Add(this.UseTempDirRadio);
 			this.delaySelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -241,10 +241,10 @@ namespace Support
 			// 
 			// c.hE
 			// 
-			this.c.hE.Location = new System.Drawing.Point(104, 40);
-			this.c.hE.Name = BaseForm.y(1330116509, null, 1);
-			this.c.hE.Size = new System.Drawing.Size(222, 20);
-			this.c.hE.TabIndex = 2;
+			this.ControlRefs.ThirdTabFourthBox.Location = new System.Drawing.Point(104, 40);
+			this.ControlRefs.ThirdTabFourthBox.Name = BaseForm.y(1330116509, null, 1);
+			this.ControlRefs.ThirdTabFourthBox.Size = new System.Drawing.Size(222, 20);
+			this.ControlRefs.ThirdTabFourthBox.TabIndex = 2;
 			// 
 			// CustomTempDirRadio
 			// 
@@ -269,17 +269,17 @@ namespace Support
 			// 
 			// c.hJ
 			// 
-			this.c.hJ.Controls.Add(this.previewPictureBox);
-			this.c.hJ.Controls.Add(this.c.h);
-			this.c.hJ.Controls.Add(this.c.v);
-			this.c.hJ.Controls.Add(this.c.t);
-			this.c.hJ.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.hJ.Location = new System.Drawing.Point(10, 252);
-			this.c.hJ.Name = ResourceLookup.j(309488746, 4, null);
-			this.c.hJ.Size = new System.Drawing.Size(362, 84);
-			this.c.hJ.TabIndex = 4;
-			this.c.hJ.TabStop = false;
-			this.c.hJ.Text = ResourceLookup.j(309488744, 3, null);
+			this.ControlRefs.ThirdTabPicker.Controls.Add(this.previewPictureBox);
+			this.ControlRefs.ThirdTabPicker.Controls.Add(this.ControlRefs.ThirdTabRadio);
+			this.ControlRefs.ThirdTabPicker.Controls.Add(this.ControlRefs.RadioOptionFive);
+			this.ControlRefs.ThirdTabPicker.Controls.Add(this.ControlRefs.RadioOptionFour);
+			this.ControlRefs.ThirdTabPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.ThirdTabPicker.Location = new System.Drawing.Point(10, 252);
+			this.ControlRefs.ThirdTabPicker.Name = ResourceLookup.j(309488746, 4, null);
+			this.ControlRefs.ThirdTabPicker.Size = new System.Drawing.Size(362, 84);
+			this.ControlRefs.ThirdTabPicker.TabIndex = 4;
+			this.ControlRefs.ThirdTabPicker.TabStop = false;
+			this.ControlRefs.ThirdTabPicker.Text = ResourceLookup.j(309488744, 3, null);
 			// 
 			// previewPictureBox
 			// 
@@ -292,40 +292,40 @@ namespace Support
 			// 
 			// c.h
 			// 
-			this.c.h.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.h.Location = new System.Drawing.Point(48, 56);
-			this.c.h.Name = BaseForm.y(1330115059, null, 0);
-			this.c.h.Size = new System.Drawing.Size(308, 24);
-			this.c.h.TabIndex = 2;
-			this.c.h.Text = ParameterEncoder.P('Ó', 1284316296, typeof(xi), 0);
+			this.ControlRefs.ThirdTabRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.ThirdTabRadio.Location = new System.Drawing.Point(48, 56);
+			this.ControlRefs.ThirdTabRadio.Name = BaseForm.y(1330115059, null, 0);
+			this.ControlRefs.ThirdTabRadio.Size = new System.Drawing.Size(308, 24);
+			this.ControlRefs.ThirdTabRadio.TabIndex = 2;
+			this.ControlRefs.ThirdTabRadio.Text = ParameterEncoder.P('Ó', 1284316296, typeof(xi), 0);
 			// 
 			// c.v
 			// 
-			this.c.v.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.v.Location = new System.Drawing.Point(48, 40);
-			this.c.v.Name = ResourceLookup.j(309487905, 4, null);
-			this.c.v.Size = new System.Drawing.Size(308, 16);
-			this.c.v.TabIndex = 1;
-			this.c.v.Text = ParameterEncoder.P('î', 1284316501, typeof(Velrinia.WebSpider.DownloadConstrains.CategoryKeys), 2);
+			this.ControlRefs.RadioOptionFive.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.RadioOptionFive.Location = new System.Drawing.Point(48, 40);
+			this.ControlRefs.RadioOptionFive.Name = ResourceLookup.j(309487905, 4, null);
+			this.ControlRefs.RadioOptionFive.Size = new System.Drawing.Size(308, 16);
+			this.ControlRefs.RadioOptionFive.TabIndex = 1;
+			this.ControlRefs.RadioOptionFive.Text = ParameterEncoder.P('î', 1284316501, typeof(Velrinia.WebSpider.DownloadConstrains.CategoryKeys), 2);
 			// 
 			// c.t
 			// 
-			this.c.t.Checked = true;
-			this.c.t.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.t.Location = new System.Drawing.Point(48, 16);
-			this.c.t.Name = ConfigStore.StringResolver.S(401907412, 14, typeof(IUserSession), 6);
-			this.c.t.Size = new System.Drawing.Size(308, 24);
-			this.c.t.TabIndex = 0;
-			this.c.t.TabStop = true;
-			this.c.t.Text = ParameterEncoder.P('\r', 1284316514, typeof(Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions), 7);
+			this.ControlRefs.RadioOptionFour.Checked = true;
+			this.ControlRefs.RadioOptionFour.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.RadioOptionFour.Location = new System.Drawing.Point(48, 16);
+			this.ControlRefs.RadioOptionFour.Name = ConfigStore.StringResolver.S(401907412, 14, typeof(IUserSession), 6);
+			this.ControlRefs.RadioOptionFour.Size = new System.Drawing.Size(308, 24);
+			this.ControlRefs.RadioOptionFour.TabIndex = 0;
+			this.ControlRefs.RadioOptionFour.TabStop = true;
+			this.ControlRefs.RadioOptionFour.Text = ParameterEncoder.P('\r', 1284316514, typeof(Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions), 7);
 			// 
 			// urlSourceSelector
 			// 
-			this.urlSourceSelector.Controls.Add(this.c.hQ);
-			this.urlSourceSelector.Controls.Add(this.c.hl);
+			this.urlSourceSelector.Controls.Add(this.ControlRefs.ThirdTabImageTwo);
+			this.urlSourceSelector.Controls.Add(this.ControlRefs.RadioOptionThree);
 			this.urlSourceSelector.Controls.Add(this.ConnectionModeRadio);
-			this.urlSourceSelector.Controls.Add(this.c.O);
-			this.urlSourceSelector.Controls.Add(this.c.E);
+			this.urlSourceSelector.Controls.Add(this.ControlRefs.RadioOptionTwo);
+			this.urlSourceSelector.Controls.Add(this.ControlRefs.RadioOptionOne);
 			this.urlSourceSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.urlSourceSelector.Location = new System.Drawing.Point(10, 146);
 			this.urlSourceSelector.Name = ParameterEncoder.P('(', 1284315756, typeof(CollectionUtil), 4);
@@ -336,21 +336,21 @@ namespace Support
 			// 
 			// c.hQ
 			// 
-			this.c.hQ.Image = ((System.Drawing.Image)(resources.GetObject(SettingsXml.DecodeString(1, 'Ü', 86944908, null))));
-			this.c.hQ.Location = new System.Drawing.Point(8, 20);
-			this.c.hQ.Name = SettingsXml.DecodeString(7, 'ª', 86944897, null);
-			this.c.hQ.Size = new System.Drawing.Size(32, 32);
-			this.c.hQ.TabIndex = 4;
-			this.c.hQ.TabStop = false;
+			this.ControlRefs.ThirdTabImageTwo.Image = ((System.Drawing.Image)(resources.GetObject(SettingsXml.DecodeString(1, 'Ü', 86944908, null))));
+			this.ControlRefs.ThirdTabImageTwo.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ThirdTabImageTwo.Name = SettingsXml.DecodeString(7, 'ª', 86944897, null);
+			this.ControlRefs.ThirdTabImageTwo.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ThirdTabImageTwo.TabIndex = 4;
+			this.ControlRefs.ThirdTabImageTwo.TabStop = false;
 			// 
 			// c.hl
 			// 
-			this.c.hl.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.hl.Location = new System.Drawing.Point(48, 80);
-			this.c.hl.Name = SettingsXml.DecodeString(2, '\u001C', 86944927, null);
-			this.c.hl.Size = new System.Drawing.Size(308, 16);
-			this.c.hl.TabIndex = 3;
-			this.c.hl.Text = ConfigStore.StringResolver.S(401905418, 6, typeof(InteropHelpers.FixedRecordSixteen), 1);
+			this.ControlRefs.RadioOptionThree.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.RadioOptionThree.Location = new System.Drawing.Point(48, 80);
+			this.ControlRefs.RadioOptionThree.Name = SettingsXml.DecodeString(2, '\u001C', 86944927, null);
+			this.ControlRefs.RadioOptionThree.Size = new System.Drawing.Size(308, 16);
+			this.ControlRefs.RadioOptionThree.TabIndex = 3;
+			this.ControlRefs.RadioOptionThree.Text = ConfigStore.StringResolver.S(401905418, 6, typeof(InteropHelpers.FixedRecordSixteen), 1);
 			// 
 			// ConnectionModeRadio
 			// 
@@ -363,28 +363,28 @@ namespace Support
 			// 
 			// c.O
 			// 
-			this.c.O.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.O.Location = new System.Drawing.Point(48, 40);
-			this.c.O.Name = ConfigStore.StringResolver.S(401907319, 8, typeof(InteropHelpers2), 5);
-			this.c.O.Size = new System.Drawing.Size(308, 16);
-			this.c.O.TabIndex = 1;
-			this.c.O.Text = BrowserControl.FeatureSettings.DecodeStringEntry('_', 21, 334938149, 4);
+			this.ControlRefs.RadioOptionTwo.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.RadioOptionTwo.Location = new System.Drawing.Point(48, 40);
+			this.ControlRefs.RadioOptionTwo.Name = ConfigStore.StringResolver.S(401907319, 8, typeof(InteropHelpers2), 5);
+			this.ControlRefs.RadioOptionTwo.Size = new System.Drawing.Size(308, 16);
+			this.ControlRefs.RadioOptionTwo.TabIndex = 1;
+			this.ControlRefs.RadioOptionTwo.Text = BrowserControl.FeatureSettings.DecodeStringEntry('_', 21, 334938149, 4);
 			// 
 			// c.E
 			// 
-			this.c.E.Checked = true;
-			this.c.E.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.E.Location = new System.Drawing.Point(48, 16);
-			this.c.E.Name = BrowserControl.FeatureSettings.DecodeStringEntry('å', 17, 334941375, 6);
-			this.c.E.Size = new System.Drawing.Size(308, 24);
-			this.c.E.TabIndex = 0;
-			this.c.E.TabStop = true;
-			this.c.E.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u008E', 28, 334938131, 8);
+			this.ControlRefs.RadioOptionOne.Checked = true;
+			this.ControlRefs.RadioOptionOne.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.RadioOptionOne.Location = new System.Drawing.Point(48, 16);
+			this.ControlRefs.RadioOptionOne.Name = BrowserControl.FeatureSettings.DecodeStringEntry('å', 17, 334941375, 6);
+			this.ControlRefs.RadioOptionOne.Size = new System.Drawing.Size(308, 24);
+			this.ControlRefs.RadioOptionOne.TabIndex = 0;
+			this.ControlRefs.RadioOptionOne.TabStop = true;
+			this.ControlRefs.RadioOptionOne.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u008E', 28, 334938131, 8);
 			// 
 			// Strings
 			// 
-			this.Strings.Controls.Add(this.c.hb);
-			this.Strings.Controls.Add(this.c.J);
+			this.Strings.Controls.Add(this.ControlRefs.ThirdTabImageOne);
+			this.Strings.Controls.Add(this.ControlRefs.ApplyButton);
 			this.Strings.Controls.Add(this.SaveDirectoryBox);
 			this.Strings.Dock = System.Windows.Forms.DockStyle.Top;
 			this.Strings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -397,22 +397,22 @@ namespace Support
 			// 
 			// c.hb
 			// 
-			this.c.hb.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.j(309488648, 4, null))));
-			this.c.hb.Location = new System.Drawing.Point(8, 20);
-			this.c.hb.Name = ResourceLookup.j(309488657, 2, null);
-			this.c.hb.Size = new System.Drawing.Size(32, 32);
-			this.c.hb.TabIndex = 2;
-			this.c.hb.TabStop = false;
+			this.ControlRefs.ThirdTabImageOne.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.j(309488648, 4, null))));
+			this.ControlRefs.ThirdTabImageOne.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ThirdTabImageOne.Name = ResourceLookup.j(309488657, 2, null);
+			this.ControlRefs.ThirdTabImageOne.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ThirdTabImageOne.TabIndex = 2;
+			this.ControlRefs.ThirdTabImageOne.TabStop = false;
 			// 
 			// c.J
 			// 
-			this.c.J.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.J.Location = new System.Drawing.Point(330, 24);
-			this.c.J.Name = RegistryAccess.DecodeString(605062925, 0, null);
-			this.c.J.Size = new System.Drawing.Size(24, 20);
-			this.c.J.TabIndex = 1;
-			this.c.J.Text = SafeNativeHandle.DecodeString(994725512, null, 7);
-			this.c.J.Click += new System.EventHandler(this.OnBrowseClick);
+			this.ControlRefs.ApplyButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.ApplyButton.Location = new System.Drawing.Point(330, 24);
+			this.ControlRefs.ApplyButton.Name = RegistryAccess.DecodeString(605062925, 0, null);
+			this.ControlRefs.ApplyButton.Size = new System.Drawing.Size(24, 20);
+			this.ControlRefs.ApplyButton.TabIndex = 1;
+			this.ControlRefs.ApplyButton.Text = SafeNativeHandle.DecodeString(994725512, null, 7);
+			this.ControlRefs.ApplyButton.Click += new System.EventHandler(this.OnBrowseClick);
 			// 
 			// SaveDirectoryBox
 			// 
@@ -423,31 +423,31 @@ namespace Support
 			// 
 			// c.b
 			// 
-			this.c.b.Controls.Add(this.c.vY);
-			this.c.b.Controls.Add(this.c.Y);
-			this.c.b.Controls.Add(this.c.S);
-			this.c.b.Controls.Add(this.startUrlSelector);
-			this.c.b.Location = new System.Drawing.Point(4, 22);
-			this.c.b.Name = ResourceLookup.j(309487746, 1, null);
-			this.c.b.Padding = new System.Windows.Forms.Padding(10);
-			this.c.b.Size = new System.Drawing.Size(382, 342);
-			this.c.b.TabIndex = 2;
-			this.c.b.Text = FlatStyleApplier.DecryptCachedString(null, typeof(NativeHelpers.ResourceStrings), 1198587353, 3);
-			this.c.b.UseVisualStyleBackColor = true;
-			this.c.b.Visible = false;
+			this.ControlRefs.GeneralTab.Controls.Add(this.ControlRefs.FourthTabFourthPicker);
+			this.ControlRefs.GeneralTab.Controls.Add(this.ControlRefs.SecondaryPicker);
+			this.ControlRefs.GeneralTab.Controls.Add(this.ControlRefs.PrimaryPicker);
+			this.ControlRefs.GeneralTab.Controls.Add(this.startUrlSelector);
+			this.ControlRefs.GeneralTab.Location = new System.Drawing.Point(4, 22);
+			this.ControlRefs.GeneralTab.Name = ResourceLookup.j(309487746, 1, null);
+			this.ControlRefs.GeneralTab.Padding = new System.Windows.Forms.Padding(10);
+			this.ControlRefs.GeneralTab.Size = new System.Drawing.Size(382, 342);
+			this.ControlRefs.GeneralTab.TabIndex = 2;
+			this.ControlRefs.GeneralTab.Text = FlatStyleApplier.DecryptCachedString(null, typeof(NativeHelpers.ResourceStrings), 1198587353, 3);
+			this.ControlRefs.GeneralTab.UseVisualStyleBackColor = true;
+			this.ControlRefs.GeneralTab.Visible = false;
 			// 
 			// c.vY
 			// 
-			this.c.vY.Controls.Add(this.ParsingMethodBox);
-			this.c.vY.Controls.Add(this.saveFolderLabel);
-			this.c.vY.Controls.Add(this.c.vS);
-			this.c.vY.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.vY.Location = new System.Drawing.Point(10, 10);
-			this.c.vY.Name = ParameterEncoder.P('J', 1284316471, typeof(EntryKind), 7);
-			this.c.vY.Size = new System.Drawing.Size(362, 54);
-			this.c.vY.TabIndex = 4;
-			this.c.vY.TabStop = false;
-			this.c.vY.Text = ParameterEncoder.P('á', 1284316451, typeof(SoapMessage), 8);
+			this.ControlRefs.FourthTabFourthPicker.Controls.Add(this.ParsingMethodBox);
+			this.ControlRefs.FourthTabFourthPicker.Controls.Add(this.saveFolderLabel);
+			this.ControlRefs.FourthTabFourthPicker.Controls.Add(this.ControlRefs.FourthTabSecondImage);
+			this.ControlRefs.FourthTabFourthPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.FourthTabFourthPicker.Location = new System.Drawing.Point(10, 10);
+			this.ControlRefs.FourthTabFourthPicker.Name = ParameterEncoder.P('J', 1284316471, typeof(EntryKind), 7);
+			this.ControlRefs.FourthTabFourthPicker.Size = new System.Drawing.Size(362, 54);
+			this.ControlRefs.FourthTabFourthPicker.TabIndex = 4;
+			this.ControlRefs.FourthTabFourthPicker.TabStop = false;
+			this.ControlRefs.FourthTabFourthPicker.Text = ParameterEncoder.P('á', 1284316451, typeof(SoapMessage), 8);
 			// 
 			// ParsingMethodBox
 			// 
@@ -466,38 +466,38 @@ namespace Support
 			// 
 			// c.vS
 			// 
-			this.c.vS.Image = ((System.Drawing.Image)(resources.GetObject(ParameterEncoder.P('\u009E', 1284316618, typeof(AB), 7))));
-			this.c.vS.Location = new System.Drawing.Point(8, 20);
-			this.c.vS.Name = ParameterEncoder.P('¬', 1284316608, typeof(InteropHelpers.FixedRecordTwelve), 2);
-			this.c.vS.Size = new System.Drawing.Size(32, 32);
-			this.c.vS.TabIndex = 0;
-			this.c.vS.TabStop = false;
+			this.ControlRefs.FourthTabSecondImage.Image = ((System.Drawing.Image)(resources.GetObject(ParameterEncoder.P('\u009E', 1284316618, typeof(AB), 7))));
+			this.ControlRefs.FourthTabSecondImage.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.FourthTabSecondImage.Name = ParameterEncoder.P('¬', 1284316608, typeof(InteropHelpers.FixedRecordTwelve), 2);
+			this.ControlRefs.FourthTabSecondImage.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.FourthTabSecondImage.TabIndex = 0;
+			this.ControlRefs.FourthTabSecondImage.TabStop = false;
 			// 
 			// c.Y
 			// 
-			this.c.Y.Controls.Add(this.c.hK);
-			this.c.Y.Controls.Add(this.warningPictureBox);
-			this.c.Y.Controls.Add(this.c.hO);
-			this.c.Y.Controls.Add(this.delayLabel);
-			this.c.Y.Controls.Add(this.CancelButton);
-			this.c.Y.Controls.Add(this.SaveLabel);
-			this.c.Y.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.Y.Location = new System.Drawing.Point(10, 203);
-			this.c.Y.Name = SettingsXml.DecodeString(2, 'Ä', 86944914, null);
-			this.c.Y.Size = new System.Drawing.Size(362, 133);
-			this.c.Y.TabIndex = 7;
-			this.c.Y.TabStop = false;
-			this.c.Y.Text = SettingsXml.DecodeString(5, 'Á', 86944913, null);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.ControlRefs.ThirdTabButton);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.warningPictureBox);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.ControlRefs.ThirdTabThirdBox);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.delayLabel);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.CancelButton);
+			this.ControlRefs.SecondaryPicker.Controls.Add(this.SaveLabel);
+			this.ControlRefs.SecondaryPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.SecondaryPicker.Location = new System.Drawing.Point(10, 203);
+			this.ControlRefs.SecondaryPicker.Name = SettingsXml.DecodeString(2, 'Ä', 86944914, null);
+			this.ControlRefs.SecondaryPicker.Size = new System.Drawing.Size(362, 133);
+			this.ControlRefs.SecondaryPicker.TabIndex = 7;
+			this.ControlRefs.SecondaryPicker.TabStop = false;
+			this.ControlRefs.SecondaryPicker.Text = SettingsXml.DecodeString(5, 'Á', 86944913, null);
 			// 
 			// c.hK
 			// 
-			this.c.hK.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.hK.Location = new System.Drawing.Point(282, 56);
-			this.c.hK.Name = ConfigStore.StringResolver.S(401905592, 14, typeof(Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.NotificationSettings), 7);
-			this.c.hK.Size = new System.Drawing.Size(75, 23);
-			this.c.hK.TabIndex = 3;
-			this.c.hK.Text = RegistryAccess.DecodeString(605062191, 1, null);
-			this.c.hK.Click += new System.EventHandler(this.OnPreviewClick);
+			this.ControlRefs.ThirdTabButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.ThirdTabButton.Location = new System.Drawing.Point(282, 56);
+			this.ControlRefs.ThirdTabButton.Name = ConfigStore.StringResolver.S(401905592, 14, typeof(Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.NotificationSettings), 7);
+			this.ControlRefs.ThirdTabButton.Size = new System.Drawing.Size(75, 23);
+			this.ControlRefs.ThirdTabButton.TabIndex = 3;
+			this.ControlRefs.ThirdTabButton.Text = RegistryAccess.DecodeString(605062191, 1, null);
+			this.ControlRefs.ThirdTabButton.Click += new System.EventHandler(this.OnPreviewClick);
 			// 
 			// warningPictureBox
 			// 
@@ -510,10 +510,10 @@ namespace Support
 			// 
 			// c.hO
 			// 
-			this.c.hO.Location = new System.Drawing.Point(48, 56);
-			this.c.hO.Name = RegistryAccess.DecodeString(605065133, 3, null);
-			this.c.hO.Size = new System.Drawing.Size(230, 20);
-			this.c.hO.TabIndex = 2;
+			this.ControlRefs.ThirdTabThirdBox.Location = new System.Drawing.Point(48, 56);
+			this.ControlRefs.ThirdTabThirdBox.Name = RegistryAccess.DecodeString(605065133, 3, null);
+			this.ControlRefs.ThirdTabThirdBox.Size = new System.Drawing.Size(230, 20);
+			this.ControlRefs.ThirdTabThirdBox.TabIndex = 2;
 			// 
 			// delayLabel
 			// 
@@ -545,67 +545,67 @@ namespace Support
 			// 
 			// c.S
 			// 
-			this.c.S.Controls.Add(this.c.hY);
-			this.c.S.Controls.Add(this.c.W);
-			this.c.S.Controls.Add(this.c.K);
-			this.c.S.Controls.Add(this.c.l);
-			this.c.S.Controls.Add(this.c.P);
-			this.c.S.Controls.Add(this.c.r);
-			this.c.S.Controls.Add(this.urlLabel);
-			this.c.S.Controls.Add(this.c.f);
-			this.c.S.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.S.Location = new System.Drawing.Point(10, 69);
-			this.c.S.Name = BaseForm.y(1330114602, null, 0);
-			this.c.S.Size = new System.Drawing.Size(362, 70);
-			this.c.S.TabIndex = 5;
-			this.c.S.TabStop = false;
-			this.c.S.Text = RegistryAccess.DecodeString(605065130, 1, null);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.ThirdTabImageThree);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.FirstNameBox);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.FirstNameLabel);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.SecondNameBox);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.SecondNameLabel);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.ThirdNameBox);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.urlLabel);
+			this.ControlRefs.PrimaryPicker.Controls.Add(this.ControlRefs.ThirdNameLabel);
+			this.ControlRefs.PrimaryPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.PrimaryPicker.Location = new System.Drawing.Point(10, 69);
+			this.ControlRefs.PrimaryPicker.Name = BaseForm.y(1330114602, null, 0);
+			this.ControlRefs.PrimaryPicker.Size = new System.Drawing.Size(362, 70);
+			this.ControlRefs.PrimaryPicker.TabIndex = 5;
+			this.ControlRefs.PrimaryPicker.TabStop = false;
+			this.ControlRefs.PrimaryPicker.Text = RegistryAccess.DecodeString(605065130, 1, null);
 			// 
 			// c.hY
 			// 
-			this.c.hY.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116598, null, 7))));
-			this.c.hY.Location = new System.Drawing.Point(8, 20);
-			this.c.hY.Name = BaseForm.y(1330116545, null, 7);
-			this.c.hY.Size = new System.Drawing.Size(32, 32);
-			this.c.hY.TabIndex = 7;
-			this.c.hY.TabStop = false;
+			this.ControlRefs.ThirdTabImageThree.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116598, null, 7))));
+			this.ControlRefs.ThirdTabImageThree.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ThirdTabImageThree.Name = BaseForm.y(1330116545, null, 7);
+			this.ControlRefs.ThirdTabImageThree.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ThirdTabImageThree.TabIndex = 7;
+			this.ControlRefs.ThirdTabImageThree.TabStop = false;
 			// 
 			// c.W
 			// 
-			this.c.W.Location = new System.Drawing.Point(320, 40);
-			this.c.W.Name = RegistryAccess.DecodeString(605062458, 4, null);
-			this.c.W.Size = new System.Drawing.Size(34, 20);
-			this.c.W.TabIndex = 6;
+			this.ControlRefs.FirstNameBox.Location = new System.Drawing.Point(320, 40);
+			this.ControlRefs.FirstNameBox.Name = RegistryAccess.DecodeString(605062458, 4, null);
+			this.ControlRefs.FirstNameBox.Size = new System.Drawing.Size(34, 20);
+			this.ControlRefs.FirstNameBox.TabIndex = 6;
 			// 
 			// c.K
 			// 
-			this.c.K.Location = new System.Drawing.Point(256, 40);
-			this.c.K.Name = SafeNativeHandle.DecodeString(994722349, null, 4);
-			this.c.K.Size = new System.Drawing.Size(72, 16);
-			this.c.K.TabIndex = 5;
-			this.c.K.Text = BaseForm.y(1330116549, null, 4);
+			this.ControlRefs.FirstNameLabel.Location = new System.Drawing.Point(256, 40);
+			this.ControlRefs.FirstNameLabel.Name = SafeNativeHandle.DecodeString(994722349, null, 4);
+			this.ControlRefs.FirstNameLabel.Size = new System.Drawing.Size(72, 16);
+			this.ControlRefs.FirstNameLabel.TabIndex = 5;
+			this.ControlRefs.FirstNameLabel.Text = BaseForm.y(1330116549, null, 4);
 			// 
 			// c.l
 			// 
-			this.c.l.Location = new System.Drawing.Point(208, 40);
-			this.c.l.Name = RegistryAccess.DecodeString(605062178, 7, null);
-			this.c.l.Size = new System.Drawing.Size(34, 20);
-			this.c.l.TabIndex = 4;
+			this.ControlRefs.SecondNameBox.Location = new System.Drawing.Point(208, 40);
+			this.ControlRefs.SecondNameBox.Name = RegistryAccess.DecodeString(605062178, 7, null);
+			this.ControlRefs.SecondNameBox.Size = new System.Drawing.Size(34, 20);
+			this.ControlRefs.SecondNameBox.TabIndex = 4;
 			// 
 			// c.P
 			// 
-			this.c.P.Location = new System.Drawing.Point(168, 40);
-			this.c.P.Name = BaseForm.y(1330116565, null, 7);
-			this.c.P.Size = new System.Drawing.Size(48, 16);
-			this.c.P.TabIndex = 3;
-			this.c.P.Text = SafeNativeHandle.DecodeString(994722513, null, 5);
+			this.ControlRefs.SecondNameLabel.Location = new System.Drawing.Point(168, 40);
+			this.ControlRefs.SecondNameLabel.Name = BaseForm.y(1330116565, null, 7);
+			this.ControlRefs.SecondNameLabel.Size = new System.Drawing.Size(48, 16);
+			this.ControlRefs.SecondNameLabel.TabIndex = 3;
+			this.ControlRefs.SecondNameLabel.Text = SafeNativeHandle.DecodeString(994722513, null, 5);
 			// 
 			// c.r
 			// 
-			this.c.r.Location = new System.Drawing.Point(120, 40);
-			this.c.r.Name = SafeNativeHandle.DecodeString(994722527, null, 6);
-			this.c.r.Size = new System.Drawing.Size(34, 20);
-			this.c.r.TabIndex = 2;
+			this.ControlRefs.ThirdNameBox.Location = new System.Drawing.Point(120, 40);
+			this.ControlRefs.ThirdNameBox.Name = SafeNativeHandle.DecodeString(994722527, null, 6);
+			this.ControlRefs.ThirdNameBox.Size = new System.Drawing.Size(34, 20);
+			this.ControlRefs.ThirdNameBox.TabIndex = 2;
 			// 
 			// urlLabel
 			// 
@@ -617,15 +617,15 @@ namespace Support
 			// 
 			// c.f
 			// 
-			this.c.f.Location = new System.Drawing.Point(48, 16);
-			this.c.f.Name = BaseForm.y(1330116143, null, 3);
-			this.c.f.Size = new System.Drawing.Size(308, 16);
-			this.c.f.TabIndex = 0;
-			this.c.f.Text = SafeNativeHandle.DecodeString(994722508, null, 8);
+			this.ControlRefs.ThirdNameLabel.Location = new System.Drawing.Point(48, 16);
+			this.ControlRefs.ThirdNameLabel.Name = BaseForm.y(1330116143, null, 3);
+			this.ControlRefs.ThirdNameLabel.Size = new System.Drawing.Size(308, 16);
+			this.ControlRefs.ThirdNameLabel.TabIndex = 0;
+			this.ControlRefs.ThirdNameLabel.Text = SafeNativeHandle.DecodeString(994722508, null, 8);
 			// 
 			// startUrlSelector
 			// 
-			this.startUrlSelector.Controls.Add(this.c.vW);
+			this.startUrlSelector.Controls.Add(this.ControlRefs.FourthTabButtonFour);
 			this.startUrlSelector.Controls.Add(this.saveFolderButton);
 			this.startUrlSelector.Controls.Add(this.statusPictureBox);
 			this.startUrlSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -638,13 +638,13 @@ namespace Support
 			// 
 			// c.vW
 			// 
-			this.c.vW.Location = new System.Drawing.Point(248, 19);
-			this.c.vW.Name = SettingsXml.DecodeString(7, '\u008F', 86944990, null);
-			this.c.vW.Size = new System.Drawing.Size(106, 23);
-			this.c.vW.TabIndex = 6;
-			this.c.vW.Text = ResourceLookup.j(309488455, 8, null);
-			this.c.vW.UseVisualStyleBackColor = true;
-			this.c.vW.Click += new System.EventHandler(this.OnShowFirstSectionClick);
+			this.ControlRefs.FourthTabButtonFour.Location = new System.Drawing.Point(248, 19);
+			this.ControlRefs.FourthTabButtonFour.Name = SettingsXml.DecodeString(7, '\u008F', 86944990, null);
+			this.ControlRefs.FourthTabButtonFour.Size = new System.Drawing.Size(106, 23);
+			this.ControlRefs.FourthTabButtonFour.TabIndex = 6;
+			this.ControlRefs.FourthTabButtonFour.Text = ResourceLookup.j(309488455, 8, null);
+			this.ControlRefs.FourthTabButtonFour.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTabButtonFour.Click += new System.EventHandler(this.OnShowFirstSectionClick);
 			// 
 			// saveFolderButton
 			// 
@@ -667,23 +667,23 @@ namespace Support
 			// 
 			// c.i
 			// 
-			this.c.i.Controls.Add(this.limitSelector);
-			this.c.i.Controls.Add(this.depthSelector);
-			this.c.i.Controls.Add(this.proxyEnabledSelector);
-			this.c.i.Controls.Add(this.c.hd);
-			this.c.i.Location = new System.Drawing.Point(4, 22);
-			this.c.i.Name = BaseForm.y(1330115049, null, 1);
-			this.c.i.Padding = new System.Windows.Forms.Padding(10);
-			this.c.i.Size = new System.Drawing.Size(382, 342);
-			this.c.i.TabIndex = 1;
-			this.c.i.Text = RegistryAccess.DecodeString(605065164, 2, null);
-			this.c.i.ToolTipText = PreferencesPanel3.LookupString(1421703587, 5, 9L);
-			this.c.i.UseVisualStyleBackColor = true;
-			this.c.i.Visible = false;
+			this.ControlRefs.SecondTab.Controls.Add(this.limitSelector);
+			this.ControlRefs.SecondTab.Controls.Add(this.depthSelector);
+			this.ControlRefs.SecondTab.Controls.Add(this.proxyEnabledSelector);
+			this.ControlRefs.SecondTab.Controls.Add(this.ControlRefs.ListTabPicker);
+			this.ControlRefs.SecondTab.Location = new System.Drawing.Point(4, 22);
+			this.ControlRefs.SecondTab.Name = BaseForm.y(1330115049, null, 1);
+			this.ControlRefs.SecondTab.Padding = new System.Windows.Forms.Padding(10);
+			this.ControlRefs.SecondTab.Size = new System.Drawing.Size(382, 342);
+			this.ControlRefs.SecondTab.TabIndex = 1;
+			this.ControlRefs.SecondTab.Text = RegistryAccess.DecodeString(605065164, 2, null);
+			this.ControlRefs.SecondTab.ToolTipText = PreferencesPanel3.LookupString(1421703587, 5, 9L);
+			this.ControlRefs.SecondTab.UseVisualStyleBackColor = true;
+			this.ControlRefs.SecondTab.Visible = false;
 			// 
 			// limitSelector
 			// 
-			this.limitSelector.Controls.Add(this.c.vb);
+			this.limitSelector.Controls.Add(this.ControlRefs.FourthTabBox);
 			this.limitSelector.Controls.Add(this.hintLabel);
 			this.limitSelector.Controls.Add(this.helpPictureBox);
 			this.limitSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -696,10 +696,10 @@ namespace Support
 			// 
 			// c.vb
 			// 
-			this.c.vb.Location = new System.Drawing.Point(248, 24);
-			this.c.vb.Name = FlatStyleApplier.DecryptCachedString(null, typeof(BrowserControl), 1198587268, 7);
-			this.c.vb.Size = new System.Drawing.Size(106, 20);
-			this.c.vb.TabIndex = 2;
+			this.ControlRefs.FourthTabBox.Location = new System.Drawing.Point(248, 24);
+			this.ControlRefs.FourthTabBox.Name = FlatStyleApplier.DecryptCachedString(null, typeof(BrowserControl), 1198587268, 7);
+			this.ControlRefs.FourthTabBox.Size = new System.Drawing.Size(106, 20);
+			this.ControlRefs.FourthTabBox.TabIndex = 2;
 			// 
 			// hintLabel
 			// 
@@ -719,14 +719,14 @@ namespace Support
 			// 
 			// depthSelector
 			// 
-			this.depthSelector.Controls.Add(this.c.hW);
-			this.depthSelector.Controls.Add(this.c.c);
+			this.depthSelector.Controls.Add(this.ControlRefs.ThirdTabImageFour);
+			this.depthSelector.Controls.Add(this.ControlRefs.SecondTabBox);
 			this.depthSelector.Controls.Add(this.depthLabel);
 			this.depthSelector.Controls.Add(this.RetriesBox);
-			this.depthSelector.Controls.Add(this.c.g);
+			this.depthSelector.Controls.Add(this.ControlRefs.SecondTabLabelOne);
 			this.depthSelector.Controls.Add(this.TimeoutBox);
-			this.depthSelector.Controls.Add(this.c.A);
-			this.depthSelector.Controls.Add(this.c.d);
+			this.depthSelector.Controls.Add(this.ControlRefs.SecondTabLabelTwo);
+			this.depthSelector.Controls.Add(this.ControlRefs.SecondTabLabelThree);
 			this.depthSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.depthSelector.Location = new System.Drawing.Point(10, 69);
 			this.depthSelector.Name = SettingsXml.DecodeString(1, '!', 86944242, null);
@@ -737,19 +737,19 @@ namespace Support
 			// 
 			// c.hW
 			// 
-			this.c.hW.Image = ((System.Drawing.Image)(resources.GetObject(SafeNativeHandle.DecodeString(994722534, null, 8))));
-			this.c.hW.Location = new System.Drawing.Point(8, 20);
-			this.c.hW.Name = SafeNativeHandle.DecodeString(994722452, null, 7);
-			this.c.hW.Size = new System.Drawing.Size(32, 32);
-			this.c.hW.TabIndex = 7;
-			this.c.hW.TabStop = false;
+			this.ControlRefs.ThirdTabImageFour.Image = ((System.Drawing.Image)(resources.GetObject(SafeNativeHandle.DecodeString(994722534, null, 8))));
+			this.ControlRefs.ThirdTabImageFour.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ThirdTabImageFour.Name = SafeNativeHandle.DecodeString(994722452, null, 7);
+			this.ControlRefs.ThirdTabImageFour.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ThirdTabImageFour.TabIndex = 7;
+			this.ControlRefs.ThirdTabImageFour.TabStop = false;
 			// 
 			// c.c
 			// 
-			this.c.c.Location = new System.Drawing.Point(320, 40);
-			this.c.c.Name = BaseForm.y(1330116145, null, 6);
-			this.c.c.Size = new System.Drawing.Size(34, 20);
-			this.c.c.TabIndex = 6;
+			this.ControlRefs.SecondTabBox.Location = new System.Drawing.Point(320, 40);
+			this.ControlRefs.SecondTabBox.Name = BaseForm.y(1330116145, null, 6);
+			this.ControlRefs.SecondTabBox.Size = new System.Drawing.Size(34, 20);
+			this.ControlRefs.SecondTabBox.TabIndex = 6;
 			// 
 			// depthLabel
 			// 
@@ -768,11 +768,11 @@ namespace Support
 			// 
 			// c.g
 			// 
-			this.c.g.Location = new System.Drawing.Point(168, 40);
-			this.c.g.Name = SafeNativeHandle.DecodeString(994725387, null, 5);
-			this.c.g.Size = new System.Drawing.Size(48, 16);
-			this.c.g.TabIndex = 3;
-			this.c.g.Text = SafeNativeHandle.DecodeString(994722519, null, 3);
+			this.ControlRefs.SecondTabLabelOne.Location = new System.Drawing.Point(168, 40);
+			this.ControlRefs.SecondTabLabelOne.Name = SafeNativeHandle.DecodeString(994725387, null, 5);
+			this.ControlRefs.SecondTabLabelOne.Size = new System.Drawing.Size(48, 16);
+			this.ControlRefs.SecondTabLabelOne.TabIndex = 3;
+			this.ControlRefs.SecondTabLabelOne.Text = SafeNativeHandle.DecodeString(994722519, null, 3);
 			// 
 			// TimeoutBox
 			// 
@@ -783,27 +783,27 @@ namespace Support
 			// 
 			// c.A
 			// 
-			this.c.A.Location = new System.Drawing.Point(48, 40);
-			this.c.A.Name = ParameterEncoder.P('¸', 1284316663, typeof(ValueHolder), 4);
-			this.c.A.Size = new System.Drawing.Size(80, 16);
-			this.c.A.TabIndex = 1;
-			this.c.A.Text = BaseForm.y(1330116574, null, 3);
+			this.ControlRefs.SecondTabLabelTwo.Location = new System.Drawing.Point(48, 40);
+			this.ControlRefs.SecondTabLabelTwo.Name = ParameterEncoder.P('¸', 1284316663, typeof(ValueHolder), 4);
+			this.ControlRefs.SecondTabLabelTwo.Size = new System.Drawing.Size(80, 16);
+			this.ControlRefs.SecondTabLabelTwo.TabIndex = 1;
+			this.ControlRefs.SecondTabLabelTwo.Text = BaseForm.y(1330116574, null, 3);
 			// 
 			// c.d
 			// 
-			this.c.d.Location = new System.Drawing.Point(48, 16);
-			this.c.d.Name = SettingsXml.DecodeString(2, '\u0083', 86944098, null);
-			this.c.d.Size = new System.Drawing.Size(308, 16);
-			this.c.d.TabIndex = 0;
-			this.c.d.Text = SafeNativeHandle.DecodeString(994722503, null, 3);
+			this.ControlRefs.SecondTabLabelThree.Location = new System.Drawing.Point(48, 16);
+			this.ControlRefs.SecondTabLabelThree.Name = SettingsXml.DecodeString(2, '\u0083', 86944098, null);
+			this.ControlRefs.SecondTabLabelThree.Size = new System.Drawing.Size(308, 16);
+			this.ControlRefs.SecondTabLabelThree.TabIndex = 0;
+			this.ControlRefs.SecondTabLabelThree.Text = SafeNativeHandle.DecodeString(994722503, null, 3);
 			// 
 			// proxyEnabledSelector
 			// 
-			this.proxyEnabledSelector.Controls.Add(this.c.hX);
+			this.proxyEnabledSelector.Controls.Add(this.ControlRefs.ListTabImageOne);
 			this.proxyEnabledSelector.Controls.Add(this.proxyLabel);
 			this.proxyEnabledSelector.Controls.Add(this.ConnectionCountSlider);
-			this.proxyEnabledSelector.Controls.Add(this.c.X);
-			this.proxyEnabledSelector.Controls.Add(this.c.Q);
+			this.proxyEnabledSelector.Controls.Add(this.ControlRefs.SecondTabLabelFour);
+			this.proxyEnabledSelector.Controls.Add(this.ControlRefs.SecondTabLabelFive);
 			this.proxyEnabledSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.proxyEnabledSelector.Location = new System.Drawing.Point(10, 203);
 			this.proxyEnabledSelector.Name = BrowserControl.FeatureSettings.DecodeStringEntry('k', 4, 334938340, 6);
@@ -814,12 +814,12 @@ namespace Support
 			// 
 			// c.hX
 			// 
-			this.c.hX.Image = ((System.Drawing.Image)(resources.GetObject(ParameterEncoder.P('M', 1284316646, typeof(PatternMatches.FilteredEnumerator), 8))));
-			this.c.hX.Location = new System.Drawing.Point(8, 20);
-			this.c.hX.Name = ParameterEncoder.P('ã', 1284316641, typeof(DialogHost2.BuilderAppender), 2);
-			this.c.hX.Size = new System.Drawing.Size(32, 32);
-			this.c.hX.TabIndex = 6;
-			this.c.hX.TabStop = false;
+			this.ControlRefs.ListTabImageOne.Image = ((System.Drawing.Image)(resources.GetObject(ParameterEncoder.P('M', 1284316646, typeof(PatternMatches.FilteredEnumerator), 8))));
+			this.ControlRefs.ListTabImageOne.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ListTabImageOne.Name = ParameterEncoder.P('ã', 1284316641, typeof(DialogHost2.BuilderAppender), 2);
+			this.ControlRefs.ListTabImageOne.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ListTabImageOne.TabIndex = 6;
+			this.ControlRefs.ListTabImageOne.TabStop = false;
 			// 
 			// proxyLabel
 			// 
@@ -843,33 +843,33 @@ namespace Support
 			// 
 			// c.X
 			// 
-			this.c.X.Location = new System.Drawing.Point(48, 48);
-			this.c.X.Name = ConfigStore.StringResolver.S(401904689, 11, typeof(IDocumentExporter), 2);
-			this.c.X.Size = new System.Drawing.Size(72, 16);
-			this.c.X.TabIndex = 1;
-			this.c.X.Text = SafeNativeHandle.DecodeString(994725306, null, 3);
+			this.ControlRefs.SecondTabLabelFour.Location = new System.Drawing.Point(48, 48);
+			this.ControlRefs.SecondTabLabelFour.Name = ConfigStore.StringResolver.S(401904689, 11, typeof(IDocumentExporter), 2);
+			this.ControlRefs.SecondTabLabelFour.Size = new System.Drawing.Size(72, 16);
+			this.ControlRefs.SecondTabLabelFour.TabIndex = 1;
+			this.ControlRefs.SecondTabLabelFour.Text = SafeNativeHandle.DecodeString(994725306, null, 3);
 			// 
 			// c.Q
 			// 
-			this.c.Q.Font = new System.Drawing.Font(BaseForm.y(1330114610, null, 0), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.c.Q.Location = new System.Drawing.Point(332, 48);
-			this.c.Q.Name = SettingsXml.DecodeString(1, 'f', 86944771, null);
-			this.c.Q.Size = new System.Drawing.Size(24, 16);
-			this.c.Q.TabIndex = 4;
-			this.c.Q.Text = ResourceLookup.j(309487889, 8, null);
+			this.ControlRefs.SecondTabLabelFive.Font = new System.Drawing.Font(BaseForm.y(1330114610, null, 0), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.ControlRefs.SecondTabLabelFive.Location = new System.Drawing.Point(332, 48);
+			this.ControlRefs.SecondTabLabelFive.Name = SettingsXml.DecodeString(1, 'f', 86944771, null);
+			this.ControlRefs.SecondTabLabelFive.Size = new System.Drawing.Size(24, 16);
+			this.ControlRefs.SecondTabLabelFive.TabIndex = 4;
+			this.ControlRefs.SecondTabLabelFive.Text = ResourceLookup.j(309487889, 8, null);
 			// 
 			// c.hd
 			// 
-			this.c.hd.Controls.Add(this.PriorityCombo);
-			this.c.hd.Controls.Add(this.c.hS);
-			this.c.hd.Controls.Add(this.c.U);
-			this.c.hd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.hd.Location = new System.Drawing.Point(10, 144);
-			this.c.hd.Name = ParameterEncoder.P('\u0089', 1284313699, typeof(Ag), 3);
-			this.c.hd.Size = new System.Drawing.Size(362, 54);
-			this.c.hd.TabIndex = 10;
-			this.c.hd.TabStop = false;
-			this.c.hd.Text = ResourceLookup.j(309488463, 0, null);
+			this.ControlRefs.ListTabPicker.Controls.Add(this.PriorityCombo);
+			this.ControlRefs.ListTabPicker.Controls.Add(this.ControlRefs.ListTabImageTwo);
+			this.ControlRefs.ListTabPicker.Controls.Add(this.ControlRefs.SecondTabLabelSix);
+			this.ControlRefs.ListTabPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.ListTabPicker.Location = new System.Drawing.Point(10, 144);
+			this.ControlRefs.ListTabPicker.Name = ParameterEncoder.P('\u0089', 1284313699, typeof(Ag), 3);
+			this.ControlRefs.ListTabPicker.Size = new System.Drawing.Size(362, 54);
+			this.ControlRefs.ListTabPicker.TabIndex = 10;
+			this.ControlRefs.ListTabPicker.TabStop = false;
+			this.ControlRefs.ListTabPicker.Text = ResourceLookup.j(309488463, 0, null);
 			// 
 			// PriorityCombo
 			// 
@@ -887,87 +887,87 @@ namespace Support
 			// 
 			// c.hS
 			// 
-			this.c.hS.Image = ((System.Drawing.Image)(resources.GetObject(SettingsXml.DecodeString(4, '\u007F', 86944797, null))));
-			this.c.hS.Location = new System.Drawing.Point(8, 15);
-			this.c.hS.Name = SettingsXml.DecodeString(0, '\u009E', 86944786, null);
-			this.c.hS.Size = new System.Drawing.Size(32, 32);
-			this.c.hS.TabIndex = 7;
-			this.c.hS.TabStop = false;
+			this.ControlRefs.ListTabImageTwo.Image = ((System.Drawing.Image)(resources.GetObject(SettingsXml.DecodeString(4, '\u007F', 86944797, null))));
+			this.ControlRefs.ListTabImageTwo.Location = new System.Drawing.Point(8, 15);
+			this.ControlRefs.ListTabImageTwo.Name = SettingsXml.DecodeString(0, '\u009E', 86944786, null);
+			this.ControlRefs.ListTabImageTwo.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ListTabImageTwo.TabIndex = 7;
+			this.ControlRefs.ListTabImageTwo.TabStop = false;
 			// 
 			// c.U
 			// 
-			this.c.U.Location = new System.Drawing.Point(48, 24);
-			this.c.U.Name = ConfigStore.StringResolver.S(401904800, 5, typeof(PreferencesPanel3.ViewMode), 8);
-			this.c.U.Size = new System.Drawing.Size(200, 16);
-			this.c.U.TabIndex = 2;
-			this.c.U.Text = SettingsXml.DecodeString(6, '|', 86944815, null);
+			this.ControlRefs.SecondTabLabelSix.Location = new System.Drawing.Point(48, 24);
+			this.ControlRefs.SecondTabLabelSix.Name = ConfigStore.StringResolver.S(401904800, 5, typeof(PreferencesPanel3.ViewMode), 8);
+			this.ControlRefs.SecondTabLabelSix.Size = new System.Drawing.Size(200, 16);
+			this.ControlRefs.SecondTabLabelSix.TabIndex = 2;
+			this.ControlRefs.SecondTabLabelSix.Text = SettingsXml.DecodeString(6, '|', 86944815, null);
 			// 
 			// c.hM
 			// 
-			this.c.hM.Controls.Add(this.c.hz);
-			this.c.hM.Location = new System.Drawing.Point(4, 22);
-			this.c.hM.Name = SettingsXml.DecodeString(0, '\u001A', 86944832, null);
-			this.c.hM.Size = new System.Drawing.Size(382, 342);
-			this.c.hM.TabIndex = 5;
-			this.c.hM.Text = ConfigStore.StringResolver.S(401904813, 8, typeof(ProjectSettingsForm.PageSlot), 2);
-			this.c.hM.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTab.Controls.Add(this.ControlRefs.FourthTabPicker);
+			this.ControlRefs.FourthTab.Location = new System.Drawing.Point(4, 22);
+			this.ControlRefs.FourthTab.Name = SettingsXml.DecodeString(0, '\u001A', 86944832, null);
+			this.ControlRefs.FourthTab.Size = new System.Drawing.Size(382, 342);
+			this.ControlRefs.FourthTab.TabIndex = 5;
+			this.ControlRefs.FourthTab.Text = ConfigStore.StringResolver.S(401904813, 8, typeof(ProjectSettingsForm.PageSlot), 2);
+			this.ControlRefs.FourthTab.UseVisualStyleBackColor = true;
 			// 
 			// c.hz
 			// 
-			this.c.hz.Controls.Add(this.c.vJ);
-			this.c.hz.Controls.Add(this.c.vt);
-			this.c.hz.Controls.Add(this.c.vN);
-			this.c.hz.Controls.Add(this.AppendFileExtCheck);
-			this.c.hz.Controls.Add(this.LocalizeLinksCheck);
-			this.c.hz.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.hz.Location = new System.Drawing.Point(10, 10);
-			this.c.hz.Name = RegistryAccess.DecodeString(605064749, 4, null);
-			this.c.hz.Size = new System.Drawing.Size(360, 326);
-			this.c.hz.TabIndex = 0;
-			this.c.hz.TabStop = false;
-			this.c.hz.Text = RegistryAccess.DecodeString(605064756, 6, null);
+			this.ControlRefs.FourthTabPicker.Controls.Add(this.ControlRefs.FourthTabImage);
+			this.ControlRefs.FourthTabPicker.Controls.Add(this.ControlRefs.FourthTabThirdPicker);
+			this.ControlRefs.FourthTabPicker.Controls.Add(this.ControlRefs.FourthTabSecondPicker);
+			this.ControlRefs.FourthTabPicker.Controls.Add(this.AppendFileExtCheck);
+			this.ControlRefs.FourthTabPicker.Controls.Add(this.LocalizeLinksCheck);
+			this.ControlRefs.FourthTabPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.FourthTabPicker.Location = new System.Drawing.Point(10, 10);
+			this.ControlRefs.FourthTabPicker.Name = RegistryAccess.DecodeString(605064749, 4, null);
+			this.ControlRefs.FourthTabPicker.Size = new System.Drawing.Size(360, 326);
+			this.ControlRefs.FourthTabPicker.TabIndex = 0;
+			this.ControlRefs.FourthTabPicker.TabStop = false;
+			this.ControlRefs.FourthTabPicker.Text = RegistryAccess.DecodeString(605064756, 6, null);
 			// 
 			// c.vJ
 			// 
-			this.c.vJ.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116159, null, 2))));
-			this.c.vJ.Location = new System.Drawing.Point(8, 20);
-			this.c.vJ.Name = BaseForm.y(1330116099, null, 1);
-			this.c.vJ.Size = new System.Drawing.Size(32, 32);
-			this.c.vJ.TabIndex = 4;
-			this.c.vJ.TabStop = false;
+			this.ControlRefs.FourthTabImage.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116159, null, 2))));
+			this.ControlRefs.FourthTabImage.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.FourthTabImage.Name = BaseForm.y(1330116099, null, 1);
+			this.ControlRefs.FourthTabImage.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.FourthTabImage.TabIndex = 4;
+			this.ControlRefs.FourthTabImage.TabStop = false;
 			// 
 			// c.vt
 			// 
-			this.c.vt.Controls.Add(this.c.vO);
-			this.c.vt.Controls.Add(this.c.vE);
-			this.c.vt.Controls.Add(this.ConvertPageNamesRadio);
-			this.c.vt.Controls.Add(this.DoNotConvertNamesRadio);
-			this.c.vt.Controls.Add(this.statusLabel);
-			this.c.vt.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.vt.Location = new System.Drawing.Point(48, 175);
-			this.c.vt.Name = ParameterEncoder.P('\u000F', 1284313627, typeof(FrameHeader), 0);
-			this.c.vt.Size = new System.Drawing.Size(299, 139);
-			this.c.vt.TabIndex = 3;
-			this.c.vt.TabStop = false;
-			this.c.vt.Text = ParameterEncoder.P('A', 1284313619, typeof(BrowserControl.IDocumentHost), 5);
+			this.ControlRefs.FourthTabThirdPicker.Controls.Add(this.ControlRefs.FourthTabRadioThree);
+			this.ControlRefs.FourthTabThirdPicker.Controls.Add(this.ControlRefs.FourthTabRadioFour);
+			this.ControlRefs.FourthTabThirdPicker.Controls.Add(this.ConvertPageNamesRadio);
+			this.ControlRefs.FourthTabThirdPicker.Controls.Add(this.DoNotConvertNamesRadio);
+			this.ControlRefs.FourthTabThirdPicker.Controls.Add(this.statusLabel);
+			this.ControlRefs.FourthTabThirdPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.FourthTabThirdPicker.Location = new System.Drawing.Point(48, 175);
+			this.ControlRefs.FourthTabThirdPicker.Name = ParameterEncoder.P('\u000F', 1284313627, typeof(FrameHeader), 0);
+			this.ControlRefs.FourthTabThirdPicker.Size = new System.Drawing.Size(299, 139);
+			this.ControlRefs.FourthTabThirdPicker.TabIndex = 3;
+			this.ControlRefs.FourthTabThirdPicker.TabStop = false;
+			this.ControlRefs.FourthTabThirdPicker.Text = ParameterEncoder.P('A', 1284313619, typeof(BrowserControl.IDocumentHost), 5);
 			// 
 			// c.vO
 			// 
-			this.c.vO.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.vO.Location = new System.Drawing.Point(16, 118);
-			this.c.vO.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u0082', 25, 334938214, 5);
-			this.c.vO.Size = new System.Drawing.Size(272, 16);
-			this.c.vO.TabIndex = 4;
-			this.c.vO.Text = ParameterEncoder.P('¸', 1284313656, typeof(DownloadJob.DownloadResult), 7);
+			this.ControlRefs.FourthTabRadioThree.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.FourthTabRadioThree.Location = new System.Drawing.Point(16, 118);
+			this.ControlRefs.FourthTabRadioThree.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u0082', 25, 334938214, 5);
+			this.ControlRefs.FourthTabRadioThree.Size = new System.Drawing.Size(272, 16);
+			this.ControlRefs.FourthTabRadioThree.TabIndex = 4;
+			this.ControlRefs.FourthTabRadioThree.Text = ParameterEncoder.P('¸', 1284313656, typeof(DownloadJob.DownloadResult), 7);
 			// 
 			// c.vE
 			// 
-			this.c.vE.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.vE.Location = new System.Drawing.Point(16, 98);
-			this.c.vE.Name = BrowserControl.FeatureSettings.DecodeStringEntry('W', 22, 334938324, 0);
-			this.c.vE.Size = new System.Drawing.Size(272, 16);
-			this.c.vE.TabIndex = 3;
-			this.c.vE.Text = ParameterEncoder.P('q', 1284313812, typeof(ObjectHelpers), 3);
+			this.ControlRefs.FourthTabRadioFour.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.FourthTabRadioFour.Location = new System.Drawing.Point(16, 98);
+			this.ControlRefs.FourthTabRadioFour.Name = BrowserControl.FeatureSettings.DecodeStringEntry('W', 22, 334938324, 0);
+			this.ControlRefs.FourthTabRadioFour.Size = new System.Drawing.Size(272, 16);
+			this.ControlRefs.FourthTabRadioFour.TabIndex = 3;
+			this.ControlRefs.FourthTabRadioFour.Text = ParameterEncoder.P('q', 1284313812, typeof(ObjectHelpers), 3);
 			// 
 			// ConvertPageNamesRadio
 			// 
@@ -997,17 +997,17 @@ namespace Support
 			// 
 			// c.vN
 			// 
-			this.c.vN.Controls.Add(this.PageFileNameRadio);
-			this.c.vN.Controls.Add(this.c.vv);
-			this.c.vN.Controls.Add(this.c.vh);
-			this.c.vN.Controls.Add(this.UnretrievedMessageRadio);
-			this.c.vN.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.vN.Location = new System.Drawing.Point(48, 72);
-			this.c.vN.Name = SettingsXml.DecodeString(3, 'Ý', 86944857, null);
-			this.c.vN.Size = new System.Drawing.Size(299, 98);
-			this.c.vN.TabIndex = 2;
-			this.c.vN.TabStop = false;
-			this.c.vN.Text = SettingsXml.DecodeString(2, '[', 86944851, null);
+			this.ControlRefs.FourthTabSecondPicker.Controls.Add(this.PageFileNameRadio);
+			this.ControlRefs.FourthTabSecondPicker.Controls.Add(this.ControlRefs.FourthTabRadioTwo);
+			this.ControlRefs.FourthTabSecondPicker.Controls.Add(this.ControlRefs.FourthTabRadioOne);
+			this.ControlRefs.FourthTabSecondPicker.Controls.Add(this.UnretrievedMessageRadio);
+			this.ControlRefs.FourthTabSecondPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.FourthTabSecondPicker.Location = new System.Drawing.Point(48, 72);
+			this.ControlRefs.FourthTabSecondPicker.Name = SettingsXml.DecodeString(3, 'Ý', 86944857, null);
+			this.ControlRefs.FourthTabSecondPicker.Size = new System.Drawing.Size(299, 98);
+			this.ControlRefs.FourthTabSecondPicker.TabIndex = 2;
+			this.ControlRefs.FourthTabSecondPicker.TabStop = false;
+			this.ControlRefs.FourthTabSecondPicker.Text = SettingsXml.DecodeString(2, '[', 86944851, null);
 			// 
 			// PageFileNameRadio
 			// 
@@ -1020,21 +1020,21 @@ namespace Support
 			// 
 			// c.vv
 			// 
-			this.c.vv.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.vv.Location = new System.Drawing.Point(16, 56);
-			this.c.vv.Name = BrowserControl.FeatureSettings.DecodeStringEntry('>', 14, 334938331, 8);
-			this.c.vv.Size = new System.Drawing.Size(272, 16);
-			this.c.vv.TabIndex = 2;
-			this.c.vv.Text = ParameterEncoder.P('r', 1284313732, typeof(ProjectMenu), 0);
+			this.ControlRefs.FourthTabRadioTwo.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.FourthTabRadioTwo.Location = new System.Drawing.Point(16, 56);
+			this.ControlRefs.FourthTabRadioTwo.Name = BrowserControl.FeatureSettings.DecodeStringEntry('>', 14, 334938331, 8);
+			this.ControlRefs.FourthTabRadioTwo.Size = new System.Drawing.Size(272, 16);
+			this.ControlRefs.FourthTabRadioTwo.TabIndex = 2;
+			this.ControlRefs.FourthTabRadioTwo.Text = ParameterEncoder.P('r', 1284313732, typeof(ProjectMenu), 0);
 			// 
 			// c.vh
 			// 
-			this.c.vh.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.vh.Location = new System.Drawing.Point(16, 36);
-			this.c.vh.Name = BrowserControl.FeatureSettings.DecodeStringEntry('ÿ', 25, 334938333, 3);
-			this.c.vh.Size = new System.Drawing.Size(272, 16);
-			this.c.vh.TabIndex = 1;
-			this.c.vh.Text = ParameterEncoder.P('Ã', 1284313935, typeof(ValueFormatter), 0);
+			this.ControlRefs.FourthTabRadioOne.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.FourthTabRadioOne.Location = new System.Drawing.Point(16, 36);
+			this.ControlRefs.FourthTabRadioOne.Name = BrowserControl.FeatureSettings.DecodeStringEntry('ÿ', 25, 334938333, 3);
+			this.ControlRefs.FourthTabRadioOne.Size = new System.Drawing.Size(272, 16);
+			this.ControlRefs.FourthTabRadioOne.TabIndex = 1;
+			this.ControlRefs.FourthTabRadioOne.Text = ParameterEncoder.P('Ã', 1284313935, typeof(ValueFormatter), 0);
 			// 
 			// UnretrievedMessageRadio
 			// 
@@ -1066,25 +1066,25 @@ namespace Support
 			// 
 			// c.hP
 			// 
-			this.c.hP.Controls.Add(this.maxFilesSelector);
-			this.c.hP.Location = new System.Drawing.Point(4, 22);
-			this.c.hP.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u0017', 13, 334938306, 2);
-			this.c.hP.Size = new System.Drawing.Size(382, 342);
-			this.c.hP.TabIndex = 4;
-			this.c.hP.Text = ParameterEncoder.P('~', 1284313962, typeof(Velrinia.WebSpider.Authentication.lQ), 8);
-			this.c.hP.UseVisualStyleBackColor = true;
+			this.ControlRefs.ListTab.Controls.Add(this.maxFilesSelector);
+			this.ControlRefs.ListTab.Location = new System.Drawing.Point(4, 22);
+			this.ControlRefs.ListTab.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u0017', 13, 334938306, 2);
+			this.ControlRefs.ListTab.Size = new System.Drawing.Size(382, 342);
+			this.ControlRefs.ListTab.TabIndex = 4;
+			this.ControlRefs.ListTab.Text = ParameterEncoder.P('~', 1284313962, typeof(Velrinia.WebSpider.Authentication.lQ), 8);
+			this.ControlRefs.ListTab.UseVisualStyleBackColor = true;
 			// 
 			// maxFilesSelector
 			// 
-			this.maxFilesSelector.Controls.Add(this.c.hU);
+			this.maxFilesSelector.Controls.Add(this.ControlRefs.ListTabImageThree);
 			this.maxFilesSelector.Controls.Add(this.clearUrlsButton);
 			this.maxFilesSelector.Controls.Add(this.previewButton);
 			this.maxFilesSelector.Controls.Add(this.addUrlButton);
-			this.maxFilesSelector.Controls.Add(this.c.hg);
+			this.maxFilesSelector.Controls.Add(this.ControlRefs.FileListView);
 			this.maxFilesSelector.Controls.Add(this.CustomCookiesCheck);
 			this.maxFilesSelector.Controls.Add(this.ImportIeCookiesCheck);
-			this.maxFilesSelector.Controls.Add(this.c.hA);
-			this.maxFilesSelector.Controls.Add(this.c.hr);
+			this.maxFilesSelector.Controls.Add(this.ControlRefs.ListTabCheck);
+			this.maxFilesSelector.Controls.Add(this.ControlRefs.ListTabLabel);
 			this.maxFilesSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.maxFilesSelector.Location = new System.Drawing.Point(10, 10);
 			this.maxFilesSelector.Name = BaseForm.y(1330116181, null, 7);
@@ -1095,12 +1095,12 @@ namespace Support
 			// 
 			// c.hU
 			// 
-			this.c.hU.Image = ((System.Drawing.Image)(resources.GetObject(SafeNativeHandle.DecodeString(994722611, null, 4))));
-			this.c.hU.Location = new System.Drawing.Point(8, 20);
-			this.c.hU.Name = SafeNativeHandle.DecodeString(994722621, null, 5);
-			this.c.hU.Size = new System.Drawing.Size(32, 32);
-			this.c.hU.TabIndex = 8;
-			this.c.hU.TabStop = false;
+			this.ControlRefs.ListTabImageThree.Image = ((System.Drawing.Image)(resources.GetObject(SafeNativeHandle.DecodeString(994722611, null, 4))));
+			this.ControlRefs.ListTabImageThree.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.ListTabImageThree.Name = SafeNativeHandle.DecodeString(994722621, null, 5);
+			this.ControlRefs.ListTabImageThree.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.ListTabImageThree.TabIndex = 8;
+			this.ControlRefs.ListTabImageThree.TabStop = false;
 			// 
 			// clearUrlsButton
 			// 
@@ -1140,38 +1140,38 @@ namespace Support
 			// 
 			// c.hg
 			// 
-			this.c.hg.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-				this.c.hf,
-				this.c.hi,
-				this.c.hc,
+			this.ControlRefs.FileListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				this.ControlRefs.ListNameColumn,
+				this.ControlRefs.ListSizeColumn,
+				this.ControlRefs.ListDateColumn,
 				this.urlColumnHeader});
-			this.c.hg.Enabled = false;
-			this.c.hg.FullRowSelect = true;
-			this.c.hg.GridLines = true;
-			this.c.hg.HideSelection = false;
-			this.c.hg.Location = new System.Drawing.Point(56, 160);
-			this.c.hg.MultiSelect = false;
-			this.c.hg.Name = SafeNativeHandle.DecodeString(994722599, null, 0);
-			this.c.hg.Size = new System.Drawing.Size(298, 104);
-			this.c.hg.TabIndex = 4;
-			this.c.hg.UseCompatibleStateImageBehavior = false;
-			this.c.hg.View = System.Windows.Forms.View.Details;
-			this.c.hg.Visible = false;
+			this.ControlRefs.FileListView.Enabled = false;
+			this.ControlRefs.FileListView.FullRowSelect = true;
+			this.ControlRefs.FileListView.GridLines = true;
+			this.ControlRefs.FileListView.HideSelection = false;
+			this.ControlRefs.FileListView.Location = new System.Drawing.Point(56, 160);
+			this.ControlRefs.FileListView.MultiSelect = false;
+			this.ControlRefs.FileListView.Name = SafeNativeHandle.DecodeString(994722599, null, 0);
+			this.ControlRefs.FileListView.Size = new System.Drawing.Size(298, 104);
+			this.ControlRefs.FileListView.TabIndex = 4;
+			this.ControlRefs.FileListView.UseCompatibleStateImageBehavior = false;
+			this.ControlRefs.FileListView.View = System.Windows.Forms.View.Details;
+			this.ControlRefs.FileListView.Visible = false;
 			// 
 			// c.hf
 			// 
-			this.c.hf.Text = BrowserControl.FeatureSettings.DecodeStringEntry('ø', 15, 334941089, 1);
-			this.c.hf.Width = 72;
+			this.ControlRefs.ListNameColumn.Text = BrowserControl.FeatureSettings.DecodeStringEntry('ø', 15, 334941089, 1);
+			this.ControlRefs.ListNameColumn.Width = 72;
 			// 
 			// c.hi
 			// 
-			this.c.hi.Text = SafeNativeHandle.DecodeString(994722594, null, 0);
-			this.c.hi.Width = 72;
+			this.ControlRefs.ListSizeColumn.Text = SafeNativeHandle.DecodeString(994722594, null, 0);
+			this.ControlRefs.ListSizeColumn.Width = 72;
 			// 
 			// c.hc
 			// 
-			this.c.hc.Text = SafeNativeHandle.DecodeString(994722594, null, 8);
-			this.c.hc.Width = 72;
+			this.ControlRefs.ListDateColumn.Text = SafeNativeHandle.DecodeString(994722594, null, 8);
+			this.ControlRefs.ListDateColumn.Width = 72;
 			// 
 			// urlColumnHeader
 			// 
@@ -1200,45 +1200,45 @@ namespace Support
 			// 
 			// c.hA
 			// 
-			this.c.hA.Checked = true;
-			this.c.hA.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.c.hA.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.c.hA.Location = new System.Drawing.Point(48, 72);
-			this.c.hA.Name = FlatStyleApplier.DecryptCachedString(null, typeof(Velrinia.WebSpider.Preferences.PreferenceKey), 1198586959, 4);
-			this.c.hA.Size = new System.Drawing.Size(308, 24);
-			this.c.hA.TabIndex = 1;
-			this.c.hA.Text = ResourceLookup.j(309489534, 1, null);
-			this.c.hA.CheckedChanged += new System.EventHandler(this.OnHostCheckChanged);
+			this.ControlRefs.ListTabCheck.Checked = true;
+			this.ControlRefs.ListTabCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.ControlRefs.ListTabCheck.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.ControlRefs.ListTabCheck.Location = new System.Drawing.Point(48, 72);
+			this.ControlRefs.ListTabCheck.Name = FlatStyleApplier.DecryptCachedString(null, typeof(Velrinia.WebSpider.Preferences.PreferenceKey), 1198586959, 4);
+			this.ControlRefs.ListTabCheck.Size = new System.Drawing.Size(308, 24);
+			this.ControlRefs.ListTabCheck.TabIndex = 1;
+			this.ControlRefs.ListTabCheck.Text = ResourceLookup.j(309489534, 1, null);
+			this.ControlRefs.ListTabCheck.CheckedChanged += new System.EventHandler(this.OnHostCheckChanged);
 			// 
 			// c.hr
 			// 
-			this.c.hr.Location = new System.Drawing.Point(48, 16);
-			this.c.hr.Name = FlatStyleApplier.DecryptCachedString(null, typeof(DialogHost2.ControlLayout), 1198586950, 0);
-			this.c.hr.Size = new System.Drawing.Size(308, 56);
-			this.c.hr.TabIndex = 0;
-			this.c.hr.Text = ResourceLookup.j(309489438, 6, null);
+			this.ControlRefs.ListTabLabel.Location = new System.Drawing.Point(48, 16);
+			this.ControlRefs.ListTabLabel.Name = FlatStyleApplier.DecryptCachedString(null, typeof(DialogHost2.ControlLayout), 1198586950, 0);
+			this.ControlRefs.ListTabLabel.Size = new System.Drawing.Size(308, 56);
+			this.ControlRefs.ListTabLabel.TabIndex = 0;
+			this.ControlRefs.ListTabLabel.Text = ResourceLookup.j(309489438, 6, null);
 			// 
 			// c.M
 			// 
-			this.c.M.Controls.Add(this.mirrorOptionSelector);
-			this.c.M.Location = new System.Drawing.Point(4, 22);
-			this.c.M.Name = SettingsXml.DecodeString(6, 'þ', 86944894, null);
-			this.c.M.Size = new System.Drawing.Size(382, 342);
-			this.c.M.TabIndex = 3;
-			this.c.M.Text = ConfigStore.StringResolver.S(401907415, 9, typeof(NativeFlags), 1);
-			this.c.M.UseVisualStyleBackColor = true;
-			this.c.M.Visible = false;
+			this.ControlRefs.ThirdTab.Controls.Add(this.mirrorOptionSelector);
+			this.ControlRefs.ThirdTab.Location = new System.Drawing.Point(4, 22);
+			this.ControlRefs.ThirdTab.Name = SettingsXml.DecodeString(6, 'þ', 86944894, null);
+			this.ControlRefs.ThirdTab.Size = new System.Drawing.Size(382, 342);
+			this.ControlRefs.ThirdTab.TabIndex = 3;
+			this.ControlRefs.ThirdTab.Text = ConfigStore.StringResolver.S(401907415, 9, typeof(NativeFlags), 1);
+			this.ControlRefs.ThirdTab.UseVisualStyleBackColor = true;
+			this.ControlRefs.ThirdTab.Visible = false;
 			// 
 			// mirrorOptionSelector
 			// 
 			this.mirrorOptionSelector.Controls.Add(this.infoPictureBox);
 			this.mirrorOptionSelector.Controls.Add(this.AuthHintBox);
-			this.mirrorOptionSelector.Controls.Add(this.c.z);
-			this.mirrorOptionSelector.Controls.Add(this.c.hN);
+			this.mirrorOptionSelector.Controls.Add(this.ControlRefs.ThirdTabBox);
+			this.mirrorOptionSelector.Controls.Add(this.ControlRefs.ThirdTabSecondBox);
 			this.mirrorOptionSelector.Controls.Add(this.userAgentLabel);
-			this.mirrorOptionSelector.Controls.Add(this.c.hh);
-			this.mirrorOptionSelector.Controls.Add(this.c.hv);
-			this.mirrorOptionSelector.Controls.Add(this.c.ht);
+			this.mirrorOptionSelector.Controls.Add(this.ControlRefs.ThirdTabLabelThree);
+			this.mirrorOptionSelector.Controls.Add(this.ControlRefs.ThirdTabLabelTwo);
+			this.mirrorOptionSelector.Controls.Add(this.ControlRefs.ThirdTabLabelOne);
 			this.mirrorOptionSelector.Controls.Add(this.timeoutLabel);
 			this.mirrorOptionSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.mirrorOptionSelector.Location = new System.Drawing.Point(10, 10);
@@ -1266,19 +1266,19 @@ namespace Support
 			// 
 			// c.z
 			// 
-			this.c.z.Location = new System.Drawing.Point(48, 112);
-			this.c.z.Name = ParameterEncoder.P('W', 1284313862, typeof(ChildRef), 6);
-			this.c.z.PasswordChar = '*';
-			this.c.z.Size = new System.Drawing.Size(306, 20);
-			this.c.z.TabIndex = 6;
+			this.ControlRefs.ThirdTabBox.Location = new System.Drawing.Point(48, 112);
+			this.ControlRefs.ThirdTabBox.Name = ParameterEncoder.P('W', 1284313862, typeof(ChildRef), 6);
+			this.ControlRefs.ThirdTabBox.PasswordChar = '*';
+			this.ControlRefs.ThirdTabBox.Size = new System.Drawing.Size(306, 20);
+			this.ControlRefs.ThirdTabBox.TabIndex = 6;
 			// 
 			// c.hN
 			// 
-			this.c.hN.Location = new System.Drawing.Point(48, 72);
-			this.c.hN.Name = BrowserControl.FeatureSettings.DecodeStringEntry('Ø', 26, 334938293, 4);
-			this.c.hN.PasswordChar = '*';
-			this.c.hN.Size = new System.Drawing.Size(306, 20);
-			this.c.hN.TabIndex = 5;
+			this.ControlRefs.ThirdTabSecondBox.Location = new System.Drawing.Point(48, 72);
+			this.ControlRefs.ThirdTabSecondBox.Name = BrowserControl.FeatureSettings.DecodeStringEntry('Ø', 26, 334938293, 4);
+			this.ControlRefs.ThirdTabSecondBox.PasswordChar = '*';
+			this.ControlRefs.ThirdTabSecondBox.Size = new System.Drawing.Size(306, 20);
+			this.ControlRefs.ThirdTabSecondBox.TabIndex = 5;
 			// 
 			// userAgentLabel
 			// 
@@ -1290,27 +1290,27 @@ namespace Support
 			// 
 			// c.hh
 			// 
-			this.c.hh.Location = new System.Drawing.Point(48, 144);
-			this.c.hh.Name = BrowserControl.FeatureSettings.DecodeStringEntry('+', 15, 334938479, 0);
-			this.c.hh.Size = new System.Drawing.Size(308, 23);
-			this.c.hh.TabIndex = 3;
-			this.c.hh.Text = ParameterEncoder.P('°', 1284313912, typeof(ArrayValidator), 3);
+			this.ControlRefs.ThirdTabLabelThree.Location = new System.Drawing.Point(48, 144);
+			this.ControlRefs.ThirdTabLabelThree.Name = BrowserControl.FeatureSettings.DecodeStringEntry('+', 15, 334938479, 0);
+			this.ControlRefs.ThirdTabLabelThree.Size = new System.Drawing.Size(308, 23);
+			this.ControlRefs.ThirdTabLabelThree.TabIndex = 3;
+			this.ControlRefs.ThirdTabLabelThree.Text = ParameterEncoder.P('°', 1284313912, typeof(ArrayValidator), 3);
 			// 
 			// c.hv
 			// 
-			this.c.hv.Location = new System.Drawing.Point(48, 96);
-			this.c.hv.Name = ParameterEncoder.P('\u00A0', 1284313899, typeof(Velrinia.WebSpider.ParsingPreference), 3);
-			this.c.hv.Size = new System.Drawing.Size(308, 23);
-			this.c.hv.TabIndex = 2;
-			this.c.hv.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u009F', 19, 334938475, 1);
+			this.ControlRefs.ThirdTabLabelTwo.Location = new System.Drawing.Point(48, 96);
+			this.ControlRefs.ThirdTabLabelTwo.Name = ParameterEncoder.P('\u00A0', 1284313899, typeof(Velrinia.WebSpider.ParsingPreference), 3);
+			this.ControlRefs.ThirdTabLabelTwo.Size = new System.Drawing.Size(308, 23);
+			this.ControlRefs.ThirdTabLabelTwo.TabIndex = 2;
+			this.ControlRefs.ThirdTabLabelTwo.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u009F', 19, 334938475, 1);
 			// 
 			// c.ht
 			// 
-			this.c.ht.Location = new System.Drawing.Point(48, 56);
-			this.c.ht.Name = BrowserControl.FeatureSettings.DecodeStringEntry('9', 24, 334938460, 3);
-			this.c.ht.Size = new System.Drawing.Size(308, 23);
-			this.c.ht.TabIndex = 1;
-			this.c.ht.Text = ParameterEncoder.P('\u00AD', 1284316233, typeof(MainForm3.m), 8);
+			this.ControlRefs.ThirdTabLabelOne.Location = new System.Drawing.Point(48, 56);
+			this.ControlRefs.ThirdTabLabelOne.Name = BrowserControl.FeatureSettings.DecodeStringEntry('9', 24, 334938460, 3);
+			this.ControlRefs.ThirdTabLabelOne.Size = new System.Drawing.Size(308, 23);
+			this.ControlRefs.ThirdTabLabelOne.TabIndex = 1;
+			this.ControlRefs.ThirdTabLabelOne.Text = ParameterEncoder.P('\u00AD', 1284316233, typeof(MainForm3.m), 8);
 			// 
 			// timeoutLabel
 			// 
@@ -1323,7 +1323,7 @@ namespace Support
 			// AdvancedTab
 			// 
 			this.AdvancedTab.Controls.Add(this.modeSelector);
-			this.AdvancedTab.Controls.Add(this.c.vK);
+			this.AdvancedTab.Controls.Add(this.ControlRefs.FourthTabFifthPicker);
 			this.AdvancedTab.Location = new System.Drawing.Point(4, 22);
 			this.AdvancedTab.Name = BrowserControl.FeatureSettings.DecodeStringEntry('i', 20, 334938622, 5);
 			this.AdvancedTab.Size = new System.Drawing.Size(382, 342);
@@ -1333,10 +1333,10 @@ namespace Support
 			// 
 			// modeSelector
 			// 
-			this.modeSelector.Controls.Add(this.c.vr);
-			this.modeSelector.Controls.Add(this.c.vf);
-			this.modeSelector.Controls.Add(this.c.vi);
-			this.modeSelector.Controls.Add(this.c.vc);
+			this.modeSelector.Controls.Add(this.ControlRefs.FourthTabButtonTwo);
+			this.modeSelector.Controls.Add(this.ControlRefs.FourthTabButtonThree);
+			this.modeSelector.Controls.Add(this.ControlRefs.FourthTabButtonOne);
+			this.modeSelector.Controls.Add(this.ControlRefs.FourthTabFourthImage);
 			this.modeSelector.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.modeSelector.Location = new System.Drawing.Point(10, 69);
 			this.modeSelector.Name = PreferencesPanel3.LookupString(1421703409, 5, 15L);
@@ -1347,135 +1347,135 @@ namespace Support
 			// 
 			// c.vr
 			// 
-			this.c.vr.Location = new System.Drawing.Point(254, 19);
-			this.c.vr.Name = ParameterEncoder.P('¬', 1284314067, typeof(Velrinia.WebSpider.CookiePreference), 0);
-			this.c.vr.Size = new System.Drawing.Size(98, 23);
-			this.c.vr.TabIndex = 3;
-			this.c.vr.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u0006', 2, 334938606, 8);
-			this.c.vr.UseVisualStyleBackColor = true;
-			this.c.vr.Click += new System.EventHandler(this.OnShowSettingsClick);
+			this.ControlRefs.FourthTabButtonTwo.Location = new System.Drawing.Point(254, 19);
+			this.ControlRefs.FourthTabButtonTwo.Name = ParameterEncoder.P('¬', 1284314067, typeof(Velrinia.WebSpider.CookiePreference), 0);
+			this.ControlRefs.FourthTabButtonTwo.Size = new System.Drawing.Size(98, 23);
+			this.ControlRefs.FourthTabButtonTwo.TabIndex = 3;
+			this.ControlRefs.FourthTabButtonTwo.Text = BrowserControl.FeatureSettings.DecodeStringEntry('\u0006', 2, 334938606, 8);
+			this.ControlRefs.FourthTabButtonTwo.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTabButtonTwo.Click += new System.EventHandler(this.OnShowSettingsClick);
 			// 
 			// c.vf
 			// 
-			this.c.vf.Location = new System.Drawing.Point(150, 19);
-			this.c.vf.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u001D', 16, 334938581, 0);
-			this.c.vf.Size = new System.Drawing.Size(98, 23);
-			this.c.vf.TabIndex = 2;
-			this.c.vf.UseVisualStyleBackColor = true;
-			this.c.vf.Visible = false;
+			this.ControlRefs.FourthTabButtonThree.Location = new System.Drawing.Point(150, 19);
+			this.ControlRefs.FourthTabButtonThree.Name = BrowserControl.FeatureSettings.DecodeStringEntry('\u001D', 16, 334938581, 0);
+			this.ControlRefs.FourthTabButtonThree.Size = new System.Drawing.Size(98, 23);
+			this.ControlRefs.FourthTabButtonThree.TabIndex = 2;
+			this.ControlRefs.FourthTabButtonThree.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTabButtonThree.Visible = false;
 			// 
 			// c.vi
 			// 
-			this.c.vi.Location = new System.Drawing.Point(46, 19);
-			this.c.vi.Name = BrowserControl.FeatureSettings.DecodeStringEntry('ô', 19, 334938581, 5);
-			this.c.vi.Size = new System.Drawing.Size(98, 23);
-			this.c.vi.TabIndex = 1;
-			this.c.vi.Text = ParameterEncoder.P('É', 1284314062, typeof(ArrayValidator), 0);
-			this.c.vi.UseVisualStyleBackColor = true;
-			this.c.vi.Visible = false;
+			this.ControlRefs.FourthTabButtonOne.Location = new System.Drawing.Point(46, 19);
+			this.ControlRefs.FourthTabButtonOne.Name = BrowserControl.FeatureSettings.DecodeStringEntry('ô', 19, 334938581, 5);
+			this.ControlRefs.FourthTabButtonOne.Size = new System.Drawing.Size(98, 23);
+			this.ControlRefs.FourthTabButtonOne.TabIndex = 1;
+			this.ControlRefs.FourthTabButtonOne.Text = ParameterEncoder.P('É', 1284314062, typeof(ArrayValidator), 0);
+			this.ControlRefs.FourthTabButtonOne.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTabButtonOne.Visible = false;
 			// 
 			// c.vc
 			// 
-			this.c.vc.Image = ((System.Drawing.Image)(resources.GetObject(RegistryAccess.DecodeString(605064791, 0, null))));
-			this.c.vc.Location = new System.Drawing.Point(8, 20);
-			this.c.vc.Name = RegistryAccess.DecodeString(605064799, 5, null);
-			this.c.vc.Size = new System.Drawing.Size(32, 32);
-			this.c.vc.TabIndex = 0;
-			this.c.vc.TabStop = false;
+			this.ControlRefs.FourthTabFourthImage.Image = ((System.Drawing.Image)(resources.GetObject(RegistryAccess.DecodeString(605064791, 0, null))));
+			this.ControlRefs.FourthTabFourthImage.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.FourthTabFourthImage.Name = RegistryAccess.DecodeString(605064799, 5, null);
+			this.ControlRefs.FourthTabFourthImage.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.FourthTabFourthImage.TabIndex = 0;
+			this.ControlRefs.FourthTabFourthImage.TabStop = false;
 			// 
 			// c.vK
 			// 
-			this.c.vK.Controls.Add(this.c.vl);
-			this.c.vK.Controls.Add(this.c.vP);
-			this.c.vK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.c.vK.Location = new System.Drawing.Point(10, 10);
-			this.c.vK.Name = RegistryAccess.DecodeString(605064801, 6, null);
-			this.c.vK.Size = new System.Drawing.Size(360, 54);
-			this.c.vK.TabIndex = 0;
-			this.c.vK.TabStop = false;
-			this.c.vK.Text = RegistryAccess.DecodeString(605064808, 8, null);
+			this.ControlRefs.FourthTabFifthPicker.Controls.Add(this.ControlRefs.FourthTabCheck);
+			this.ControlRefs.FourthTabFifthPicker.Controls.Add(this.ControlRefs.FourthTabThirdImage);
+			this.ControlRefs.FourthTabFifthPicker.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.ControlRefs.FourthTabFifthPicker.Location = new System.Drawing.Point(10, 10);
+			this.ControlRefs.FourthTabFifthPicker.Name = RegistryAccess.DecodeString(605064801, 6, null);
+			this.ControlRefs.FourthTabFifthPicker.Size = new System.Drawing.Size(360, 54);
+			this.ControlRefs.FourthTabFifthPicker.TabIndex = 0;
+			this.ControlRefs.FourthTabFifthPicker.TabStop = false;
+			this.ControlRefs.FourthTabFifthPicker.Text = RegistryAccess.DecodeString(605064808, 8, null);
 			// 
 			// c.vl
 			// 
-			this.c.vl.AutoSize = true;
-			this.c.vl.Location = new System.Drawing.Point(46, 20);
-			this.c.vl.Name = PreferencesPanel3.LookupString(1421703416, 1, 10L);
-			this.c.vl.Size = new System.Drawing.Size(153, 17);
-			this.c.vl.TabIndex = 1;
-			this.c.vl.Text = RegistryAccess.DecodeString(605064831, 5, null);
-			this.c.vl.UseVisualStyleBackColor = true;
-			this.c.vl.CheckedChanged += new System.EventHandler(this.SyncPreferencesFromForm);
+			this.ControlRefs.FourthTabCheck.AutoSize = true;
+			this.ControlRefs.FourthTabCheck.Location = new System.Drawing.Point(46, 20);
+			this.ControlRefs.FourthTabCheck.Name = PreferencesPanel3.LookupString(1421703416, 1, 10L);
+			this.ControlRefs.FourthTabCheck.Size = new System.Drawing.Size(153, 17);
+			this.ControlRefs.FourthTabCheck.TabIndex = 1;
+			this.ControlRefs.FourthTabCheck.Text = RegistryAccess.DecodeString(605064831, 5, null);
+			this.ControlRefs.FourthTabCheck.UseVisualStyleBackColor = true;
+			this.ControlRefs.FourthTabCheck.CheckedChanged += new System.EventHandler(this.SyncPreferencesFromForm);
 			// 
 			// c.vP
 			// 
-			this.c.vP.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116260, null, 7))));
-			this.c.vP.Location = new System.Drawing.Point(8, 20);
-			this.c.vP.Name = BaseForm.y(1330116269, null, 5);
-			this.c.vP.Size = new System.Drawing.Size(32, 32);
-			this.c.vP.TabIndex = 0;
-			this.c.vP.TabStop = false;
+			this.ControlRefs.FourthTabThirdImage.Image = ((System.Drawing.Image)(resources.GetObject(BaseForm.y(1330116260, null, 7))));
+			this.ControlRefs.FourthTabThirdImage.Location = new System.Drawing.Point(8, 20);
+			this.ControlRefs.FourthTabThirdImage.Name = BaseForm.y(1330116269, null, 5);
+			this.ControlRefs.FourthTabThirdImage.Size = new System.Drawing.Size(32, 32);
+			this.ControlRefs.FourthTabThirdImage.TabIndex = 0;
+			this.ControlRefs.FourthTabThirdImage.TabStop = false;
 			// 
 			// SettingsPanel3
 			// 
-			this.Controls.Add(this.c.N);
+			this.Controls.Add(this.ControlRefs.MainTabs);
 			this.Name = ParameterEncoder.P('\u009A', 1284313624, typeof(IPackageBackend), 3);
 			this.Padding = new System.Windows.Forms.Padding(5, 5, 5, 35);
 			this.Size = new System.Drawing.Size(392, 368);
-			this.c.N.ResumeLayout(false);
+			this.ControlRefs.MainTabs.ResumeLayout(false);
 			this.SaveTabPage.ResumeLayout(false);
 			this.delaySelector.ResumeLayout(false);
 			this.delaySelector.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
-			this.c.hJ.ResumeLayout(false);
+			this.ControlRefs.ThirdTabPicker.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.previewPictureBox)).EndInit();
 			this.urlSourceSelector.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.c.hQ)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageTwo)).EndInit();
 			this.Strings.ResumeLayout(false);
 			this.Strings.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hb)).EndInit();
-			this.c.b.ResumeLayout(false);
-			this.c.vY.ResumeLayout(false);
-			this.c.vY.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vS)).EndInit();
-			this.c.Y.ResumeLayout(false);
-			this.c.Y.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageOne)).EndInit();
+			this.ControlRefs.GeneralTab.ResumeLayout(false);
+			this.ControlRefs.FourthTabFourthPicker.ResumeLayout(false);
+			this.ControlRefs.FourthTabFourthPicker.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabSecondImage)).EndInit();
+			this.ControlRefs.SecondaryPicker.ResumeLayout(false);
+			this.ControlRefs.SecondaryPicker.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.warningPictureBox)).EndInit();
-			this.c.S.ResumeLayout(false);
-			this.c.S.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hY)).EndInit();
+			this.ControlRefs.PrimaryPicker.ResumeLayout(false);
+			this.ControlRefs.PrimaryPicker.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageThree)).EndInit();
 			this.startUrlSelector.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.statusPictureBox)).EndInit();
-			this.c.i.ResumeLayout(false);
+			this.ControlRefs.SecondTab.ResumeLayout(false);
 			this.limitSelector.ResumeLayout(false);
 			this.limitSelector.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
 			this.depthSelector.ResumeLayout(false);
 			this.depthSelector.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hW)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ThirdTabImageFour)).EndInit();
 			this.proxyEnabledSelector.ResumeLayout(false);
 			this.proxyEnabledSelector.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.hX)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageOne)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.ConnectionCountSlider)).EndInit();
-			this.c.hd.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.c.hS)).EndInit();
-			this.c.hM.ResumeLayout(false);
-			this.c.hz.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.c.vJ)).EndInit();
-			this.c.vt.ResumeLayout(false);
-			this.c.vN.ResumeLayout(false);
-			this.c.hP.ResumeLayout(false);
+			this.ControlRefs.ListTabPicker.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageTwo)).EndInit();
+			this.ControlRefs.FourthTab.ResumeLayout(false);
+			this.ControlRefs.FourthTabPicker.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabImage)).EndInit();
+			this.ControlRefs.FourthTabThirdPicker.ResumeLayout(false);
+			this.ControlRefs.FourthTabSecondPicker.ResumeLayout(false);
+			this.ControlRefs.ListTab.ResumeLayout(false);
 			this.maxFilesSelector.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.c.hU)).EndInit();
-			this.c.M.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.ListTabImageThree)).EndInit();
+			this.ControlRefs.ThirdTab.ResumeLayout(false);
 			this.mirrorOptionSelector.ResumeLayout(false);
 			this.mirrorOptionSelector.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.infoPictureBox)).EndInit();
 			this.AdvancedTab.ResumeLayout(false);
 			this.modeSelector.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.c.vc)).EndInit();
-			this.c.vK.ResumeLayout(false);
-			this.c.vK.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.c.vP)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabFourthImage)).EndInit();
+			this.ControlRefs.FourthTabFifthPicker.ResumeLayout(false);
+			this.ControlRefs.FourthTabFifthPicker.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.ControlRefs.FourthTabThirdImage)).EndInit();
 			this.ResumeLayout(false);
 		}
 	}

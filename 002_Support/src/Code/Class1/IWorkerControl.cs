@@ -1,0 +1,6 @@
+namespace Support
+{
+	public interface IWorkerControl
+	{
+	}
+}

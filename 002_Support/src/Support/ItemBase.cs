@@ -1,0 +1,6 @@
+namespace Support
+{
+	internal interface ItemBase : IFootnoteItem
+	{
+	}
+}

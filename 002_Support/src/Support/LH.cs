@@ -1,0 +1,4 @@
+namespace Support
+{
+	public delegate void LH(ApiRequest request);
+}

@@ -1,0 +1,6 @@
+namespace Support
+{
+	internal sealed class SchedulerOwner : VY
+	{
+	}
+}

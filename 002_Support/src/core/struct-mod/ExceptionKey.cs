@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// The severity code of a licence token (its first field).
+	/// </summary>
+	internal enum ExceptionKey : byte
+	{
+	}
+}
