@@ -119,6 +119,10 @@ namespace Support
 		public MainForm(string commandLine)
 		{
 			Session = new HostDialog.TabControls();
+			// read before anything shows the window: OnFormShown opens the project it names
+			if (commandLine != null) {
+				commandLineOptions = new CommandLineOptions(commandLine);
+			}
 			TrackerHandler = new FileUtilities.TertiaryOptions(StartJob2);
 			DetectorHandler = new FileUtilities.ContentStore(RebuildJobTree);
 			ErrorHandler = new FileUtilities.CompletionDelegate(AddJobNode);
@@ -137,10 +141,6 @@ namespace Support
 			IsShuttingDown = IsRunning();
 			SetSecondaryStatus(ProductVersion);
 			SetTitle(null);
-
-			if (commandLine != null) {
-				commandLineOptions = new CommandLineOptions(commandLine);
-			}
 			Application.Run(this);
 		}
 

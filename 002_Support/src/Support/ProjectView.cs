@@ -57,6 +57,7 @@ namespace Support
 			this.summaryGrid.DataSource = this.summaryTable;
 			this.detailGrid.DataSource = this.detailTable;
 			this.ResetView();
+			this.controller = new ProjectRunner(this, host);
 		}
 
 		private void InitializeComponent()
@@ -280,22 +281,12 @@ namespace Support
 		{
 			if (context == null)
 			{
-				if (this.controller != null)
-				{
-					this.controller.StopTimers();
-					this.controller.InitializeLocked(null, null, null);
-				}
+				this.controller.StopTimers();
+				this.controller.InitializeLocked(null, null, null);
 				this.ResetView();
 				return;
 			}
-			if (this.controller == null)
-			{
-				this.controller = new ProjectRunner(this, this.host);
-			}
-			else
-			{
-				this.controller.InitializeLocked(context, parser, downloader);
-			}
+			this.controller.InitializeLocked(context, parser, downloader);
 			this.SetProjectContext(context);
 			if (context.currentState == 0)
 			{
