@@ -327,13 +327,13 @@ namespace Support
 			
 			try
 			{
+				Owner.runningCount++;
 				bool retry = true;
 				while (retry)
 				{
 					retry = false;
 					try
 					{
-						Owner.runningCount++;
 						if (IsBinary)
 						{
 							ByteBuffer.Clear();

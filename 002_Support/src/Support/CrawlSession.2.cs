@@ -28,6 +28,10 @@ namespace Support
 
                     ReportAllItems();
                 }
+                else
+                {
+                    return false;
+                }
 
                 Job2 parsingJob = Kind as Job2;
                 if (parsingJob != null)
@@ -160,6 +164,7 @@ namespace Support
             try
             {
                 v = Project.mainJobAdapter.GetUrls();
+                DialogHost2.ControlLayout.N(GetSaveDirectory(Project));
                 b = new StreamWriter(GetSaveDirectory(Project), false);
 
                 if (v.Length == 1)

@@ -426,6 +426,8 @@ namespace Support
 
         protected void OnRetryTick(object a, EventArgs k)
         {
+            // the download manager makes a new worker list when it restarts its workers
+            ActiveJobs = JobStore != null ? JobStore.GetWorkers() : null;
             if (ActiveJobs == null)
             {
                 return;

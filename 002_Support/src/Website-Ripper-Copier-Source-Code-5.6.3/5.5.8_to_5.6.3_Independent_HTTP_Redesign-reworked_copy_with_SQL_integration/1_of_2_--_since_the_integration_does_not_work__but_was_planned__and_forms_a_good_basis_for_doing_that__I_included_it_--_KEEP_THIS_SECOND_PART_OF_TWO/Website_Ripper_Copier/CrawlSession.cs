@@ -78,7 +78,7 @@ namespace Support
                     }
                     this.ResetAttempts();
                 }
-                else if (this.Response.ContentType.IndexOf("audio") != -1)
+                else if (this.Response.ContentType.IndexOf("css") != -1)
                 {
                     this.CurrentState = FetchMode.HeadOnly;
                     this.ScanDefault();
