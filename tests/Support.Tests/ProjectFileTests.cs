@@ -5,6 +5,9 @@ using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 using Velrinia.WebSpider;
 using Xunit;
 
+// The program reads and writes its files from one thread at a time; so do these tests.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Support.Tests
 {
 	// A project as the wizard builds it, written by the program's save path (PersistenceHelper.SaveBinary with the

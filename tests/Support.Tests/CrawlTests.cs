@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Support;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
+using Velrinia.WebSpider;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+
+namespace Support.Tests
+{
+	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local site.
+	public class CrawlTests
+	{
+		private static readonly string[][] Site =
+		{
+			new[] { "/index.html", "text/html", "<html><head><link rel=\"stylesheet\" href=\"style.css\"></head><body><a href=\"docs/page2.html\">Two</a> <a href=\"file.zip\">File</a> <img src=\"logo.png\"> <a href=\"logout.html\">Log out</a></body></html>" },
+			new[] { "/docs/page2.html", "text/html", "<html><body><a href=\"../index.html\">Home</a></body></html>" },
+			new[] { "/style.css", "text/css", "body { background: url(\"bg.png\"); }" },
+			new[] { "/logo.png", "image/png", "PNG" },
+			new[] { "/bg.png", "image/png", "BG" },
+			new[] { "/file.zip", "application/zip", "ZIP" },
+			new[] { "/logout.html", "text/html", "<html>bye</html>" },
+		};
+
+		[Fact]
+		public void CrawlSavesThePagesAndFilesAndKeepsOutWhatTheFilterNames()
+		{
+			int port = FreePort();
+			HttpListener server = Serve(port);
+			string folder = Path.Combine(Path.GetTempPath(), "crawl-test-" + port);
+			string projectPath = folder + ".wrc";
+			ProjectContext project = new ProjectContext();
+			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:" + port + "/index.html", null, null));
+			project.preferences.savePreference.saveDirectory = folder;
+			foreach (DownloadConstrains.FileTypeSizeInfo type in MyFavoritesOptions.BuildFileTypeSizes())
+			{
+				project.downloadConstrains.AddFileTypeSizeInfo(type.category, type.extensions, type.sizeRange);
+			}
+			project.parsingConstrains.SetFilters(Defaults.LoadState.Idle, new[] { "logout" });
+			project.parsingConstrains.IsLocked(true);
+			PersistenceHelper.SaveBinary<ProjectContext>(projectPath, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
+
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebsiteRipperCopier.exe");
+			Process ripper = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" -after none") { UseShellExecute = false });
+			string[] expected = { "index.html", "page2.html", "logo.png", "bg.png", "file.zip" };
+			try
+			{
+				for (int wait = 0; wait < 600 && !Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))); wait++)
+				{
+					Thread.Sleep(100);
+				}
+				Thread.Sleep(1000);
+			}
+			finally
+			{
+				ripper.Kill();
+				server.Stop();
+			}
+
+			foreach (string name in expected)
+			{
+				Assert.True(File.Exists(Path.Combine(folder, name)), name);
+			}
+			Assert.Equal("ZIP", File.ReadAllText(Path.Combine(folder, "file.zip")));
+			Assert.False(File.Exists(Path.Combine(folder, "logout.html")));
+			// links to what was saved point at the local copies; the filtered page is marked as not retrieved
+			string index = File.ReadAllText(Path.Combine(folder, "index.html"));
+			Assert.Contains("href=\"page2.html\"", index);
+			Assert.Contains("href=\"file.zip\"", index);
+			Assert.Contains("javascript:", index);
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		private static HttpListener Serve(int port)
+		{
+			HttpListener server = new HttpListener();
+			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			server.Start();
+			new Thread(() =>
+			{
+				while (server.IsListening)
+				{
+					HttpListenerContext context;
+					try
+					{
+						context = server.GetContext();
+					}
+					catch (Exception)
+					{
+						return;
+					}
+					string[] page = Array.Find(Site, p => p[0] == context.Request.Url.AbsolutePath);
+					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2]);
+					context.Response.StatusCode = page == null ? 404 : 200;
+					context.Response.ContentType = page == null ? "text/html" : page[1];
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+			}) { IsBackground = true }.Start();
+			return server;
+		}
+	}
+}
