@@ -229,7 +229,7 @@ namespace Support
 			this.layout.Logo.Size = new Size(148, 383);
 			this.layout.Logo.TabIndex = 0;
 			this.layout.Logo.TabStop = false;
-			this.backButton.DialogResult = DialogResult.Cancel;
+			this.backButton.DialogResult = DialogResult.None;
 			this.backButton.FlatStyle = FlatStyle.System;
 			this.backButton.Location = new Point(352, 470);
 			this.backButton.Name = "commitButton";
@@ -238,7 +238,7 @@ namespace Support
 			this.backButton.Text = "閉じる";
 			this.backButton.Visible = false;
 			this.backButton.Click += new EventHandler(this.OnBackClicked);
-			this.nextButton.DialogResult = DialogResult.Cancel;
+			this.nextButton.DialogResult = DialogResult.None;
 			this.nextButton.FlatStyle = FlatStyle.System;
 			this.nextButton.Font = new Font("MS PGothic", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			this.nextButton.Location = new Point(427, 470);
