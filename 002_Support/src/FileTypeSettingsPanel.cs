@@ -346,7 +346,7 @@ namespace Support
 				return null;
 			if (fsEncoded.Trim().StartsWith("*"))
 			{
-				fsEncoded = fsEncoded.Trim().Replace(BaseForm.LookupString(1330114780, null, 7), FileTypeSettingsPanel.ListSeparator.ToString());
+				fsEncoded = fsEncoded.Trim().Substring(1).Replace(BaseForm.LookupString(1330114780, null, 7), FileTypeSettingsPanel.ListSeparator.ToString());
 			}
 			return fsEncoded.Split(FileTypeSettingsPanel.ListSeparator);
 		}

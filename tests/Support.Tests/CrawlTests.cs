@@ -13,12 +13,13 @@ using Application = System.Windows.Forms.Application;
 
 namespace Support.Tests
 {
-	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local site.
+	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local web
+	// site and a local FTP server (Debian's python3-pyftpdlib) that one of its pages links to.
 	public class CrawlTests
 	{
 		private static readonly string[][] Site =
 		{
-			new[] { "/index.html", "text/html", "<html><head><link rel=\"stylesheet\" href=\"style.css\"></head><body><a href=\"docs/page2.html\">Two</a> <a href=\"file.zip\">File</a> <img src=\"logo.png\"> <a href=\"logout.html\">Log out</a></body></html>" },
+			new[] { "/index.html", "text/html", "<html><head><link rel=\"stylesheet\" href=\"style.css\"></head><body><a href=\"docs/page2.html\">Two</a> <a href=\"file.zip\">File</a> <img src=\"logo.png\"> <a href=\"logout.html\">Log out</a> <a href=\"ftp://127.0.0.1:{ftp}/data.bin\">Data</a></body></html>" },
 			new[] { "/docs/page2.html", "text/html", "<html><body><a href=\"../index.html\">Home</a></body></html>" },
 			new[] { "/style.css", "text/css", "body { background: url(\"bg.png\"); }" },
 			new[] { "/logo.png", "image/png", "PNG" },
@@ -31,8 +32,13 @@ namespace Support.Tests
 		public void CrawlSavesThePagesAndFilesAndKeepsOutWhatTheFilterNames()
 		{
 			int port = FreePort();
-			HttpListener server = Serve(port);
+			int ftpPort = FreePort();
+			HttpListener server = Serve(port, ftpPort);
 			string folder = Path.Combine(Path.GetTempPath(), "crawl-test-" + port);
+			string ftpFolder = folder + "-ftp";
+			Directory.CreateDirectory(ftpFolder);
+			File.WriteAllText(Path.Combine(ftpFolder, "data.bin"), "FTP");
+			Process ftpServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + ftpPort + " -d \"" + ftpFolder + "\"") { UseShellExecute = false });
 			string projectPath = folder + ".wrc";
 			ProjectContext project = new ProjectContext();
 			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:" + port + "/index.html", null, null));
@@ -47,7 +53,7 @@ namespace Support.Tests
 
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebsiteRipperCopier.exe");
 			Process ripper = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" -after none") { UseShellExecute = false });
-			string[] expected = { "index.html", "page2.html", "logo.png", "bg.png", "file.zip" };
+			string[] expected = { "index.html", "page2.html", "logo.png", "bg.png", "file.zip", "data.bin" };
 			try
 			{
 				for (int wait = 0; wait < 600 && !Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))); wait++)
@@ -59,6 +65,7 @@ namespace Support.Tests
 			finally
 			{
 				ripper.Kill();
+				ftpServer.Kill();
 				server.Stop();
 			}
 
@@ -67,6 +74,7 @@ namespace Support.Tests
 				Assert.True(File.Exists(Path.Combine(folder, name)), name);
 			}
 			Assert.Equal("ZIP", File.ReadAllText(Path.Combine(folder, "file.zip")));
+			Assert.Equal("FTP", File.ReadAllText(Path.Combine(folder, "data.bin")));
 			Assert.False(File.Exists(Path.Combine(folder, "logout.html")));
 			// links to what was saved point at the local copies; the filtered page is marked as not retrieved
 			string index = File.ReadAllText(Path.Combine(folder, "index.html"));
@@ -84,7 +92,7 @@ namespace Support.Tests
 			return port;
 		}
 
-		private static HttpListener Serve(int port)
+		private static HttpListener Serve(int port, int ftpPort)
 		{
 			HttpListener server = new HttpListener();
 			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -103,7 +111,7 @@ namespace Support.Tests
 						return;
 					}
 					string[] page = Array.Find(Site, p => p[0] == context.Request.Url.AbsolutePath);
-					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2]);
+					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2].Replace("{ftp}", ftpPort.ToString()));
 					context.Response.StatusCode = page == null ? 404 : 200;
 					context.Response.ContentType = page == null ? "text/html" : page[1];
 					context.Response.OutputStream.Write(body, 0, body.Length);

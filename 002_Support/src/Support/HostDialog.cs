@@ -33,7 +33,7 @@ namespace Support { public class HostDialog : Form {
       b.UseVisualStyleBackColor = true; b.Click += click;
     }
 
-    cons.AutoSize = true;
+    cons.AutoSize = false;
     cons.Controls.Add(controls.OkButton); cons.Controls.Add(controls.CancelButton);
     cons.Dock = DockStyle.Bottom;
     cons.Location = new Point(10, 223);

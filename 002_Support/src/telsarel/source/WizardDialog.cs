@@ -124,7 +124,7 @@ public partial class WizardDialog : System.Windows.Forms.Form, IDocumentEntry
 		// 
 		// layout.ActionButton
 		// 
-		layout.ActionButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		layout.ActionButton.DialogResult = System.Windows.Forms.DialogResult.None;
 		layout.ActionButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
 		layout.ActionButton.Location = new System.Drawing.Point(352, 470);
 		layout.ActionButton.Name = FlatStyleApplier.DecryptCachedString(null, typeof(Priority), 1198585287, 5);
@@ -136,7 +136,7 @@ public partial class WizardDialog : System.Windows.Forms.Form, IDocumentEntry
 		// 
 		// nextButton
 		// 
-		nextButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		nextButton.DialogResult = System.Windows.Forms.DialogResult.None;
 		nextButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
 		nextButton.Font = new System.Drawing.Font(BaseForm.LookupString(1330114613, null, 7), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 		nextButton.Location = new System.Drawing.Point(427, 470);

@@ -42,7 +42,7 @@ namespace Support
 
 		protected void MeasureText()
 		{
-			using (Graphics graphics = base.CreateGraphics())
+			using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
 			{
 				this.pageStyle.PageSize = graphics.MeasureString(this.Text, this.Font);
 			}
