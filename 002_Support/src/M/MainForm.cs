@@ -8,12 +8,21 @@ namespace Support
 
     internal sealed partial class MainForm : Form, IWebSpiderView, ISpiderEngine, ISynchronizeInvoke, IProjectProcessor, IPausable
     {
+        // Mono's Application.Exit closes the forms again from inside ShutdownApplication: that second pass only closes
+        private bool closing;
+
         protected override void OnClosing(CancelEventArgs e)
         {
+            if (closing)
+            {
+                return;
+            }
+            closing = true;
             bool canClose = MainForm6.ShutdownApplication(this);
             if (!canClose)
             {
                 e.Cancel = true;
+                closing = false;
             }
             else
             {

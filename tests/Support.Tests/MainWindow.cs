@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Support.Tests
+{
+	// The ripper's main window, started as Main starts it (no project on the command line), on its own UI thread;
+	// the dialog tests open their dialogs through its menus and press the dialogs' buttons.
+	public sealed class MainWindow : IDisposable
+	{
+		internal MainForm Form;
+		private readonly Thread thread;
+
+		public MainWindow()
+		{
+			ManualResetEvent ready = new ManualResetEvent(false);
+			thread = new Thread(() =>
+			{
+				Application.Idle += (sender, e) =>
+				{
+					// shown, and the splash it closes then is gone with its thread
+					if (SplashForm.Instance == null && SplashForm.WorkerThread == null)
+						Form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible);
+					if (Form != null)
+						ready.Set();
+				};
+				new MainForm(null);
+			}) { IsBackground = true };
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			Assert.True(ready.WaitOne(60000), "the main window did not show");
+		}
+
+		internal ProjectMenu Menu
+		{
+			get { return (ProjectMenu)Form.Menu; }
+		}
+
+		// Runs open on the window's thread; the modal dialog it shows is handed to fill, which presses its buttons.
+		public T Dialog<T>(Action open, Action<T> fill) where T : Form
+		{
+			T dialog = null;
+			EventHandler idle = null;
+			idle = (sender, e) =>
+			{
+				dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+				if (dialog == null)
+					return;
+				Application.Idle -= idle;
+				fill(dialog);
+			};
+			Form.Invoke(new Action(() =>
+			{
+				Application.Idle += idle;
+				open();
+			}));
+			Assert.NotNull(dialog);
+			return dialog;
+		}
+
+		// A control or value the dialog keeps in a private field.
+		public static T Field<T>(object owner, string name)
+		{
+			Type type = owner.GetType();
+			while (type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+				type = type.BaseType;
+			return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+		}
+
+		public void Dispose()
+		{
+			Form.Invoke(new Action(Form.Close));
+			thread.Join(30000);
+		}
+	}
+}
