@@ -39,14 +39,15 @@ namespace Support.Tests
 			get { return (ProjectMenu)Form.Menu; }
 		}
 
-		// Runs open on the window's thread; the modal dialog it shows is handed to fill, which presses its buttons.
+		// Runs open on the window's thread; the modal dialog it shows (the newest one, a message box too when T is Form)
+		// is handed to fill, which presses its buttons. A nested dialog is opened the same way from inside fill.
 		public T Dialog<T>(Action open, Action<T> fill) where T : Form
 		{
 			T dialog = null;
 			EventHandler idle = null;
 			idle = (sender, e) =>
 			{
-				dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+				dialog = Application.OpenForms.OfType<T>().LastOrDefault(form => form.Visible && form != Form);
 				if (dialog == null)
 					return;
 				Application.Idle -= idle;
