@@ -23,7 +23,7 @@ namespace Support.Tests
 				{
 					// shown, and the splash it closes then is gone with its thread
 					if (SplashForm.Instance == null && SplashForm.WorkerThread == null)
-						Form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible);
+						Form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible && form.IsHandleCreated);
 					if (Form != null)
 						ready.Set();
 				};
