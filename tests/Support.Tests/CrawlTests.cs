@@ -52,7 +52,7 @@ namespace Support.Tests
 			PersistenceHelper.SaveBinary<ProjectContext>(projectPath, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebsiteRipperCopier.exe");
-			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" -after none") { UseShellExecute = false };
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" /EA start") { UseShellExecute = false };
 			// a home of its own: the options the dialog tests leave (such as a proxy) stay out of this crawl
 			start.EnvironmentVariables["HOME"] = folder + "-home";
 			Process ripper = Process.Start(start);

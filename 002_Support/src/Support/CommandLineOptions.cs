@@ -36,7 +36,9 @@ namespace Support
 					ProjectFile = null;
 				}
 			}
-			AutoAction = ExtractValue(ResourceLookup.j(309487734, 0, null), commandLine);
+			// the scheduler's switches: the action to take on the project, and the task that started the program
+			AutoAction = ExtractValue(ComboPanel.EaSwitch, commandLine);
+			TaskName = ExtractValue(ComboPanel.TnSwitch, commandLine);
 		}
 
 		internal static string JoinArguments(object[] values, char key1, int key2)
@@ -53,7 +55,8 @@ namespace Support
 			{
 				return null;
 			}
-			int index = commandLine.IndexOf(switchName, StringComparison.OrdinalIgnoreCase);
+			// the switch as a word of its own, not inside a path or a value
+			int index = (" " + commandLine + " ").IndexOf(" " + switchName + " ", StringComparison.OrdinalIgnoreCase);
 			if (index == -1)
 			{
 				return null;

@@ -44,12 +44,12 @@ namespace Support
 
 			internal static bool o(bool force)
 			{
-				return PowerActions.ExitWindowsEx(Reboot | (force ? Force : 0u), 0u);
+				return PowerActions.ExitWindowsEx(PowerOff | (force ? Force : 0u), 0u);
 			}
 
 			internal static bool X(bool force)
 			{
-				return PowerActions.ExitWindowsEx(PowerOff | (force ? Force : 0u), 0u);
+				return PowerActions.ExitWindowsEx(Reboot | (force ? Force : 0u), 0u);
 			}
 		}
 	}
