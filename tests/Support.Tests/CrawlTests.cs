@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Microsoft.Win32;
 using Support;
 using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 using Velrinia.WebSpider;
@@ -14,7 +15,8 @@ using Application = System.Windows.Forms.Application;
 namespace Support.Tests
 {
 	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local web
-	// site and a local FTP server (Debian's python3-pyftpdlib) that one of its pages links to.
+	// site and a local FTP server (Debian's python3-pyftpdlib) that one of its pages links to; with the e-mail
+	// notification on, the summary mail at the end goes to a local SMTP server (Python's smtpd DebuggingServer).
 	public class CrawlTests
 	{
 		private static readonly string[][] Site =
@@ -51,15 +53,42 @@ namespace Support.Tests
 			project.parsingConstrains.IsLocked(true);
 			PersistenceHelper.SaveBinary<ProjectContext>(projectPath, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 
+			// notification on, as the program stores its options on exit: the settings file, and the general options
+			// (the notification's among them) under the product key, which Mono keeps in ~/.mono/registry; the
+			// program's own writer fills a scratch key in this process's registry, copied into the ripper's home
+			string home = folder + "-home";
+			ApplicationContext options = new ApplicationContext();
+			options.generalOptions.autoNotificationSettings.Enabled = true;
+			options.generalOptions.autoNotificationSettings.Details.sendEmail = true;
+			options.generalOptions.autoNotificationSettings.Details.smtpServer = "127.0.0.1";
+			options.generalOptions.autoNotificationSettings.Details.smtpPort = 25;
+			options.generalOptions.autoNotificationSettings.Details.emailAddress = "crawl@example.org";
+			Directory.CreateDirectory(Path.Combine(home, MainForm.LogFileName));
+			PersistenceHelper.SaveBinary<ApplicationContext>(Path.Combine(home, MainForm.LogFileName, ApplicationContext.StartupDefaults.DefaultLabel), options, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
+			string scratch = "Software\\CrawlTest" + port;
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(scratch))
+			{
+				options.SaveGeneralOptions(key);
+				key.Flush();
+			}
+			string productKey = Path.Combine(home, ".mono/registry/CurrentUser", MainForm.BuildCaption().Replace('\\', '/').Trim('/').ToLower());
+			Directory.CreateDirectory(productKey);
+			File.Copy(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono/registry/CurrentUser", scratch.Replace('\\', '/').ToLower(), "values.xml"), Path.Combine(productKey, "values.xml"));
+			Registry.CurrentUser.DeleteSubKeyTree(scratch);
+			Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-W ignore -u -m smtpd -n -c DebuggingServer 127.0.0.1:25") { UseShellExecute = false, RedirectStandardOutput = true });
+			string mail = "";
+			smtp.OutputDataReceived += (sender, line) => mail += line.Data + "\n";
+			smtp.BeginOutputReadLine();
+
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebsiteRipperCopier.exe");
 			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" /EA start") { UseShellExecute = false };
 			// a home of its own: the options the dialog tests leave (such as a proxy) stay out of this crawl
-			start.EnvironmentVariables["HOME"] = folder + "-home";
+			start.EnvironmentVariables["HOME"] = home;
 			Process ripper = Process.Start(start);
 			string[] expected = { "index.html", "page2.html", "logo.png", "bg.png", "file.zip", "data.bin" };
 			try
 			{
-				for (int wait = 0; wait < 600 && !Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))); wait++)
+				for (int wait = 0; wait < 600 && !(Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))) && mail.Contains("END MESSAGE")); wait++)
 				{
 					Thread.Sleep(100);
 				}
@@ -70,6 +99,7 @@ namespace Support.Tests
 				ripper.Kill();
 				ftpServer.Kill();
 				server.Stop();
+				smtp.Kill();
 			}
 
 			foreach (string name in expected)
@@ -84,6 +114,9 @@ namespace Support.Tests
 			Assert.Contains("href=\"page2.html\"", index);
 			Assert.Contains("href=\"file.zip\"", index);
 			Assert.Contains("javascript:", index);
+			// the project's summary went by mail to the SMTP server and recipient the options name
+			Assert.Contains("To: <crawl@example.org>", mail);
+			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);
 		}
 
 		private static int FreePort()

@@ -630,7 +630,8 @@ namespace Support
 		{
 			int i = 0;
 			bool flag = false;
-			if (!this.currentProject.IsReadyToRun())
+			// a running project is paused while its settings change and resumed after
+			if (this.currentProject.IsReadyToRun())
 			{
 				StateDispatcher.SetStateReady(this.view);
 				flag = true;

@@ -414,8 +414,12 @@ namespace Support
             }
             else
             {
-                items.Remove(item);
-                items.Remove(secondItem);
+                // Mono's menu collection throws on removing an item that is not in it
+                if (items.Contains(item))
+                    items.Remove(item);
+
+                if (items.Contains(secondItem))
+                    items.Remove(secondItem);
             }
         }
 
