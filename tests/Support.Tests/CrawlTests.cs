@@ -85,7 +85,7 @@ namespace Support.Tests
 			// a home of its own: the options the dialog tests leave (such as a proxy) stay out of this crawl
 			start.EnvironmentVariables["HOME"] = home;
 			Process ripper = Process.Start(start);
-			string[] expected = { "index.html", "page2.html", "logo.png", "bg.png", "file.zip", "data.bin" };
+			string[] expected = { "index.html", "page2.html", "style.css", "logo.png", "bg.png", "file.zip", "data.bin" };
 			try
 			{
 				for (int wait = 0; wait < 600 && !(Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))) && mail.Contains("END MESSAGE")); wait++)

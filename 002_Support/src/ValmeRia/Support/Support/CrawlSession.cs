@@ -97,7 +97,8 @@ namespace Support
 			{
 				if (isPage && mp.shouldAppendDefaultPageFileExtension
 					&& !name.EndsWith(HtmlExtension, StringComparison.OrdinalIgnoreCase)
-					&& !name.EndsWith(HtmlExtension + "l", StringComparison.OrdinalIgnoreCase))
+					&& !name.EndsWith(HtmlExtension + "l", StringComparison.OrdinalIgnoreCase)
+					&& !name.EndsWith(".css", StringComparison.OrdinalIgnoreCase)) // stylesheets are parsed too, but are no pages
 					name += HtmlExtension;
 				MirroringPreference.FileNameConversionPreference conversion = mp.fileNameConversionPreference;
 				if (conversion == MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames
