@@ -150,6 +150,8 @@ namespace Support
 		private void OnFormShown(object sender, EventArgs e)
 		{
 			InitializeLayout();
+			// Mono scales the restored size by its font once more when the window loads: keep the stored one
+			Size = applicationContext.windowSize;
 			if (applicationContext.viewOptions.minimizedToSystemTray) {
 				SetOptions(true, false);
 			}

@@ -119,7 +119,7 @@ namespace Support.Tests
 			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);
 		}
 
-		private static int FreePort()
+		internal static int FreePort()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();

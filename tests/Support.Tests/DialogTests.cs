@@ -1,4 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Support;
 using Velrinia.WebSpider;
@@ -46,6 +51,8 @@ namespace Support.Tests
 			Assert.True(proxy.proxyServerEnabled);
 			Assert.Equal("127.0.0.1", proxy.address);
 			Assert.Equal(3128, proxy.port);
+			// the other tests' crawls go without it
+			proxy.proxyServerEnabled = false;
 		}
 
 		// J12 Project > Project Settings on an open project: the link depth of page 2 reaches the project; the idle project stays idle.
@@ -98,6 +105,142 @@ namespace Support.Tests
 			}
 		}
 
+		// J15 Project Settings, start-address page, login button, Add: a user name and password for a URL pattern reach
+		// the open project's login entries when the list and the project dialog are confirmed.
+		[Fact]
+		public void ProjectSettingsStoresAWebsiteLogin()
+		{
+			string path = OpenProject();
+			try
+			{
+				window.Dialog<ProjectSettingsForm>(() => window.Menu.viewZoomItem.PerformClick(), settings =>
+				{
+					object startPage = MainWindow.Field<IWindowHost[]>(MainWindow.Field<object>(settings, "layout"), "Entries")[0];
+					Button loginButton = MainWindow.Field<Button>(MainWindow.Field<object>(startPage, "controls"), "CancelButton");
+					window.Dialog<EndpointListForm>(() => loginButton.PerformClick(), logins =>
+					{
+						Button addButton = MainWindow.Field<Button>(MainWindow.Field<object>(logins, "controls"), "OkButton");
+						window.Dialog<HostDialog>(() => addButton.PerformClick(), entry =>
+						{
+							DownloadPreferenceView view = MainWindow.Field<DownloadPreferenceView>(entry, "urc");
+							MainWindow.Field<RadioButton>(view, "userRadio").Checked = true;
+							object boxes = MainWindow.Field<object>(view, "controls");
+							MainWindow.Field<TextBox>(boxes, "PathBox").Text = "/members/";
+							MainWindow.Field<TextBox>(boxes, "ValueBox").Text = "alice";
+							MainWindow.Field<TextBox>(boxes, "NameBox").Text = "secret";
+							MainWindow.Field<Button>(MainWindow.Field<object>(entry, "controls"), "OkButton").PerformClick();
+						});
+						// it offers the default filters (logout links...): Cancel leaves the filters as they are
+						window.Dialog<Form>(() => MainWindow.Field<Button>(logins, "okButton").PerformClick(), question => question.CancelButton.PerformClick());
+					});
+					((Button)settings.AcceptButton).PerformClick();
+				});
+				AuthEntry login = Assert.Single(window.Form.GetContext().SiteTree.Items);
+				Assert.Equal(Priority.High, login.Kind);
+				Assert.Equal("/members/", login.Pattern);
+				Assert.Equal("alice", login.UserName);
+				Assert.Equal("secret", login.Password);
+			}
+			finally
+			{
+				CloseProject(path);
+			}
+		}
+
+		// J16 a password entered on the privacy tab of Project Settings' preferences page is saved with the project
+		// (File > Save Project); opening it again asks for it: a wrong one keeps the project shut, the right one opens it.
+		[Fact]
+		public void ProjectPasswordIsAskedWhenTheProjectOpensAgain()
+		{
+			string path = OpenProject();
+			window.Dialog<ProjectSettingsForm>(() => window.Menu.viewZoomItem.PerformClick(), settings =>
+			{
+				object layout = MainWindow.Field<object>(settings, "layout");
+				((Button)MainWindow.Field<Panel>(layout, "ContentPanel").Controls[0].Controls[3]).PerformClick();
+				object tabs = MainWindow.Field<object>(MainWindow.Field<IWindowHost[]>(layout, "Entries")[3], "ControlRefs");
+				MainWindow.Field<TabControl>(tabs, "MainTabs").SelectedTab = MainWindow.Field<TabPage>(tabs, "ThirdTab");
+				MainWindow.Field<TextBox>(tabs, "ThirdTabSecondBox").Text = "s3cret";
+				MainWindow.Field<TextBox>(tabs, "ThirdTabBox").Text = "s3cret";
+				((Button)settings.AcceptButton).PerformClick();
+			});
+			window.Form.Invoke(new Action(() =>
+			{
+				window.Menu.projectSaveGroup.PerformClick();
+				window.Menu.projectCloseItem.PerformClick();
+			}));
+			Assert.Null(window.Form.GetContext());
+
+			window.Dialog<LoginForm>(() => window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true), login =>
+			{
+				TextBox password = MainWindow.Field<TextBox>(login, "passwordBox");
+				password.Text = "wrong";
+				window.Dialog<Form>(() => MainWindow.Field<Button>(login, "okButton").PerformClick(), notCorrect => MainWindow.Field<Button>(notCorrect, "s").PerformClick());
+				Assert.True(login.Visible);
+				password.Text = "s3cret";
+				MainWindow.Field<Button>(login, "okButton").PerformClick();
+			});
+			Assert.Equal(path, window.Form.GetContext()?.saveFilePath);
+			CloseProject(path);
+		}
+
+		// J2 File > New Project: the wizard paged through with a local site's address and a temp save folder; its last
+		// Next saves the project file (Save As dialog) and starts the crawl, which saves both pages into the folder.
+		[Fact]
+		public void NewProjectWizardSavesTheProjectAndCrawlsTheSite()
+		{
+			int port = CrawlTests.FreePort();
+			HttpListener server = new HttpListener();
+			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			server.Start();
+			new Thread(() =>
+			{
+				while (server.IsListening)
+				{
+					HttpListenerContext context;
+					try { context = server.GetContext(); } catch (Exception) { return; }
+					byte[] body = Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath == "/index.html" ? "<html><body><a href=\"page2.html\">Two</a></body></html>" : "<html>two</html>");
+					context.Response.ContentType = "text/html";
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+			}) { IsBackground = true }.Start();
+			string folder = Path.Combine(Path.GetTempPath(), "wizard-test-" + port);
+			string projectPath = folder + ".wrc";
+			window.Dialog<ProjectSettingsForm>(() => window.Menu.projectNewItem.PerformClick(), wizard =>
+			{
+				Button next = MainWindow.Field<Button>(wizard, "nextButton");
+				next.PerformClick();
+				object controls = MainWindow.Field<object>(wizard.GetPage(ProjectSettingsForm.PageSlot.SecondPage), "controls");
+				MainWindow.Field<TextBox>(controls, "UrlBox").Text = "http://127.0.0.1:" + port + "/index.html";
+				// the link-filter page asks how far to follow links from a start address inside a site: "No limits"
+				window.Dialog<BaseForm>(() => next.PerformClick(), box => MainWindow.Field<Button>(box, "third").PerformClick());
+				next.PerformClick();
+				next.PerformClick();
+				MainWindow.Field<TextBox>(wizard.GetPage(ProjectSettingsForm.PageSlot.FifthPage), "SaveDirectoryBox").Text = folder;
+				window.Dialog<Form>(() => next.PerformClick(), box =>
+				{
+					FileDialog save = MainWindow.Field<FileDialog>(box, "owner");
+					MainWindow.Field<ComboBox>(save, "fileNameComboBox").Text = projectPath;
+					MainWindow.Field<Button>(save, "openSaveButton").PerformClick();
+				});
+			});
+			// the finished crawl shows its summary box: wait for it and close it
+			Func<BaseForm> summary = () => (BaseForm)window.Form.Invoke(new Func<BaseForm>(() => Application.OpenForms.OfType<BaseForm>().FirstOrDefault(form => form.Visible)));
+			BaseForm box = summary();
+			for (int wait = 0; wait < 600 && box == null; wait++)
+			{
+				Thread.Sleep(100);
+				box = summary();
+			}
+			server.Stop();
+			Assert.NotNull(box);
+			window.Form.Invoke(new Action(() => MainWindow.Field<Button>(box, "third").PerformClick()));
+			CloseProject(projectPath);
+			string site = Path.Combine(folder, "127.0.0.1-" + port);
+			Assert.Contains("href=\"page2.html\"", File.ReadAllText(Path.Combine(site, "index.html")));
+			Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "page2.html")));
+		}
+
 		// The project settings dialog's second page (link depth, same server, filter buttons), shown by its "Page 2" button.
 		private static ProjectSettingsPanel LinkFilterPage(ProjectSettingsForm dialog)
 		{
@@ -111,9 +254,9 @@ namespace Support.Tests
 		{
 			ProjectContext project = new ProjectContext();
 			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:9/index.html", null, null));
-			string path = Path.Combine(Path.GetTempPath(), "dialog-test-" + System.Guid.NewGuid().ToString("N") + ".wrc");
+			string path = Path.Combine(Path.GetTempPath(), "dialog-test-" + Guid.NewGuid().ToString("N") + ".wrc");
 			PersistenceHelper.SaveBinary<ProjectContext>(path, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
-			window.Form.Invoke(new System.Action(() => window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true)));
+			window.Form.Invoke(new Action(() => window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true)));
 			Assert.NotNull(window.Form.GetContext());
 			return path;
 		}
@@ -124,7 +267,7 @@ namespace Support.Tests
 			if (window.Form.GetContext() != null && window.Form.GetContext().isModified)
 				window.Dialog<BaseForm>(() => window.Menu.projectCloseItem.PerformClick(), box => MainWindow.Field<Button>(box, "k").PerformClick());
 			else
-				window.Form.Invoke(new System.Action(() => window.Menu.projectCloseItem.PerformClick()));
+				window.Form.Invoke(new Action(() => window.Menu.projectCloseItem.PerformClick()));
 			Assert.Null(window.Form.GetContext());
 			MainWindow.Field<System.Collections.ArrayList>(window.Form.AppContext(), "recentProjectHistory").Remove(path);
 			File.Delete(path);

@@ -303,7 +303,8 @@ namespace Support
             {
                 return true;
             }
-            return CrawlSession2.ExtractHost(url).Equals(this.HostName);
+            string host = CrawlSession2.ExtractHost(url);
+            return host.Equals(this.HostName) || host.EndsWith(ParameterEncoder.P('\u00A4', 1284315810, typeof(RetryJob), 0) + this.HostName);
         }
         protected bool MatchesRules(IDocumentExporter constraints, PageDescriptor item, RegexRuleTable rules)
         {

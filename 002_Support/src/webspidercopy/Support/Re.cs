@@ -666,7 +666,7 @@ namespace Support
             if (form != null)
             {
                 appContext.windowPosition = form.Location;
-                appContext.windowSize = form.ClientSize;
+                appContext.windowSize = form.Size; // as ApplyStoredSettings restores it
                 appContext.windowState = form.WindowState;
             }
             view.ApplyContext(appContext);

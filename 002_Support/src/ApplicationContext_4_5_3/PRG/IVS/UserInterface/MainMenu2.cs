@@ -427,7 +427,8 @@ namespace Support
         {
             if (engine.GetContext() != null && engine.GetContext().IsKnownAddressMode())
             {
-                items.Remove(item);
+                if (items.Contains(item))
+                    items.Remove(item);
             }
             else if (!items.Contains(item))
             {
