@@ -96,10 +96,12 @@ namespace Support.Tests
 			}
 			finally
 			{
-				ripper.Kill();
-				ftpServer.Kill();
+				foreach (Process process in new[] { ripper, ftpServer, smtp })
+				{
+					if (!process.HasExited)
+						process.Kill();
+				}
 				server.Stop();
-				smtp.Kill();
 			}
 
 			foreach (string name in expected)

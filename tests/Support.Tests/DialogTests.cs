@@ -241,6 +241,92 @@ namespace Support.Tests
 			Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "page2.html")));
 		}
 
+		// Opens Project > Options on its Advanced tab (the default preferences for new projects) and hands its
+		// preferences page with the page's controls to fill, which picks a tab; then presses the Options OK.
+		private void OnOptionsAdvancedTab(Action<SettingsPanel3, MainMenuController.OptionsTabControls> fill)
+		{
+			window.Dialog<ItemRef>(() => window.Menu.viewStatusBarItem.PerformClick(), dialog =>
+			{
+				ProxyWrapper.OptionsForm controls = MainWindow.Field<ProxyWrapper.OptionsForm>(dialog, "controls");
+				controls.MainTabs.SelectedTab = MainWindow.Field<TabPage>(dialog, "advancedTab");
+				fill(controls.Config, MainWindow.Field<MainMenuController.OptionsTabControls>(controls.Config, "ControlRefs"));
+				MainWindow.Field<Button>(dialog, "okButton").PerformClick();
+			});
+		}
+
+		// J14 Options > Advanced > Cookies: not accepting cookies and not importing Internet Explorer's reach the
+		// default preferences' cookie choices on OK; both are turned on again after.
+		[Fact]
+		public void OptionsAdvancedTabStoresTheCookieChoices()
+		{
+			Action<bool> choose = accept => OnOptionsAdvancedTab((page, tabs) =>
+			{
+				tabs.MainTabs.SelectedTab = tabs.ListTab;
+				tabs.ListTabCheck.Checked = accept;
+				MainWindow.Field<CheckBox>(page, "ImportIeCookiesCheck").Checked = accept;
+			});
+			choose(false);
+			CookiePreference cookies = window.Form.AppContext().preferences.GetCookiePreference();
+			Assert.False(cookies.shouldAcceptAndReturnCookies);
+			Assert.False(cookies.shouldImportInternetExplorerCookies);
+			choose(true);
+			Assert.True(window.Form.AppContext().preferences.GetCookiePreference().shouldAcceptAndReturnCookies);
+		}
+
+		// J18 Options > Advanced > user agent button: the custom user agent chosen in its dialog reaches the default
+		// preferences; the default user agent is chosen again after.
+		[Fact]
+		public void OptionsAdvancedTabStoresACustomUserAgent()
+		{
+			Action<bool> choose = custom => OnOptionsAdvancedTab((page, tabs) =>
+			{
+				tabs.MainTabs.SelectedTab = MainWindow.Field<TabPage>(page, "AdvancedTab");
+				window.Dialog<HostDialog>(() => tabs.FourthTabButtonTwo.PerformClick(), host =>
+				{
+					PreferencesPanel panel = (PreferencesPanel)MainWindow.Field<LoginForm.DialogControls>(host, "controls").ButtonPanel.Controls[0];
+					SettingsPanel2.OptionGroup options = MainWindow.Field<SettingsPanel2.OptionGroup>(panel, "options");
+					(custom ? options.FirstRadio : options.SecondRadio).Checked = true;
+					if (custom)
+						MainWindow.Field<TextBox>(panel, "customTextBox").Text = "TestBot/1.0";
+					MainWindow.Field<LoginForm.DialogControls>(host, "controls").OkButton.PerformClick();
+				});
+			});
+			choose(true);
+			Assert.Equal("TestBot/1.0", window.Form.AppContext().preferences.n());
+			choose(false);
+			Assert.Null(window.Form.AppContext().preferences.n());
+		}
+
+		// J26 File > New Project, Next to the start addresses, the URL-series button: the numbered addresses it
+		// generates fill the start-address list and, on Next, the new project's start addresses; the wizard is cancelled.
+		[Fact]
+		public void NewProjectWizardGeneratesAUrlSeries()
+		{
+			string[] series = { "http://127.0.0.1/page1.html", "http://127.0.0.1/page2.html", "http://127.0.0.1/page3.html" };
+			window.Dialog<ProjectSettingsForm>(() => window.Menu.projectNewItem.PerformClick(), wizard =>
+			{
+				Button next = MainWindow.Field<Button>(wizard, "nextButton");
+				next.PerformClick();
+				ProjectSettingsView page = (ProjectSettingsView)wizard.GetPage(ProjectSettingsForm.PageSlot.SecondPage);
+				ConfigEntry.AboutControls controls = MainWindow.Field<ConfigEntry.AboutControls>(page, "controls");
+				window.Dialog<SettingsForm>(() => controls.OkButton.PerformClick(), generator =>
+				{
+					OptionMapper.OptionControls range = MainWindow.Field<OptionMapper.OptionControls>(generator, "controls");
+					range.ThirdTextBox.Text = "http://127.0.0.1/page*.html";
+					MainWindow.Field<NumericUpDown>(generator, "startNumeric").Value = 1;
+					range.FirstNumeric.Value = 3;
+					range.SecondNumeric.Value = 1;
+					MainWindow.Field<Button>(generator, "setButton").PerformClick();
+				});
+				Assert.Equal(series, controls.UrlBox.Text.Trim().Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
+				// on to the limits page, which asks whether to stay in the addresses' folder: no limits
+				window.Dialog<BaseForm>(() => next.PerformClick(), box => MainWindow.Field<Button>(box, "third").PerformClick());
+				Assert.Equal(series, wizard.GetProject().mainJobAdapter.GetUrls());
+				MainWindow.Field<SettingItem.DialogLayout>(wizard, "layout").OkButton.PerformClick(); // its Cancel button
+			});
+			Assert.Null(window.Form.GetContext());
+		}
+
 		// The project settings dialog's second page (link depth, same server, filter buttons), shown by its "Page 2" button.
 		private static ProjectSettingsPanel LinkFilterPage(ProjectSettingsForm dialog)
 		{

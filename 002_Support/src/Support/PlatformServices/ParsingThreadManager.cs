@@ -415,6 +415,8 @@ namespace Support {
 				try
 				{
 					ColumnSorter.x<Thread>(worker.WorkerThread, 436, 'Ƅ');
+					// let the aborted thread end before it is dropped: Mono's finalizer aborts the process on a live one
+					worker.WorkerThread.Join(2000);
 				}
 				catch
 				{

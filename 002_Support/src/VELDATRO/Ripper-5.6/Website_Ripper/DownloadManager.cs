@@ -279,6 +279,8 @@ namespace Support
                 try
                 {
                     worker.WorkerThread.Abort();
+                    // let the aborted thread end before it is dropped: Mono's finalizer aborts the process on a live one
+                    worker.WorkerThread.Join(2000);
                 }
                 catch
                 {
