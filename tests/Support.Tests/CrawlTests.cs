@@ -84,6 +84,8 @@ namespace Support.Tests
 			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" /EA start") { UseShellExecute = false };
 			// a home of its own: the options the dialog tests leave (such as a proxy) stay out of this crawl
 			start.EnvironmentVariables["HOME"] = home;
+			WaitForPort(ftpPort);
+			WaitForPort(25);
 			Process ripper = Process.Start(start);
 			string[] expected = { "index.html", "page2.html", "style.css", "logo.png", "bg.png", "file.zip", "data.bin" };
 			try
@@ -119,6 +121,23 @@ namespace Support.Tests
 			// the project's summary went by mail to the SMTP server and recipient the options name
 			Assert.Contains("To: <crawl@example.org>", mail);
 			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);
+		}
+
+		// until a server started in the background accepts connections
+		internal static void WaitForPort(int port)
+		{
+			for (int wait = 0; wait < 100; wait++)
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", port))
+						return;
+				}
+				catch (SocketException)
+				{
+					Thread.Sleep(100);
+				}
+			}
 		}
 
 		internal static int FreePort()

@@ -16,7 +16,7 @@ namespace Support.Tests
 			bool sent = false;
 			try
 			{
-				Thread.Sleep(1000);
+				CrawlTests.WaitForPort(25);
 				// a failure would show a message box: send from a thread that cannot hold the test run
 				Thread sender = new Thread(() => sent = NotificationSettingsForm.SaveSettings(null, null, true, "127.0.0.1", 25, null, "owner@example.org", null)) { IsBackground = true };
 				sender.Start();
