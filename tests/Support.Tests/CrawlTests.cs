@@ -35,7 +35,7 @@ namespace Support.Tests
 		{
 			int port = FreePort();
 			int ftpPort = FreePort();
-			HttpListener server = Serve(port, ftpPort);
+			HttpListener server = Serve(port, Site, ftpPort);
 			string folder = Path.Combine(Path.GetTempPath(), "crawl-test-" + port);
 			string ftpFolder = folder + "-ftp";
 			Directory.CreateDirectory(ftpFolder);
@@ -149,7 +149,8 @@ namespace Support.Tests
 			return port;
 		}
 
-		private static HttpListener Serve(int port, int ftpPort)
+		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port)
+		internal static HttpListener Serve(int port, string[][] site, int ftpPort)
 		{
 			HttpListener server = new HttpListener();
 			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -167,7 +168,7 @@ namespace Support.Tests
 					{
 						return;
 					}
-					string[] page = Array.Find(Site, p => p[0] == context.Request.Url.AbsolutePath);
+					string[] page = Array.Find(site, p => p[0] == context.Request.Url.AbsolutePath);
 					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2].Replace("{ftp}", ftpPort.ToString()));
 					context.Response.StatusCode = page == null ? 404 : 200;
 					context.Response.ContentType = page == null ? "text/html" : page[1];

@@ -189,21 +189,11 @@ namespace Support.Tests
 		public void NewProjectWizardSavesTheProjectAndCrawlsTheSite()
 		{
 			int port = CrawlTests.FreePort();
-			HttpListener server = new HttpListener();
-			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			server.Start();
-			new Thread(() =>
+			HttpListener server = CrawlTests.Serve(port, new[]
 			{
-				while (server.IsListening)
-				{
-					HttpListenerContext context;
-					try { context = server.GetContext(); } catch (Exception) { return; }
-					byte[] body = Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath == "/index.html" ? "<html><body><a href=\"page2.html\">Two</a></body></html>" : "<html>two</html>");
-					context.Response.ContentType = "text/html";
-					context.Response.OutputStream.Write(body, 0, body.Length);
-					context.Response.Close();
-				}
-			}) { IsBackground = true }.Start();
+				new[] { "/index.html", "text/html", "<html><body><a href=\"page2.html\">Two</a></body></html>" },
+				new[] { "/page2.html", "text/html", "<html>two</html>" },
+			}, 0);
 			string folder = Path.Combine(Path.GetTempPath(), "wizard-test-" + port);
 			string projectPath = folder + ".wrc";
 			window.Dialog<ProjectSettingsForm>(() => window.Menu.projectNewItem.PerformClick(), wizard =>
