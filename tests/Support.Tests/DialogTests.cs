@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Support;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 using Velrinia.WebSpider;
 using Xunit;
 
@@ -287,6 +288,52 @@ namespace Support.Tests
 			Assert.Null(window.Form.AppContext().preferences.n());
 		}
 
+		// J11 Options > File Types, Add: a category with its extensions and a minimum size entered in the size-range
+		// dialog reaches the favourite file types on OK; Remove and OK put the list back as it was.
+		[Fact]
+		public void OptionsFileTypesTabStoresAFileTypeWithItsSizeRange()
+		{
+			MyFavoritesOptions favorites = window.Form.AppContext().myFavoritesOptions;
+			string[] before = favorites.myFavoriteFileTypes.Select(type => type.category).ToArray();
+			try
+			{
+				window.Dialog<ItemRef>(() => window.Menu.viewStatusBarItem.PerformClick(), dialog =>
+				{
+					ProxyWrapper.OptionsForm controls = MainWindow.Field<ProxyWrapper.OptionsForm>(dialog, "controls");
+					window.Dialog<SizeRangeForm>(() => controls.SaveButton.PerformClick(), range =>
+					{
+						FileUtilities.OptionsControls boxes = MainWindow.Field<FileUtilities.OptionsControls>(range, "options");
+						boxes.UrlBox.Text = "Test";
+						boxes.FolderBox.Text = "abc xyz";
+						boxes.PatternBox.Text = "10";
+						boxes.FormatCombo.SelectedIndex = 2;
+						boxes.BrowseButton.PerformClick();
+					});
+					MainWindow.Field<Button>(dialog, "okButton").PerformClick();
+				});
+				DownloadConstrains.FileTypeSizeInfo added = favorites.myFavoriteFileTypes.Last();
+				Assert.Equal("Test", added.category);
+				Assert.Equal(new[] { "abc", "xyz" }, added.extensions);
+				Assert.Equal(10.0, added.sizeRange.from);
+				Assert.Equal(2, added.sizeRange.unitFrom);
+				Assert.Equal(-1.0, added.sizeRange.to);
+			}
+			finally
+			{
+				// the options are saved with the program: the new entry (the list's last) goes again
+				window.Dialog<ItemRef>(() => window.Menu.viewStatusBarItem.PerformClick(), dialog =>
+				{
+					ListView list = MainWindow.Field<ProxyWrapper.OptionsForm>(dialog, "controls").ResultsList;
+					ListViewItem added = list.Items.Cast<ListViewItem>().Skip(before.Length).LastOrDefault();
+					if (added != null)
+						added.Selected = true;
+					MainWindow.Field<Button>(dialog, "removeFileTypeButton").PerformClick();
+					MainWindow.Field<Button>(dialog, "okButton").PerformClick();
+				});
+			}
+			Assert.Equal(before, window.Form.AppContext().myFavoritesOptions.myFavoriteFileTypes.Select(type => type.category).ToArray());
+		}
+
 		// J26 File > New Project, Next to the start addresses, the URL-series button: the numbered addresses it
 		// generates fill the start-address list and, on Next, the new project's start addresses; the wizard is cancelled.
 		[Fact]
@@ -315,6 +362,38 @@ namespace Support.Tests
 				MainWindow.Field<SettingItem.DialogLayout>(wizard, "layout").OkButton.PerformClick(); // its Cancel button
 			});
 			Assert.Null(window.Form.GetContext());
+		}
+
+		// J23 link tree context menu > Edit on the start address's node (an idle project has none: given its node and link
+		// as a starting crawl gives them): the address changed in the job dialog reaches the project's start addresses and the node.
+		[Fact]
+		public void LinkTreeEditChangesTheStartAddress()
+		{
+			string path = OpenProject();
+			try
+			{
+				const string address = "http://127.0.0.1:9/other.html";
+				TreeView tree = MainWindow.Field<TreeView>(window.Form, "jobTree");
+				JobType start = window.Form.GetContext().mainJobAdapter.FindJob("http://127.0.0.1:9/index.html");
+				window.Form.Invoke(new Action(() =>
+				{
+					window.Form.GetStatistics()(start);
+					string link = CrawlSession2.NormalizeUrl(start.url);
+					window.Form.GetContext().mainJobAdapter.AddLinkFor(ref link, start);
+					tree.SelectedNode = start.treeNode;
+				}));
+				window.Dialog<JobEditForm>(() => tree.ContextMenu.MenuItems[7].PerformClick(), edit =>
+				{
+					MainWindow.Field<TextBox>(edit, "urlTextBox").Text = address;
+					MainWindow.Field<Button>(edit, "okButton").PerformClick();
+				});
+				Assert.Equal(new[] { address }, window.Form.GetContext().mainJobAdapter.GetUrls());
+				Assert.Equal(address, (string)window.Form.Invoke(new Func<string>(() => start.treeNode.Text)));
+			}
+			finally
+			{
+				CloseProject(path);
+			}
 		}
 
 		// The project settings dialog's second page (link depth, same server, filter buttons), shown by its "Page 2" button.
