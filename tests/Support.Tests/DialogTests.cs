@@ -396,6 +396,41 @@ namespace Support.Tests
 			}
 		}
 
+		// J30 an error in a window's message handler shows the error report with its message; Continue with "do not
+		// show this message again" ticked keeps the later errors quiet.
+		[Fact]
+		public void ThreadErrorShowsTheErrorReportUntilItIsSilenced()
+		{
+			ManualResetEvent reported = new ManualResetEvent(false);
+			string message = null;
+			Form failing = null;
+			window.Form.Invoke(new Action(() =>
+			{
+				EventHandler idle = null;
+				idle = (sender, e) =>
+				{
+					ErrorDialog report = Application.OpenForms.OfType<ErrorDialog>().FirstOrDefault(form => form.Visible);
+					if (report == null)
+						return;
+					Application.Idle -= idle;
+					message = MainWindow.Field<Label>(report, "messageLabel").Text;
+					report.P.Checked = true;
+					report.k.PerformClick();
+					reported.Set();
+				};
+				Application.Idle += idle;
+				// a window whose painting fails, as a handler of the program's own would
+				failing = new Form();
+				failing.Paint += (sender, e) => { throw new InvalidOperationException("test failure"); };
+				failing.Show();
+			}));
+			Assert.True(reported.WaitOne(30000), "no error report");
+			window.Form.Invoke(new Action(failing.Close));
+			Assert.Equal("test failure", message);
+			Assert.True(ErrorDialog.ShownOnce);
+			ErrorDialog.ShownOnce = false;
+		}
+
 		// The project settings dialog's second page (link depth, same server, filter buttons), shown by its "Page 2" button.
 		private static ProjectSettingsPanel LinkFilterPage(ProjectSettingsForm dialog)
 		{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Support.Tests
 {
-	// The ripper's main window, started as Main starts it (no project on the command line), on its own UI thread;
+	// The ripper's main window, started through Main (no project on the command line), on its own UI thread;
 	// the dialog tests open their dialogs through its menus and press the dialogs' buttons.
 	public sealed class MainWindow : IDisposable
 	{
@@ -27,7 +27,7 @@ namespace Support.Tests
 					if (Form != null)
 						ready.Set();
 				};
-				new MainForm(null);
+				MainForm.Main(new string[0]);
 			}) { IsBackground = true };
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
