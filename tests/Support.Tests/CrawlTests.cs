@@ -16,7 +16,8 @@ namespace Support.Tests
 {
 	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local web
 	// site and a local FTP server (Debian's python3-pyftpdlib) that one of its pages links to; with the e-mail
-	// notification on, the summary mail at the end goes to a local SMTP server (Python's smtpd DebuggingServer).
+	// notification on, the summary mail at the end goes to a local SMTP server (Python's smtpd DebuggingServer); with
+	// the shutdown on completion on, the power stand-in gets the request.
 	public class CrawlTests
 	{
 		private static readonly string[][] Site =
@@ -59,6 +60,8 @@ namespace Support.Tests
 			string home = folder + "-home";
 			ApplicationContext options = new ApplicationContext();
 			options.generalOptions.autoNotificationSettings.Enabled = true;
+			// and the computer shut down after the crawl, once the 25 seconds of the confirmation have passed
+			options.generalOptions.autoShutdownSystemOnCompletion = true;
 			options.generalOptions.autoNotificationSettings.Details.sendEmail = true;
 			options.generalOptions.autoNotificationSettings.Details.smtpServer = "127.0.0.1";
 			options.generalOptions.autoNotificationSettings.Details.smtpPort = 25;
@@ -84,13 +87,15 @@ namespace Support.Tests
 			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" -project \"" + projectPath + "\" /EA start") { UseShellExecute = false };
 			// a home of its own: the options the dialog tests leave (such as a proxy) stay out of this crawl
 			start.EnvironmentVariables["HOME"] = home;
+			start.EnvironmentVariables["TMPDIR"] = home;
+			string powerLog = Path.Combine(home, "power-actions.log");
 			WaitForPort(ftpPort);
 			WaitForPort(25);
 			Process ripper = Process.Start(start);
 			string[] expected = { "index.html", "page2.html", "style.css", "logo.png", "bg.png", "file.zip", "data.bin" };
 			try
 			{
-				for (int wait = 0; wait < 600 && !(Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))) && mail.Contains("END MESSAGE")); wait++)
+				for (int wait = 0; wait < 600 && !(Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))) && mail.Contains("END MESSAGE") && File.Exists(powerLog)); wait++)
 				{
 					Thread.Sleep(100);
 				}
@@ -121,6 +126,8 @@ namespace Support.Tests
 			// the project's summary went by mail to the SMTP server and recipient the options name
 			Assert.Contains("To: <crawl@example.org>", mail);
 			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);
+			// the power stand-in got the shutdown request
+			Assert.Contains("\tshutdown", File.ReadAllText(powerLog));
 		}
 
 		// until a server started in the background accepts connections
