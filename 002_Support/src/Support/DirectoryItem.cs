@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace Support
 {
 	[XmlType(IncludeInSchema = false)]
-	public sealed class DirectoryItem : RecordBase, IXmlSerializable
+	public sealed class DirectoryItem : ScheduleRecord
 	{
 		private bool lastDayOfMonth;
 
@@ -124,22 +123,7 @@ namespace Support
 			return string.Format("At {0:t} on day {1} of {2}, starting {0:d}", NormalizeToLocal(Timestamp), string.Join(", ", Array.ConvertAll(r, day => day.ToString())) + (d_ ? " and the last day" : string.Empty), a);
 		}
 
-		XmlSchema IXmlSerializable.GetSchema()
-		{
-			return null;
-		}
-
-		void IXmlSerializable.ReadXml(XmlReader reader)
-		{
-			SettingsXml.ReadFields(reader, this, ReadSchedule);
-		}
-
-		void IXmlSerializable.WriteXml(XmlWriter writer)
-		{
-			SettingsXml.WriteSettings(writer, this, WriteSchedule);
-		}
-
-		private void ReadSchedule(XmlReader reader)
+		protected override void ReadSchedule(XmlReader reader)
 		{
 			reader.ReadStartElement("ScheduleByMonth");
 			while (reader.MoveToContent() == XmlNodeType.Element)
@@ -171,7 +155,7 @@ namespace Support
 			reader.ReadEndElement();
 		}
 
-		private void WriteSchedule(XmlWriter writer)
+		protected override void WriteSchedule(XmlWriter writer)
 		{
 			writer.WriteStartElement("ScheduleByMonth");
 			writer.WriteStartElement("DaysOfMonth");

@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace Support
 {
 	[XmlType(IncludeInSchema = false)]
-	public sealed class FileItem : RecordBase, IXmlSerializable
+	public sealed class FileItem : ScheduleRecord
 	{
 		private static readonly string[] WeekNames = { "1", "2", "3", "4", "Last" };
 
@@ -132,22 +131,7 @@ namespace Support
 			return string.Format("At {0:t} on week(s) {1} on {2} each {3}, starting {0:d}", NormalizeToLocal(Timestamp), J, C, X);
 		}
 
-		XmlSchema IXmlSerializable.GetSchema()
-		{
-			return null;
-		}
-
-		void IXmlSerializable.ReadXml(XmlReader reader)
-		{
-			SettingsXml.ReadFields(reader, this, ReadSchedule);
-		}
-
-		void IXmlSerializable.WriteXml(XmlWriter writer)
-		{
-			SettingsXml.WriteSettings(writer, this, WriteSchedule);
-		}
-
-		private void ReadSchedule(XmlReader reader)
+		protected override void ReadSchedule(XmlReader reader)
 		{
 			reader.ReadStartElement("ScheduleByMonthDayOfWeek");
 			while (reader.MoveToContent() == XmlNodeType.Element)
@@ -181,7 +165,7 @@ namespace Support
 			reader.ReadEndElement();
 		}
 
-		private void WriteSchedule(XmlWriter writer)
+		protected override void WriteSchedule(XmlWriter writer)
 		{
 			writer.WriteStartElement("ScheduleByMonthDayOfWeek");
 			writer.WriteStartElement("Weeks");

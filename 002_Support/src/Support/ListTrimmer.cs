@@ -1,13 +1,12 @@
 using System;
 using System.Collections;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace Support
 {
 	[XmlType(IncludeInSchema = false)]
-	public sealed class ListTrimmer : RecordBase, IXmlSerializable
+	public sealed class ListTrimmer : ScheduleRecord
 	{
 		public ListTrimmer() : this(EffectFlags.Solid, 1)
 		{
@@ -95,22 +94,7 @@ namespace Support
 			return string.Format("At {0:t} every {1} of every {2} week(s), starting {0:d}", NormalizeToLocal(Timestamp), Options, Level);
 		}
 
-		XmlSchema IXmlSerializable.GetSchema()
-		{
-			return null;
-		}
-
-		void IXmlSerializable.ReadXml(XmlReader reader)
-		{
-			SettingsXml.ReadFields(reader, this, ReadSchedule);
-		}
-
-		void IXmlSerializable.WriteXml(XmlWriter writer)
-		{
-			SettingsXml.WriteSettings(writer, this, WriteSchedule);
-		}
-
-		private void ReadSchedule(XmlReader reader)
+		protected override void ReadSchedule(XmlReader reader)
 		{
 			reader.ReadStartElement("ScheduleByWeek");
 			while (reader.MoveToContent() == XmlNodeType.Element)
@@ -125,7 +109,7 @@ namespace Support
 			reader.ReadEndElement();
 		}
 
-		private void WriteSchedule(XmlWriter writer)
+		protected override void WriteSchedule(XmlWriter writer)
 		{
 			writer.WriteStartElement("ScheduleByWeek");
 			writer.WriteElementString("WeeksInterval", Level.ToString());

@@ -1,12 +1,11 @@
 using System;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace Support
 {
 	[XmlType(IncludeInSchema = false)]
-	public sealed class ObjectConverter : RecordBase, IXmlSerializable
+	public sealed class ObjectConverter : ScheduleRecord
 	{
 		public ObjectConverter() : this(1)
 		{
@@ -68,22 +67,7 @@ namespace Support
 			return string.Format("At {0:t} every {1} days", NormalizeToLocal(Timestamp), c);
 		}
 
-		XmlSchema IXmlSerializable.GetSchema()
-		{
-			return null;
-		}
-
-		void IXmlSerializable.ReadXml(XmlReader reader)
-		{
-			SettingsXml.ReadFields(reader, this, ReadSchedule);
-		}
-
-		void IXmlSerializable.WriteXml(XmlWriter writer)
-		{
-			SettingsXml.WriteSettings(writer, this, WriteSchedule);
-		}
-
-		private void ReadSchedule(XmlReader reader)
+		protected override void ReadSchedule(XmlReader reader)
 		{
 			reader.ReadStartElement("ScheduleByDay");
 			if (reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == "DaysInterval")
@@ -93,7 +77,7 @@ namespace Support
 			reader.ReadEndElement();
 		}
 
-		private void WriteSchedule(XmlWriter writer)
+		protected override void WriteSchedule(XmlWriter writer)
 		{
 			writer.WriteStartElement("ScheduleByDay");
 			writer.WriteElementString("DaysInterval", c.ToString());
