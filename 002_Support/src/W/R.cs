@@ -98,11 +98,12 @@ namespace Support
             {
                 return true;
             }
-            if (host.Equals(this.HostName))
-            {
-                return false;
-            }
-            return !host.EndsWith(ParameterEncoder.P('\u00A4', 1284315810, typeof(RetryJob), 0) + this.HostName);
+            return !this.IsInHostDomain(host);
+        }
+        // the host is the start address's domain, or one of its subdomains
+        private bool IsInHostDomain(string host)
+        {
+            return host.Equals(this.HostName) || host.EndsWith(ParameterEncoder.P('\u00A4', 1284315810, typeof(RetryJob), 0) + this.HostName);
         }
         public bool DispatchJob(ref PageDescriptor item, IList<PageDescriptor> parsingList, IList<PageDescriptor> downloadList, ref bool isParsing)
         {
@@ -303,8 +304,7 @@ namespace Support
             {
                 return true;
             }
-            string host = CrawlSession2.ExtractHost(url);
-            return host.Equals(this.HostName) || host.EndsWith(ParameterEncoder.P('\u00A4', 1284315810, typeof(RetryJob), 0) + this.HostName);
+            return this.IsInHostDomain(CrawlSession2.ExtractHost(url));
         }
         protected bool MatchesRules(IDocumentExporter constraints, PageDescriptor item, RegexRuleTable rules)
         {
