@@ -216,16 +216,8 @@ namespace Support.Tests
 				});
 			});
 			// the finished crawl shows its summary box: wait for it and close it
-			Func<BaseForm> summary = () => (BaseForm)window.Form.Invoke(new Func<BaseForm>(() => Application.OpenForms.OfType<BaseForm>().FirstOrDefault(form => form.Visible)));
-			BaseForm box = summary();
-			for (int wait = 0; wait < 600 && box == null; wait++)
-			{
-				Thread.Sleep(100);
-				box = summary();
-			}
+			window.Dialog<BaseForm>(() => { }, box => MainWindow.Field<Button>(box, "third").PerformClick());
 			server.Stop();
-			Assert.NotNull(box);
-			window.Form.Invoke(new Action(() => MainWindow.Field<Button>(box, "third").PerformClick()));
 			CloseProject(projectPath);
 			string site = Path.Combine(folder, "127.0.0.1-" + port);
 			Assert.Contains("href=\"page2.html\"", File.ReadAllText(Path.Combine(site, "index.html")));
@@ -401,30 +393,20 @@ namespace Support.Tests
 		[Fact]
 		public void ThreadErrorShowsTheErrorReportUntilItIsSilenced()
 		{
-			ManualResetEvent reported = new ManualResetEvent(false);
 			string message = null;
 			Form failing = null;
-			window.Form.Invoke(new Action(() =>
+			window.Dialog<ErrorDialog>(() =>
 			{
-				EventHandler idle = null;
-				idle = (sender, e) =>
-				{
-					ErrorDialog report = Application.OpenForms.OfType<ErrorDialog>().FirstOrDefault(form => form.Visible);
-					if (report == null)
-						return;
-					Application.Idle -= idle;
-					message = MainWindow.Field<Label>(report, "messageLabel").Text;
-					report.P.Checked = true;
-					report.k.PerformClick();
-					reported.Set();
-				};
-				Application.Idle += idle;
 				// a window whose painting fails, as a handler of the program's own would
 				failing = new Form();
 				failing.Paint += (sender, e) => { throw new InvalidOperationException("test failure"); };
 				failing.Show();
-			}));
-			Assert.True(reported.WaitOne(30000), "no error report");
+			}, report =>
+			{
+				message = MainWindow.Field<Label>(report, "messageLabel").Text;
+				report.P.Checked = true;
+				report.k.PerformClick();
+			});
 			window.Form.Invoke(new Action(failing.Close));
 			Assert.Equal("test failure", message);
 			Assert.True(ErrorDialog.ShownOnce);

@@ -40,10 +40,12 @@ namespace Support.Tests
 		}
 
 		// Runs open on the window's thread; the modal dialog it shows (the newest one, a message box too when T is Form)
-		// is handed to fill, which presses its buttons. A nested dialog is opened the same way from inside fill.
+		// is handed to fill, which presses its buttons. A nested dialog is opened the same way from inside fill. A
+		// dialog that the message loop shows after open has returned (such as the error report) is waited for.
 		public T Dialog<T>(Action open, Action<T> fill) where T : Form
 		{
 			T dialog = null;
+			ManualResetEvent filled = new ManualResetEvent(false);
 			EventHandler idle = null;
 			idle = (sender, e) =>
 			{
@@ -52,12 +54,15 @@ namespace Support.Tests
 					return;
 				Application.Idle -= idle;
 				fill(dialog);
+				filled.Set();
 			};
 			Form.Invoke(new Action(() =>
 			{
 				Application.Idle += idle;
 				open();
 			}));
+			if (Form.InvokeRequired)
+				Assert.True(filled.WaitOne(60000), "no " + typeof(T).Name + " was shown");
 			Assert.NotNull(dialog);
 			return dialog;
 		}
