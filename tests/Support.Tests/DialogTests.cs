@@ -217,6 +217,14 @@ namespace Support.Tests
 			});
 			// the finished crawl shows its summary box: wait for it and close it
 			window.Dialog<BaseForm>(() => { }, box => MainWindow.Field<Button>(box, "third").PerformClick());
+			// the Progress tab's six values beside its table show the crawl's figures, inside their group and uncovered
+			ProjectView view = MainWindow.Field<ProjectView>(MainWindow.Field<object>(window.Form, "Session"), "configuration");
+			foreach (string name in new[] { "elapsedText", "speedText", "averageSpeedText", "parsedText", "downloadedText", "totalText" })
+			{
+				Label value = MainWindow.Field<Label>(view, name);
+				Assert.True(value.Text.Length > 0 && value.Right <= value.Parent.ClientSize.Width && value.Parent.Controls.Cast<Control>().All(other => other == value || !other.Bounds.IntersectsWith(value.Bounds)), name + " [" + value.Text + "] at " + value.Bounds);
+			}
+			Assert.Equal("70 bytes", MainWindow.Field<Label>(view, "parsedText").Text);
 			server.Stop();
 			CloseProject(projectPath);
 			string site = Path.Combine(folder, "127.0.0.1-" + port);

@@ -104,7 +104,7 @@ namespace Support
 			this.summaryGroup.Dock = DockStyle.Top;
 			this.summaryGroup.Height = 150;
 			this.summaryGrid.Location = new Point(10, 20);
-			this.summaryGrid.Size = new Size(260, 120);
+			this.summaryGrid.Size = new Size(200, 120);
 			this.summaryGrid.RowHeadersVisible = true;
 			this.summaryGrid.RowHeadersWidth = 90;
 			this.summaryGrid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.OnSummaryBound);
@@ -113,8 +113,8 @@ namespace Support
 			for (int index = 0; index < values.Length; index++)
 			{
 				Label name = NewLabel(names[index]);
-				name.Location = new Point(290, 22 + index * 20);
-				values[index].Location = new Point(400, 22 + index * 20);
+				name.Location = new Point(220, 22 + index * 20);
+				values[index].Location = new Point(320, 22 + index * 20);
 				this.summaryGroup.Controls.Add(name);
 				this.summaryGroup.Controls.Add(values[index]);
 			}
