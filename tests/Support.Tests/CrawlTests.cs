@@ -22,7 +22,14 @@ namespace Support.Tests
 	{
 		private static readonly string[][] Site =
 		{
-			new[] { "/index.html", "text/html", "<html><head><link rel=\"stylesheet\" href=\"style.css\"></head><body><a href=\"docs/page2.html\">Two</a> <a href=\"file.zip\">File</a> <img src=\"logo.png\"> <a href=\"logout.html\">Log out</a> <a href=\"ftp://127.0.0.1:{ftp}/data.bin\">Data</a></body></html>" },
+			new[] { "/index.html", "text/html", "<html><head><link rel=\"stylesheet\" href=\"style.css\"><style>@import \"extra.css\"; p { background: url(inline.png) }</style><script src=\"app.js\"></script></head><body><a href=\"docs/page2.html\">Two</a> <a href=\"file.zip\">File</a> <img src=\"logo.png\"> <a href=\"logout.html\">Log out</a> <a href=\"ftp://127.0.0.1:{ftp}/data.bin\">Data</a> <a href=\"frames.html\">Frames</a> <a href=\"files/README\">Read me</a></body></html>" },
+			new[] { "/frames.html", "text/html", "<html><frameset cols=\"100%\"><frame src=\"frame.html\"></frameset></html>" },
+			new[] { "/frame.html", "text/html", "<html><body><iframe src=\"inner.html\"></iframe></body></html>" },
+			new[] { "/inner.html", "text/html", "<html><body>Inner</body></html>" },
+			new[] { "/extra.css", "text/css", "p { color: red }" },
+			new[] { "/inline.png", "image/png", "IN" },
+			new[] { "/app.js", "application/javascript", "var a = 1;" },
+			new[] { "/files/README", "application/octet-stream", "README" },
 			new[] { "/docs/page2.html", "text/html", "<html><body><a href=\"../index.html\">Home</a></body></html>" },
 			new[] { "/style.css", "text/css", "body { background: url(\"bg.png\"); }" },
 			new[] { "/logo.png", "image/png", "PNG" },
@@ -92,7 +99,7 @@ namespace Support.Tests
 			WaitForPort(ftpPort);
 			WaitForPort(25);
 			Process ripper = Process.Start(start);
-			string[] expected = { "index.html", "page2.html", "style.css", "logo.png", "bg.png", "file.zip", "data.bin" };
+			string[] expected = { "index.html", "page2.html", "style.css", "logo.png", "bg.png", "file.zip", "data.bin", "frames.html", "frame.html", "inner.html", "extra.css", "inline.png", "app.js", "README", "_index.html" };
 			try
 			{
 				for (int wait = 0; wait < 600 && !(Array.TrueForAll(expected, name => File.Exists(Path.Combine(folder, name))) && mail.Contains("END MESSAGE") && File.Exists(powerLog)); wait++)
@@ -117,12 +124,20 @@ namespace Support.Tests
 			}
 			Assert.Equal("ZIP", File.ReadAllText(Path.Combine(folder, "file.zip")));
 			Assert.Equal("FTP", File.ReadAllText(Path.Combine(folder, "data.bin")));
+			Assert.Equal("var a = 1;", File.ReadAllText(Path.Combine(folder, "app.js")));
 			Assert.False(File.Exists(Path.Combine(folder, "logout.html")));
 			// links to what was saved point at the local copies; the filtered page is marked as not retrieved
 			string index = File.ReadAllText(Path.Combine(folder, "index.html"));
 			Assert.Contains("href=\"page2.html\"", index);
 			Assert.Contains("href=\"file.zip\"", index);
 			Assert.Contains("javascript:", index);
+			// a script keeps its name; a file without extension is linked through a page that opens it
+			Assert.Contains("<script src=\"app.js\">", index);
+			Assert.Contains("href=\"README.htm\"", index);
+			Assert.Contains("url=README\"", File.ReadAllText(Path.Combine(folder, "README.htm")));
+			// the start page opens from _index.html
+			Assert.Contains("<body>", File.ReadAllText(Path.Combine(folder, "_index.html")));
+			Assert.Contains("<a href=\"index.html\">", File.ReadAllText(Path.Combine(folder, "_index.html")));
 			// the project's summary went by mail to the SMTP server and recipient the options name
 			Assert.Contains("To: <crawl@example.org>", mail);
 			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);

@@ -167,46 +167,40 @@ namespace Support
                 DialogHost2.ControlLayout.N(GetSaveDirectory(Project));
                 b = new StreamWriter(GetSaveDirectory(Project), false);
 
-                if (v.Length == 1)
+                ElementCollection.WriteText<string, TextWriter>(b,
+                    FlagTests.ConcatToString<string, string, string>(
+                        FlatStyleApplier.DecryptCachedString(null, typeof(IProjectProcessor), 1198580849, 8),
+                        DownloadWorker.BuildSavePath(v[0], SaveOption, true, DownloadWorker.PathSeparator, MirrorPolicy),
+                        BrowserControl.FeatureSettings.DecodeStringEntry('¾', 23, 334944820, 4), 487, 444),
+                    200, '\u0089');
+
+                // one start page under the title, more under their heading; each linked to its saved page
+                string heading = v.Length == 1 ? BaseForm.LookupString(1330111112, null, 3) : BrowserControl.FeatureSettings.DecodeStringEntry('%', 8, 334944792, 8);
+                WriteReportSection(b, heading, State.Label);
+
+                ElementCollection.WriteText<string, TextWriter>(b,
+                    FlagTests.ConcatToString<string, string, string>(
+                        ParameterEncoder.DecodeString('\u0095', 1284311530, typeof(RegistryAccess.LookupKind), 2),
+                        heading,
+                        RegistryAccess.DecodeString(605065728, 3, null), 528, 587),
+                    991, 'Ξ');
+
+                for (int i = 0; i < v.Length; i++)
                 {
-                    WriteReportSection(b, BaseForm.LookupString(1330111112, null, 3), State.Label);
+                    string str = v[i];
+                    string sw = DownloadWorker.BuildSavePath(str, SaveOption, true, DownloadWorker.PathSeparator, MirrorPolicy);
+
+                    string[] parts = new string[5];
+                    parts[0] = FlatStyleApplier.DecryptCachedString(null, typeof(ReportKindName), 1198580776, 3);
+                    parts[1] = sw;
+                    parts[2] = SettingsXml.DecodeString(7, '{', 86947924, null);
+                    parts[3] = str;
+                    parts[4] = BrowserControl.FeatureSettings.DecodeStringEntry('S', 20, 334944782, 3);
+
+                    ElementCollection.WriteText<string, TextWriter>(b, InteropHelpers.JoinSegments(parts, 'ȍ', 604), 12, 'M');
                 }
-                else
-                {
-                    ElementCollection.WriteText<string, TextWriter>(b,
-                        FlagTests.ConcatToString<string, string, string>(
-                            FlatStyleApplier.DecryptCachedString(null, typeof(IProjectProcessor), 1198580849, 8),
-                            DownloadWorker.BuildSavePath(v[0], SaveOption, true, DownloadWorker.PathSeparator, MirrorPolicy),
-                            BrowserControl.FeatureSettings.DecodeStringEntry('¾', 23, 334944820, 4), 487, 444),
-                        200, '\u0089');
 
-                    string heading = BrowserControl.FeatureSettings.DecodeStringEntry('%', 8, 334944792, 8);
-                    WriteReportSection(b, heading, State.Label);
-
-                    ElementCollection.WriteText<string, TextWriter>(b,
-                        FlagTests.ConcatToString<string, string, string>(
-                            ParameterEncoder.DecodeString('\u0095', 1284311530, typeof(RegistryAccess.LookupKind), 2),
-                            heading,
-                            RegistryAccess.DecodeString(605065728, 3, null), 528, 587),
-                        991, 'Ξ');
-
-                    for (int i = 0; i < v.Length; i++)
-                    {
-                        string str = v[i];
-                        string sw = DownloadWorker.BuildSavePath(str, SaveOption, true, DownloadWorker.PathSeparator, MirrorPolicy);
-
-                        string[] parts = new string[5];
-                        parts[0] = FlatStyleApplier.DecryptCachedString(null, typeof(ReportKindName), 1198580776, 3);
-                        parts[1] = sw;
-                        parts[2] = SettingsXml.DecodeString(7, '{', 86947924, null);
-                        parts[3] = str;
-                        parts[4] = BrowserControl.FeatureSettings.DecodeStringEntry('S', 20, 334944782, 3);
-
-                        ElementCollection.WriteText<string, TextWriter>(b, InteropHelpers.JoinSegments(parts, 'ȍ', 604), 12, 'M');
-                    }
-
-                    b.Write(BaseForm.LookupString(1330111129, null, 2));
-                }
+                b.Write(BaseForm.LookupString(1330111129, null, 2));
             }
             catch {}
             finally

@@ -133,7 +133,7 @@ namespace Support
                 int slash = contentType.IndexOf('/');
                 extension = slash == -1 ? null : contentType.Substring(slash + 1);
                 if (extension == null || extension.IndexOf('-') != -1 || extension.IndexOf('+') != -1)
-                    extension = original;
+                    extension = original ?? string.Empty; // a file without extension: no page, and no null key for the size ranges
             }
 
             bool redirected = response.ResponseUri.AbsoluteUri != Kind.url;
@@ -145,7 +145,8 @@ namespace Support
             PageDescriptor descriptor = new PageDescriptor(responseUrl, Kind.description, extension, redirected ? JobState.Idle : JobState.Failed);
             bool added = false;
             bool handled = !CurrentEntry.DispatchJob(ref descriptor, ImportedSheets, ExcludeRules, ref added);
-            if (handled)
+            // the page's redirect to the saved file, unless the page is saved under the file's own name (stylesheets, scripts)
+            if (handled && (hasFileName || BuildRelativePath(responseUrl, true) != BuildRelativePath(responseUrl, false)))
                 AddStringBytes(hasFileName ? CurrentUrl + fileName : responseUrl);
 
             if (redirected && hasFileName)

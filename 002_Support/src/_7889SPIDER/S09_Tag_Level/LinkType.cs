@@ -15,10 +15,10 @@ namespace Velrinia.WebSpider
 		public const string SCRIPT_LINK = "link";
 		public const string FONT = "link";
 		public const string IMAGE = "img";
-		public const string INPUTING = "input";
+		public const string INPUTING = "iframe";
 		public const string JAVASCRIPTS = "script";
-		public const string SCRIPT = "iframe";
-		public const string TEXTURE = "body";
+		public const string SCRIPT = "style";
+		public const string TEXTURE = "frame";
 		public const string META = "meta";
 		public const string METATAG = "meta";
 		public const string COOKIE = "meta";

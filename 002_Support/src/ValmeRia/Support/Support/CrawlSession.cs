@@ -98,7 +98,8 @@ namespace Support
 				if (isPage && mp.shouldAppendDefaultPageFileExtension
 					&& !name.EndsWith(HtmlExtension, StringComparison.OrdinalIgnoreCase)
 					&& !name.EndsWith(HtmlExtension + "l", StringComparison.OrdinalIgnoreCase)
-					&& !name.EndsWith(".css", StringComparison.OrdinalIgnoreCase)) // stylesheets are parsed too, but are no pages
+					&& !name.EndsWith(".css", StringComparison.OrdinalIgnoreCase) // stylesheets and scripts are parsed too, but are no pages
+					&& !name.EndsWith(".js", StringComparison.OrdinalIgnoreCase))
 					name += HtmlExtension;
 				MirroringPreference.FileNameConversionPreference conversion = mp.fileNameConversionPreference;
 				if (conversion == MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames
