@@ -396,11 +396,12 @@ namespace Support
                 if (position == -1)
                     continue;
 
+                // Yes: every page of the start address's server (a wildcard list); both: its folder and subfolders (a text list)
                 if (dr == DialogResult.Yes)
-                    folderConstrains.Add(string.Concat(prefix, PreferencesPanel3.LookupString(1421702615, 4, 6L), address.Substring(position)));
+                    folderConstrains.Add(string.Concat(prefix, PreferencesPanel3.LookupString(1421702615, 4, 6L), PathUtilities.GetParentPath(address).Substring(position), ConfigStore.StringResolver.S(401902964, 5, typeof(IBindingContext), 5), PreferencesPanel3.LookupString(1421702615, 4, 6L)));
 
                 int separator = address.IndexOf(ResourceLookup.j(309486767, 2, null));
-                fileConstrains.Add(separator != -1 ? address.Substring(separator) : address);
+                fileConstrains.Add(separator != -1 ? PathUtilities.GetDirectoryUrl(address, false).Substring(separator) : address);
             }
 
             fileConstrains.Add(SettingsXml.DecodeString(8, 'Ý', 86947887, null));

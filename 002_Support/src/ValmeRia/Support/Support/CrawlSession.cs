@@ -55,7 +55,9 @@ namespace Support
 				case 2:
 					return DownloadWorker.GetFileNameFromUrl(url) + '/';
 				case 3:
-					return PathUtilities.GetDirectoryUrl(url, false);
+					// the folder BuildSavePath saves the page in: a last part without a dot (files/README) is the page, no folder
+					string folder = PathUtilities.GetDirectoryUrl(url, false);
+					return folder == url + '/' && url.LastIndexOf('/') != url.IndexOf(':') + 2 ? url.Substring(0, url.LastIndexOf('/') + 1) : folder;
 				default:
 					throw new Exception(BrowserControl.FeatureSettings.DecodeStringEntry('\u0015', 16, 334944656, 0));
 			}
