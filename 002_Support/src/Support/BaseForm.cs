@@ -76,7 +76,7 @@ namespace Support
 		private static Label NewLabel()
 		{
 			Label label = new Label();
-			label.AutoSize = true;
+			label.AutoSize = false;
 			label.MaximumSize = new Size(TextWidth, 0);
 			label.UseMnemonic = false;
 			return label;
@@ -177,7 +177,8 @@ namespace Support
 					{
 						control.MaximumSize = new Size(width, 0);
 					}
-					control.Size = control.PreferredSize;
+					// Mono lays an AutoSize label on one line whatever its MaximumSize: the labels take their text's size wrapped at the width
+					control.Size = control is Label ? control.GetPreferredSize(new Size(width, 0)) : control.PreferredSize;
 				}
 				y += control.Height + 8;
 			}
