@@ -607,14 +607,14 @@ namespace Velrinia.WebSpider
 		{
 			public static readonly string CategoryKeyOne = FileTypes.anyFileType;
 			public static readonly string CategoryKeyTwo = FileTypes.otherFileType;
-			public static readonly string CategoryKeyThree = "";
-			public static readonly string CategoryKeyFour = "";
-			public static readonly string CategoryKeyFive = "";
-			public static readonly string CategoryKeySix = "";
-			public static readonly string CategoryKeySeven = "";
-			public static readonly string CategoryKeyEight = "";
-			public static readonly string CategoryKeyNine = "";
-			public static readonly string CategoryKeyTen = "";
+			public static readonly string CategoryKeyThree = "Images";
+			public static readonly string CategoryKeyFour = "Video";
+			public static readonly string CategoryKeyFive = "Audio";
+			public static readonly string CategoryKeySix = "Docs";
+			public static readonly string CategoryKeySeven = "Archives";
+			public static readonly string CategoryKeyEight = "Pages";
+			public static readonly string CategoryKeyNine = "Programs";
+			public static readonly string CategoryKeyTen = "Flash";
 
 			public CategoryKeys()
 			{
