@@ -509,7 +509,7 @@ namespace Support
 
         public string DisplayName()
         {
-            return MainForm5.GetControlText<System.Windows.Forms.Control>(Session.statusBar, 906, 'Β');
+            return mainStatusLabel.Text;
         }
 
         public ConfigStore ProgressView()
