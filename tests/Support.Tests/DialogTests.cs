@@ -226,6 +226,10 @@ namespace Support.Tests
 			}
 			Assert.Equal("70 bytes", MainWindow.Field<Label>(view, "parsedText").Text);
 			server.Stop();
+			// the status bar's first panel says how the crawl ended (its text is read back after the project is saved)
+			Assert.Equal("Completed", (string)window.Form.Invoke(new Func<string>(() => MainWindow.Field<ToolStripStatusLabel>(window.Form, "mainStatusLabel").Text)));
+			// the wizard takes each category's favourite file types: the images are the images' extensions
+			Assert.Contains("jpg", window.Form.GetContext().downloadConstrains.GetFileTypeSizeList().Cast<DownloadConstrains.FileTypeSizeInfo>().First(type => type.category == DownloadConstrains.CategoryKeys.CategoryKeyThree).extensions);
 			CloseProject(projectPath);
 			string site = Path.Combine(folder, "127.0.0.1-" + port);
 			Assert.Contains("href=\"page2.html\"", File.ReadAllText(Path.Combine(site, "index.html")));
