@@ -172,6 +172,10 @@ namespace Support
 		{
 			using (WizardDialog wizard = new WizardDialog(this.session, item))
 			{
+				if (item != null)
+				{
+					wizard.AttachModel(item);
+				}
 				if (wizard.ShowDialog(this.session) == DialogResult.OK)
 				{
 					this.ReloadItems();
