@@ -45,7 +45,7 @@ namespace Support {
         public void Activate()
         {
             if (!IsEnabled()) {
-                controls.firstTextBox.Text = controls.entry.Name();
+                controls.firstTextBox.Text = controls.entry.Filter().BuildIndexedLabel(System.IO.Path.GetFileNameWithoutExtension(controls.entry.Name()));
             }
         }
 
