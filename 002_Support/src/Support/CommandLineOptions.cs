@@ -39,6 +39,8 @@ namespace Support
 			// the scheduler's switches: the action to take on the project, and the task that started the program
 			AutoAction = ExtractValue(ComboPanel.EaSwitch, commandLine);
 			TaskName = ExtractValue(ComboPanel.TnSwitch, commandLine);
+			// a run that a task started ends by itself when its project completes (ProjectRunner.ApplyRunState)
+			Mode = TaskName == null ? AuthMode.Scheduled : AuthMode.Interactive;
 		}
 
 		internal static string JoinArguments(object[] values, char key1, int key2)

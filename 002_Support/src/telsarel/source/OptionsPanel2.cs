@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 
 namespace Support
 {
@@ -76,7 +77,7 @@ namespace Support
 		{
 			if (!IsEnabled())
 				return false;
-			wizard.targetPath = BrowserControl.FeatureSettings.DecodeStringEntry('\u0097', 11, 334941699, 4) + " \"" + projectBox.Text.Trim() + "\"";
+			wizard.targetPath = BrowserControl.FeatureSettings.DecodeStringEntry('\u0097', 11, 334941699, 4) + " \"" + projectBox.Text.Trim() + "\" " + ComboPanel.EaSwitch + " " + GeneralOptions.GeneralOptionDefaults.OptionNames[4];
 			return true;
 		}
 

@@ -238,7 +238,7 @@ public partial class WizardDialog : System.Windows.Forms.Form, IDocumentEntry
 	public void Bind (IItemCollection2 definition, string name)
 	{
 		definition.Actions.Clear();
-		definition.Actions.Add(new ImageItem(Name(), targetPath, null));
+		definition.Actions.Add(new ImageItem(Name(), targetPath + " " + ComboPanel.TnSwitch + " \"" + name + "\"", null));
 		owner.GetStore().Register(name, definition);
 	}
 	internal void AttachModel(DurationConverter model) { layout.Session.f(model); }
