@@ -156,7 +156,11 @@ namespace Support
 				SetOptions(true, false);
 			}
 			if (commandLineOptions != null && commandLineOptions.ProjectFile != null) {
-				contextState.GetProjectView().SaveWithPrompt(commandLineOptions.ProjectFile, false, commandLineOptions.AutoAction, true);
+				// Mono raises Shown inside Show(), while the constructor still applies the stored settings: open the
+				// project from the message loop, as Windows raises Shown, once they are all applied
+				BeginInvoke(new MethodInvoker(delegate {
+					contextState.GetProjectView().SaveWithPrompt(commandLineOptions.ProjectFile, false, commandLineOptions.AutoAction, true);
+				}));
 			}
 		}
 

@@ -17,7 +17,8 @@ namespace Support.Tests
 	// The ripper itself, started on a project file with the auto action that starts the crawl, against a local web
 	// site and a local FTP server (Debian's python3-pyftpdlib) that one of its pages links to; with the e-mail
 	// notification on, the summary mail at the end goes to a local SMTP server (Python's smtpd DebuggingServer); with
-	// the shutdown on completion on, the power stand-in gets the request.
+	// the shutdown on completion on, the power stand-in gets the request. The site's host name is one that only the
+	// local server serves, as a proxy that asks for the login stored in the options (Mono sends no 127.0.0.1 through a proxy).
 	public class CrawlTests
 	{
 		private static readonly string[][] Site =
@@ -51,7 +52,7 @@ namespace Support.Tests
 			Process ftpServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + ftpPort + " -d \"" + ftpFolder + "\"") { UseShellExecute = false });
 			string projectPath = folder + ".wrc";
 			ProjectContext project = new ProjectContext();
-			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:" + port + "/index.html", null, null));
+			project.mainJobAdapter.AddJob(new Job2(0, "http://site.test:" + port + "/index.html", null, null));
 			project.preferences.savePreference.saveDirectory = folder;
 			foreach (DownloadConstrains.FileTypeSizeInfo type in MyFavoritesOptions.BuildFileTypeSizes())
 			{
@@ -73,6 +74,12 @@ namespace Support.Tests
 			options.generalOptions.autoNotificationSettings.Details.smtpServer = "127.0.0.1";
 			options.generalOptions.autoNotificationSettings.Details.smtpPort = 25;
 			options.generalOptions.autoNotificationSettings.Details.emailAddress = "crawl@example.org";
+			// the proxy and its login, protected as the program stores them; the crawl starts once they are read back
+			options.proxyServerOptions.proxyServerEnabled = true;
+			options.proxyServerOptions.address = "127.0.0.1";
+			options.proxyServerOptions.port = port;
+			options.proxyServerOptions.authentication = new Authentication("bob", "pp", null);
+			options.proxyServerOptions.authentication.Protect();
 			Directory.CreateDirectory(Path.Combine(home, MainForm.LogFileName));
 			PersistenceHelper.SaveBinary<ApplicationContext>(Path.Combine(home, MainForm.LogFileName, ApplicationContext.StartupDefaults.DefaultLabel), options, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 			string scratch = "Software\\CrawlTest" + port;
@@ -171,11 +178,12 @@ namespace Support.Tests
 			return port;
 		}
 
-		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port)
+		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port); as a
+		// proxy for site.test, only with the login bob:pp
 		internal static HttpListener Serve(int port, string[][] site, int ftpPort)
 		{
 			HttpListener server = new HttpListener();
-			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			server.Prefixes.Add("http://*:" + port + "/");
 			server.Start();
 			new Thread(() =>
 			{
@@ -191,6 +199,13 @@ namespace Support.Tests
 						return;
 					}
 					string[] page = Array.Find(site, p => p[0] == context.Request.Url.AbsolutePath);
+					if (context.Request.Url.Host == "site.test" && context.Request.Headers["Proxy-Authorization"] != "Basic Ym9iOnBw")
+					{
+						context.Response.StatusCode = 407;
+						context.Response.AddHeader("Proxy-Authenticate", "Basic realm=\"proxy\"");
+						context.Response.Close();
+						continue;
+					}
 					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2].Replace("{ftp}", ftpPort.ToString()));
 					context.Response.StatusCode = page == null ? 404 : 200;
 					context.Response.ContentType = page == null ? "text/html" : page[1];
