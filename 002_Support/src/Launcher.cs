@@ -102,6 +102,8 @@ namespace Support {
                 if (SplashForm.Instance!=null) {
                     DialogHost2.ControlLayout.BuilderEditor.P<Form>(SplashForm.Instance, '̟', '̭');
                     SplashForm.Instance=null;
+                    // Mono only posts the close to the splash's thread: let it handle it and end before the abort below
+                    SplashForm.WorkerThread.Join(2000);
                     }
                 if (SplashForm.WorkerThread!=null
                     && SettingsPanel5.J<System.Threading.Thread>(SplashForm.WorkerThread, 751, 'ʪ')) {

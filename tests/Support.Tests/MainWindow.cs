@@ -22,7 +22,7 @@ namespace Support.Tests
 				Application.Idle += (sender, e) =>
 				{
 					// shown, and the splash it closes then is gone with its thread
-					if (SplashForm.Instance == null && SplashForm.WorkerThread == null)
+					if (SplashForm.Instance == null && (SplashForm.WorkerThread == null || !SplashForm.WorkerThread.IsAlive))
 						Form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible && form.IsHandleCreated);
 					if (Form != null)
 						ready.Set();
