@@ -281,7 +281,7 @@ namespace Support
                             ResetState();
                             ProcessJob(f.PeekNextJob());
                             aa.HandleState(ParsingThreadManager.WorkState.Suspended);
-                            ab.ProcessCommand(DownloadManager.Command.Measure);
+                            ab.ProcessCommand(DownloadManager.Command.Bind);
                             f.isModified = true;
                             f.currentState = 0;
                             message = NativeHelpers.ResourceStrings.MessageKey02;
