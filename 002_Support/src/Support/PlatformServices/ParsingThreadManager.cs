@@ -268,6 +268,7 @@ namespace Support {
 		{
 			ClearJobs();
 			engine.GetContext().SuspendProject();
+			engine.GetContext().mainJobAdapter.MoveBack();
 			InitializeJobs();
 		}
 
