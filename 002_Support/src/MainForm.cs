@@ -245,6 +245,9 @@ namespace Support
                 }
                 commandLine = commandLine.Trim();
             }
+            // as many connections to a server as the download workers and the parser take (Mono keeps 2 a server, which the
+            // requests of the workers that Pause, Stop or Next end in mid-request go on holding)
+            CultureScope.SetConnectionLimit(int.MaxValue, 716, 383);
             Application.EnableVisualStyles();
             new MainForm(commandLine);
 		}
