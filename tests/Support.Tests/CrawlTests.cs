@@ -51,13 +51,7 @@ namespace Support.Tests
 			File.WriteAllText(Path.Combine(ftpFolder, "data.bin"), "FTP");
 			Process ftpServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + ftpPort + " -d \"" + ftpFolder + "\"") { UseShellExecute = false });
 			string projectPath = folder + ".wrc";
-			ProjectContext project = new ProjectContext();
-			project.mainJobAdapter.AddJob(new Job2(0, "http://site.test:" + port + "/index.html", null, null));
-			project.preferences.savePreference.saveDirectory = folder;
-			foreach (DownloadConstrains.FileTypeSizeInfo type in MyFavoritesOptions.BuildFileTypeSizes())
-			{
-				project.downloadConstrains.AddFileTypeSizeInfo(type.category, type.extensions, type.sizeRange);
-			}
+			ProjectContext project = NewProject(folder, "http://site.test:" + port + "/index.html");
 			project.parsingConstrains.SetFilters(Defaults.LoadState.Idle, new[] { "logout" });
 			project.parsingConstrains.IsLocked(true);
 			PersistenceHelper.SaveBinary<ProjectContext>(projectPath, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
@@ -150,6 +144,18 @@ namespace Support.Tests
 			Assert.Contains("Subject: Website Ripper Copier - completed: " + Path.GetFileName(projectPath), mail);
 			// the power stand-in got the shutdown request
 			Assert.Contains("\tshutdown", File.ReadAllText(powerLog));
+		}
+
+		// a project of the start addresses that saves into folder, with the favourite file types
+		internal static ProjectContext NewProject(string folder, params string[] addresses)
+		{
+			ProjectContext project = new ProjectContext();
+			foreach (string address in addresses)
+				project.mainJobAdapter.AddJob(new Job2(0, address, null, null));
+			project.preferences.savePreference.saveDirectory = folder;
+			foreach (DownloadConstrains.FileTypeSizeInfo type in MyFavoritesOptions.BuildFileTypeSizes())
+				project.downloadConstrains.AddFileTypeSizeInfo(type.category, type.extensions, type.sizeRange);
+			return project;
 		}
 
 		// until a server started in the background accepts connections

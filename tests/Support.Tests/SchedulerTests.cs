@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Support;
-using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 using Velrinia.WebSpider;
 using Xunit;
 
@@ -35,12 +34,7 @@ namespace Support.Tests
 			HttpListener server = CrawlTests.Serve(port, new[] { new[] { "/index.html", "text/html", "<html><a href=\"page2.html\">Two</a></html>" }, new[] { "/page2.html", "text/html", "<html>Two</html>" } }, 0);
 			string folder = Path.Combine(Path.GetTempPath(), "j22-" + port);
 			string project = folder + ".wrc";
-			ProjectContext site = new ProjectContext();
-			site.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:" + port + "/index.html", null, null));
-			site.preferences.savePreference.saveDirectory = folder;
-			foreach (DownloadConstrains.FileTypeSizeInfo type in MyFavoritesOptions.BuildFileTypeSizes())
-				site.downloadConstrains.AddFileTypeSizeInfo(type.category, type.extensions, type.sizeRange);
-			PersistenceHelper.SaveBinary<ProjectContext>(project, site, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
+			PersistenceHelper.SaveBinary<ProjectContext>(project, CrawlTests.NewProject(folder, "http://127.0.0.1:" + port + "/index.html"), MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 			DateTime start = DateTime.Today.AddDays(1).AddHours(3).AddMinutes(45);
 			ListViewItem shown = null;
 			string defaultName = null, editedName = null, stored = null;
