@@ -184,9 +184,9 @@ namespace Support.Tests
 			return port;
 		}
 
-		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port); as a
-		// proxy for site.test, only with the login bob:pp
-		internal static HttpListener Serve(int port, string[][] site, int ftpPort)
+		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port), each
+		// answer after the delay in milliseconds; as a proxy for site.test, only with the login bob:pp
+		internal static HttpListener Serve(int port, string[][] site, int ftpPort, int delay = 0)
 		{
 			HttpListener server = new HttpListener();
 			server.Prefixes.Add("http://*:" + port + "/");
@@ -204,6 +204,7 @@ namespace Support.Tests
 					{
 						return;
 					}
+					Thread.Sleep(delay);
 					string[] page = Array.Find(site, p => p[0] == context.Request.Url.AbsolutePath);
 					if (context.Request.Url.Host == "site.test" && context.Request.Headers["Proxy-Authorization"] != "Basic Ym9iOnBw")
 					{

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -236,6 +237,61 @@ namespace Support.Tests
 			Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "page2.html")));
 		}
 
+		// J7 run control through the toolbar on a slow local site with two start addresses: Pause while files come in, Start (resume) goes on
+		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved.
+		[Fact]
+		public void PauseResumeStopAndStartAgainRunTheCrawlToItsEnd()
+		{
+			int port = CrawlTests.FreePort();
+			string links = "";
+			var site = new System.Collections.Generic.List<string[]>();
+			for (int i = 1; i <= 10; i++)
+			{
+				links += "<a href=\"p" + i + ".html\">" + i + "</a> ";
+				site.Add(new[] { "/p" + i + ".html", "text/html", "<a href=\"s" + i + ".html\">S</a> <img src=\"i" + i + ".png\"> <a href=\"f" + i + ".zip\">Z</a>" });
+				site.Add(new[] { "/s" + i + ".html", "text/html", "<html>sub</html>" });
+				site.Add(new[] { "/i" + i + ".png", "image/png", "PNG" });
+				site.Add(new[] { "/f" + i + ".zip", "application/zip", "ZIP" });
+			}
+			site.Add(new[] { "/index.html", "text/html", "<html><body>" + links + "</body></html>" });
+			site.Add(new[] { "/second.html", "text/html", "<html><body><a href=\"index.html\">Home</a></body></html>" });
+			HttpListener server = CrawlTests.Serve(port, site.ToArray(), 0, 100);
+			string folder = Path.Combine(Path.GetTempPath(), "run-control-test-" + port);
+			string path = OpenProject(CrawlTests.NewProject(folder, "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html"));
+			MainForm5 toolbar = window.Form.ProjectTree();
+			Func<int> saved = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.zip").Length + Directory.GetFiles(folder, "*.png").Length : 0;
+
+			Click(toolbar.StopButton);
+			Assert.True(WaitFor(() => saved() >= 3), "no file was saved");
+			Click(toolbar.PauseButton);
+			Assert.Equal(1, window.Form.GetContext().currentState);
+			Thread.Sleep(1000);
+			int paused = saved();
+			Click(toolbar.StopButton);
+			Assert.True(WaitFor(() => saved() >= paused + 3), "the crawl did not go on after Pause");
+			Click(toolbar.ResumeButton);
+			Click(toolbar.StopButton);
+			// the finished crawl shows its summary box, not the error report
+			BaseForm box = window.Dialog<BaseForm>(() => { }, shown => shown.Close());
+			server.Stop();
+			CloseProject(path);
+			Assert.IsNotType<ErrorDialog>(box);
+			foreach (string[] page in site)
+				Assert.True(File.Exists(folder + page[0]), page[0]);
+		}
+
+		private void Click(ToolBarButton button)
+		{
+			window.Form.Invoke(new Action(() => typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Form.ProjectTree(), new object[] { new ToolBarButtonClickEventArgs(button) })));
+		}
+
+		private static bool WaitFor(Func<bool> done)
+		{
+			for (int wait = 0; wait < 300 && !done(); wait++)
+				Thread.Sleep(100);
+			return done();
+		}
+
 		// Opens Project > Options on its Advanced tab (the default preferences for new projects) and hands its
 		// preferences page with the page's controls to fill, which picks a tab; then presses the Options OK.
 		private void OnOptionsAdvancedTab(Action<SettingsPanel3, MainMenuController.OptionsTabControls> fill)
@@ -434,10 +490,13 @@ namespace Support.Tests
 		}
 
 		// A project file as the program writes it, opened idle the way the command line opens one.
-		private string OpenProject()
+		private string OpenProject(ProjectContext project = null)
 		{
-			ProjectContext project = new ProjectContext();
-			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:9/index.html", null, null));
+			if (project == null)
+			{
+				project = new ProjectContext();
+				project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:9/index.html", null, null));
+			}
 			string path = Path.Combine(Path.GetTempPath(), "dialog-test-" + Guid.NewGuid().ToString("N") + ".wrc");
 			PersistenceHelper.SaveBinary<ProjectContext>(path, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 			window.Form.Invoke(new Action(() => window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true)));
