@@ -191,7 +191,7 @@ namespace Support
                 }
             }
             this.engine.GetContext().downloadStatus = true;
-            this.engine.Invoke(this.engine.GetHistory(), null);
+            this.engine.BeginInvoke(this.engine.GetHistory(), null);
         }
 
         public bool HasActiveWorkers()
@@ -278,9 +278,15 @@ namespace Support
 
                 try
                 {
-                    worker.WorkerThread.Abort();
-                    // let the aborted thread end before it is dropped: Mono's finalizer aborts the process on a live one
-                    worker.WorkerThread.Join(2000);
+                    // the stopped worker ends by itself; only one still running is aborted (on Mono an abort at times leaves
+                    // the thread's lock held as it dies, and Join, Abort or ThreadState on it then wait forever)
+                    worker.Stop();
+                    if (!worker.WorkerThread.Join(2000))
+                    {
+                        worker.WorkerThread.Abort();
+                        // let the aborted thread end before it is dropped: Mono's finalizer aborts the process on a live one
+                        worker.WorkerThread.Join(2000);
+                    }
                 }
                 catch
                 {
