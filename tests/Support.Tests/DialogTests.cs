@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -262,13 +261,13 @@ namespace Support.Tests
 			Func<int> saved = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.zip").Length + Directory.GetFiles(folder, "*.png").Length : 0;
 
 			Click(toolbar.StopButton);
-			Assert.True(WaitFor(() => saved() >= 3), "no file was saved");
+			Assert.True(MainWindow.WaitFor(() => saved() >= 3), "no file was saved");
 			Click(toolbar.PauseButton);
 			Assert.Equal(1, window.Form.GetContext().currentState);
 			Thread.Sleep(1000);
 			int paused = saved();
 			Click(toolbar.StopButton);
-			Assert.True(WaitFor(() => saved() >= paused + 3), "the crawl did not go on after Pause");
+			Assert.True(MainWindow.WaitFor(() => saved() >= paused + 3), "the crawl did not go on after Pause");
 			Click(toolbar.ResumeButton);
 			Click(toolbar.StopButton);
 			// the finished crawl shows its summary box, not the error report
@@ -282,14 +281,7 @@ namespace Support.Tests
 
 		private void Click(ToolBarButton button)
 		{
-			window.Form.Invoke(new Action(() => typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Form.ProjectTree(), new object[] { new ToolBarButtonClickEventArgs(button) })));
-		}
-
-		private static bool WaitFor(Func<bool> done)
-		{
-			for (int wait = 0; wait < 300 && !done(); wait++)
-				Thread.Sleep(100);
-			return done();
+			window.Form.Invoke(new Action(() => MainWindow.Press(window.Form.ProjectTree(), button)));
 		}
 
 		// Opens Project > Options on its Advanced tab (the default preferences for new projects) and hands its

@@ -76,6 +76,20 @@ namespace Support.Tests
 			return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 		}
 
+		// A click on a toolbar button, as the toolbar raises it.
+		public static void Press(ToolBar toolbar, ToolBarButton button)
+		{
+			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(button) });
+		}
+
+		// Until done, for 30 seconds at most.
+		public static bool WaitFor(Func<bool> done)
+		{
+			for (int wait = 0; wait < 300 && !done(); wait++)
+				Thread.Sleep(100);
+			return done();
+		}
+
 		public void Dispose()
 		{
 			Form.Invoke(new Action(Form.Close));

@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Support;
 using Velrinia.WebSpider;
@@ -44,7 +42,7 @@ namespace Support.Tests
 				window.Dialog<MainForm3>(() => window.Menu.toolsSettingsItem.PerformClick(), scheduler =>
 				{
 					ToolbarForm toolbar = scheduler.ContentHost;
-					window.Dialog<WizardDialog>(() => Press(toolbar, toolbar.Buttons[0]), wizard =>
+					window.Dialog<WizardDialog>(() => MainWindow.Press(toolbar, toolbar.Buttons[0]), wizard =>
 					{
 						Button next = MainWindow.Field<Button>(wizard, "nextButton");
 						MainWindow.Field<TextBox>(MainWindow.Field<OptionsPanel2>(wizard, "optionsPanel"), "projectBox").Text = project;
@@ -66,7 +64,7 @@ namespace Support.Tests
 					if (shown != null)
 					{
 						shown.Selected = true;
-						window.Dialog<WizardDialog>(() => Press(toolbar, toolbar.Buttons[1]), wizard =>
+						window.Dialog<WizardDialog>(() => MainWindow.Press(toolbar, toolbar.Buttons[1]), wizard =>
 						{
 							Button next = MainWindow.Field<Button>(wizard, "nextButton");
 							next.PerformClick();
@@ -83,7 +81,7 @@ namespace Support.Tests
 					{
 						stored = WizardDialog.h(((DurationConverter)shown.Tag).w);
 						shown.Selected = true;
-						window.Dialog<Form>(() => Press(toolbar, toolbar.Buttons[3]), confirm => MainWindow.Field<Button>(confirm, "s").PerformClick());
+						window.Dialog<Form>(() => MainWindow.Press(toolbar, toolbar.Buttons[3]), confirm => MainWindow.Field<Button>(confirm, "s").PerformClick());
 						listedAfterDelete = scheduler.ItemList.Items.Cast<ListViewItem>().Any(item => item.Text == name);
 					}
 					scheduler.Close();
@@ -92,8 +90,7 @@ namespace Support.Tests
 				ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebsiteRipperCopier.exe") + "\" " + stored) { UseShellExecute = false };
 				run.EnvironmentVariables["HOME"] = folder + "-home";
 				Process ripper = Process.Start(run);
-				for (int wait = 0; wait < 300 && !File.Exists(Path.Combine(folder, "page2.html")); wait++)
-					Thread.Sleep(100);
+				MainWindow.WaitFor(() => File.Exists(Path.Combine(folder, "page2.html")));
 				if (!ripper.WaitForExit(10000))
 					ripper.Kill();
 			}
@@ -111,12 +108,6 @@ namespace Support.Tests
 			Assert.Contains(start.ToShortTimeString(), shown.SubItems[2].Text);
 			Assert.False(listedAfterDelete);
 			Assert.True(File.Exists(Path.Combine(folder, "page2.html")));
-		}
-
-		// A click on a toolbar button, as the toolbar raises it.
-		private static void Press(ToolBar toolbar, ToolBarButton button)
-		{
-			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(button) });
 		}
 	}
 }
