@@ -237,7 +237,8 @@ namespace Support.Tests
 		}
 
 		// J7 run control through the toolbar on a slow local site with two start addresses: Pause while files come in, Start (resume) goes on
-		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved.
+		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved; then Restart the
+		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones.
 		[Fact]
 		public void PauseResumeStopAndStartAgainRunTheCrawlToItsEnd()
 		{
@@ -272,11 +273,30 @@ namespace Support.Tests
 			Click(toolbar.StopButton);
 			// the finished crawl shows its summary box, not the error report
 			BaseForm box = window.Dialog<BaseForm>(() => { }, shown => shown.Close());
-			server.Stop();
-			CloseProject(path);
 			Assert.IsNotType<ErrorDialog>(box);
 			foreach (string[] page in site)
 				Assert.True(File.Exists(folder + page[0]), page[0]);
+			// Restart the Current Address on the finished project, saved and opened again, fetches the last address again
+			window.Form.Invoke(new Action(() =>
+			{
+				window.Menu.projectSaveGroup.PerformClick();
+				window.Menu.projectCloseItem.PerformClick();
+				window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true);
+			}));
+			site[site.Count - 1][2] = "<html><body>changed</body></html>";
+			Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, toolbar.ProjectsButton), shown => shown.Close()));
+			Assert.Contains("changed", File.ReadAllText(folder + "/second.html"));
+			CloseProject(path);
+			// Next Address and Run All Again on a project whose addresses have not run
+			foreach (ToolBarButton button in new[] { toolbar.LogButton, toolbar.ReportButton })
+			{
+				Directory.Delete(folder, true);
+				path = OpenProject(CrawlTests.NewProject(folder, "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html"));
+				Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, button), shown => shown.Close()));
+				CloseProject(path);
+				Assert.True(File.Exists(folder + "/second.html"), button.ToolTipText);
+			}
+			server.Stop();
 		}
 
 		private void Click(ToolBarButton button)

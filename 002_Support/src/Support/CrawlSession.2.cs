@@ -268,7 +268,8 @@ namespace Support
                     JobType next = Project.PeekNextJob() as JobType;
                     if ((next == null) || (next.queue == null))
                     {
-                        StartJob((JobType)Project.DequeueJob());
+                        // the current address while it is off the queues (taken again by Restart the Current Address, or first by Go On with the Next Address) runs; else the next one
+                        StartJob(next != null ? next : (JobType)Project.DequeueJob());
                         Owner.SuspendAll();
                         Crawl();
                         ConfigMap.SignalHandle<EventWaitHandle>(Owner.workAvailable, 'ȡ', 'Ȟ');

@@ -793,7 +793,8 @@ namespace Velrinia.WebSpider
 			
 			ndx = IndexOfJob(_j);
 			
-			return parsedLinkSets[ndx];
+			// an address that has not started yet has no links
+			return ndx < parsedLinkSets.Count ? parsedLinkSets[ndx] : new HashSet<string>();
 		}
 
 		public void RemoveLinkFor( ref string _url, JobType _j)

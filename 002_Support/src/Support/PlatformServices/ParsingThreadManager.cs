@@ -268,7 +268,6 @@ namespace Support {
 		{
 			ClearJobs();
 			engine.GetContext().SuspendProject();
-			engine.GetContext().mainJobAdapter.MoveBack();
 			InitializeJobs();
 		}
 
