@@ -257,7 +257,8 @@ namespace Support.Tests
 			site.Add(new[] { "/second.html", "text/html", "<html><body><a href=\"index.html\">Home</a></body></html>" });
 			HttpListener server = CrawlTests.Serve(port, site.ToArray(), 0, 100);
 			string folder = Path.Combine(Path.GetTempPath(), "run-control-test-" + port);
-			string path = OpenProject(CrawlTests.NewProject(folder, "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html"));
+			string[] addresses = { "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html" };
+			string path = OpenProject(CrawlTests.NewProject(folder, addresses));
 			MainForm5 toolbar = window.Form.ProjectTree();
 			Func<int> saved = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.zip").Length + Directory.GetFiles(folder, "*.png").Length : 0;
 
@@ -291,7 +292,7 @@ namespace Support.Tests
 			foreach (ToolBarButton button in new[] { toolbar.LogButton, toolbar.ReportButton })
 			{
 				Directory.Delete(folder, true);
-				path = OpenProject(CrawlTests.NewProject(folder, "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html"));
+				path = OpenProject(CrawlTests.NewProject(folder, addresses));
 				Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, button), shown => shown.Close()));
 				CloseProject(path);
 				Assert.True(File.Exists(folder + "/second.html"), button.ToolTipText);
