@@ -236,7 +236,7 @@ namespace Support.Tests
 			Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "page2.html")));
 		}
 
-		// J7 run control through the toolbar on a slow local site with two start addresses: Pause while files come in, Start (resume) goes on
+		// J7 run control through the toolbar on a slow local site with two start addresses (the first links the second): Pause while files come in, Start (resume) goes on
 		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved; then Restart the
 		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones.
 		[Fact]
@@ -253,7 +253,7 @@ namespace Support.Tests
 				site.Add(new[] { "/i" + i + ".png", "image/png", "PNG" });
 				site.Add(new[] { "/f" + i + ".zip", "application/zip", "ZIP" });
 			}
-			site.Add(new[] { "/index.html", "text/html", "<html><body>" + links + "</body></html>" });
+			site.Add(new[] { "/index.html", "text/html", "<html><body>" + links + "<a href=\"second.html\">2</a></body></html>" });
 			site.Add(new[] { "/second.html", "text/html", "<html><body><a href=\"index.html\">Home</a></body></html>" });
 			HttpListener server = CrawlTests.Serve(port, site.ToArray(), 0, 100);
 			string folder = Path.Combine(Path.GetTempPath(), "run-control-test-" + port);

@@ -251,7 +251,7 @@ namespace Support
                         {
                             JobType queued = (JobType)queue.Current;
                             string url = CrawlSession2.NormalizeUrl(queued.url);
-                            if (MainJobAdapter.ContainsLink(links, ref url))
+                            if (MainJobAdapter.ContainsLink(links, ref url) || queued == job)
                             {
                                 matches.Add(queued);
                             }
