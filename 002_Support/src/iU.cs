@@ -377,6 +377,12 @@ namespace Support
 								Project.AddFailedParsingJob(base.Kind);
 							}
 						}
+						else if (base.Kind is Velrinia.WebSpider.Job2)
+						{
+							// stopped while the page came in: it is read again in full at the next start, with the links found in it so far
+							ReportAllItems();
+							((Velrinia.WebSpider.Job2)base.Kind).lastModified = null;
+						}
 					}
 				}
 			}

@@ -185,7 +185,8 @@ namespace Support.Tests
 		}
 
 		// a local web site: each page is its path, content type and text ("{ftp}" stands for the FTP server's port), each
-		// answer after the delay in milliseconds; as a proxy for site.test, only with the login bob:pp
+		// answer after the delay in milliseconds; as a proxy for site.test, only with the login bob:pp; a page with a fourth
+		// entry comes with a date of last change, and the second half of it that many milliseconds after the first, once
 		internal static HttpListener Serve(int port, string[][] site, int ftpPort, int delay = 0)
 		{
 			HttpListener server = new HttpListener();
@@ -216,8 +217,24 @@ namespace Support.Tests
 					byte[] body = Encoding.ASCII.GetBytes(page == null ? "" : page[2].Replace("{ftp}", ftpPort.ToString()));
 					context.Response.StatusCode = page == null ? 404 : 200;
 					context.Response.ContentType = page == null ? "text/html" : page[1];
-					context.Response.OutputStream.Write(body, 0, body.Length);
-					context.Response.Close();
+					int first = page != null && page.Length > 3 ? body.Length / 2 : 0;
+					if (first > 0)
+					{
+						context.Response.AddHeader("Last-Modified", "Thu, 10 Dec 2026 00:00:00 GMT");
+						context.Response.OutputStream.Write(body, 0, first);
+						int late = int.Parse(page[3]);
+						page[3] = "0";
+						Thread.Sleep(late);
+					}
+					try
+					{
+						context.Response.OutputStream.Write(body, first, body.Length - first);
+						context.Response.Close();
+					}
+					catch (Exception)
+					{
+						// the crawler stopped reading (Stop while the page came in)
+					}
 				}
 			}) { IsBackground = true }.Start();
 			return server;

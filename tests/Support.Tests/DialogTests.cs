@@ -255,6 +255,7 @@ namespace Support.Tests
 			}
 			site.Add(new[] { "/index.html", "text/html", "<html><body>" + links + "<a href=\"second.html\">2</a></body></html>" });
 			site.Add(new[] { "/second.html", "text/html", "<html><body><a href=\"index.html\">Home</a></body></html>" });
+			string[] late = site[16] = new[] { "/p5.html", "text/html", site[16][2], "0" };
 			HttpListener server = CrawlTests.Serve(port, site.ToArray(), 0, 100);
 			string folder = Path.Combine(Path.GetTempPath(), "run-control-test-" + port);
 			string[] addresses = { "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/second.html" };
@@ -278,12 +279,13 @@ namespace Support.Tests
 			foreach (string[] page in site)
 				Assert.True(File.Exists(folder + page[0]), page[0]);
 			// Restart the Current Address on the finished project, saved and opened again, fetches the last address again
-			window.Form.Invoke(new Action(() =>
+			Action saveAndOpenAgain = () => window.Form.Invoke(new Action(() =>
 			{
 				window.Menu.projectSaveGroup.PerformClick();
 				window.Menu.projectCloseItem.PerformClick();
 				window.Menu.GetProjectView().SaveWithPrompt(path, false, null, true);
 			}));
+			saveAndOpenAgain();
 			site[site.Count - 1][2] = "<html><body>changed</body></html>";
 			Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, toolbar.ProjectsButton), shown => shown.Close()));
 			Assert.Contains("changed", File.ReadAllText(folder + "/second.html"));
@@ -297,6 +299,18 @@ namespace Support.Tests
 				CloseProject(path);
 				Assert.True(File.Exists(folder + "/second.html"), button.ToolTipText);
 			}
+			// Stop while a page comes in, save, open again and Start: that page and what it links are saved
+			Directory.Delete(folder, true);
+			late[3] = "4000";
+			path = OpenProject(CrawlTests.NewProject(folder, addresses));
+			Click(toolbar.StopButton);
+			Assert.True(MainWindow.WaitFor(() => late[3] == "0"), "p5.html was not asked for");
+			Click(toolbar.ResumeButton);
+			saveAndOpenAgain();
+			Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, toolbar.StopButton), shown => shown.Close()));
+			CloseProject(path);
+			foreach (string file in new[] { "/p5.html", "/s5.html", "/i5.png", "/f5.zip" })
+				Assert.True(File.Exists(folder + file), file);
 			server.Stop();
 		}
 
