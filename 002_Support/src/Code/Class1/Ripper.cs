@@ -449,7 +449,7 @@ namespace Support
 			transfer.L = true;
 			CloseStreams();
 
-			if (numRead == -1)
+			if (numRead == -1 && !IsStopping)
 			{
 				ProcessJob(Kind, SavePath);
 				return;
