@@ -271,6 +271,8 @@ namespace Support.Tests
 			int paused = saved();
 			Click(toolbar.StopButton);
 			Assert.True(MainWindow.WaitFor(() => saved() >= paused + 3), "the crawl did not go on after Pause");
+			// no file done before Pause is fetched again into a renamed copy
+			Assert.Empty(Directory.GetFiles(folder, "* (*"));
 			Click(toolbar.ResumeButton);
 			Click(toolbar.StopButton);
 			// the finished crawl shows its summary box, not the error report

@@ -245,7 +245,8 @@ namespace Support
 
             try
             {
-                if (worker.Kind != null)
+                // a file still coming in (one done is on the completed or failed queue)
+                if (worker.Kind != null && worker.Kind.queue == null)
                 {
                     if (worker.Kind is Job2)
                     {
