@@ -238,7 +238,8 @@ namespace Support.Tests
 
 		// J7 run control through the toolbar on a slow local site with two start addresses (the first links the second): Pause while files come in, Start (resume) goes on
 		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved; then Restart the
-		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones.
+		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones; last,
+		// Stop while a page comes in, save, open again and Start.
 		[Fact]
 		public void PauseResumeStopAndStartAgainRunTheCrawlToItsEnd()
 		{
