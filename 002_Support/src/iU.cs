@@ -377,11 +377,10 @@ namespace Support
 								Project.AddFailedParsingJob(base.Kind);
 							}
 						}
-						else if (base.Kind is Velrinia.WebSpider.Job2)
+						else if (base.Kind != null)
 						{
 							// stopped while the page came in: it is read again in full at the next start, with the links found in it so far
 							ReportAllItems();
-							((Velrinia.WebSpider.Job2)base.Kind).lastModified = null;
 						}
 					}
 				}

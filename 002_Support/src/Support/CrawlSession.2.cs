@@ -33,12 +33,6 @@ namespace Support
                     return false;
                 }
 
-                Job2 parsingJob = Kind as Job2;
-                if (parsingJob != null)
-                {
-                    parsingJob.lastModified = null;
-                }
-
                 return true;
             }
             catch
@@ -62,6 +56,12 @@ namespace Support
             foreach (PageDescriptor entry in ExcludeRules)
             {
                 Project.RemoveVisitedUrl(CrawlSession2.NormalizeUrl(entry.Title));
+            }
+
+            Job2 parsingJob = Kind as Job2;
+            if (parsingJob != null)
+            {
+                parsingJob.lastModified = null;
             }
         }
 
