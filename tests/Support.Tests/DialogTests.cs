@@ -239,7 +239,7 @@ namespace Support.Tests
 		// J7 run control through the toolbar on a slow local site with two start addresses (the first links the second): Pause while files come in, Start (resume) goes on
 		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved; then Restart the
 		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones; last,
-		// Stop while a page comes in, save, open again and Start.
+		// Stop while a page comes in, and while a large file comes in, save, open again and Start.
 		[Fact]
 		public void PauseResumeStopAndStartAgainRunTheCrawlToItsEnd()
 		{
@@ -254,6 +254,10 @@ namespace Support.Tests
 				site.Add(new[] { "/i" + i + ".png", "image/png", "PNG" });
 				site.Add(new[] { "/f" + i + ".zip", "application/zip", "ZIP" });
 			}
+			// the last page read links a large file
+			site[37][2] = "<a href=\"big.zip\">Z</a>";
+			string[] big = { "/big.zip", "application/zip", new string('Z', 300000), "0" };
+			site.Add(big);
 			site.Add(new[] { "/index.html", "text/html", "<html><body>" + links + "<a href=\"second.html\">2</a></body></html>" });
 			site.Add(new[] { "/second.html", "text/html", "<html><body><a href=\"index.html\">Home</a></body></html>" });
 			string[] late = site[16] = new[] { "/p5.html", "text/html", site[16][2], "0" };
@@ -302,18 +306,29 @@ namespace Support.Tests
 				CloseProject(path);
 				Assert.True(File.Exists(folder + "/second.html"), button.ToolTipText);
 			}
-			// Stop while a page comes in, save, open again and Start: that page and what it links are saved
-			Directory.Delete(folder, true);
-			late[3] = "4000";
-			path = OpenProject(CrawlTests.NewProject(folder, addresses));
-			Click(toolbar.StopButton);
-			Assert.True(MainWindow.WaitFor(() => late[3] == "0"), "p5.html was not asked for");
-			Click(toolbar.ResumeButton);
-			saveAndOpenAgain();
-			Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, toolbar.StopButton), shown => shown.Close()));
-			CloseProject(path);
-			foreach (string file in new[] { "/p5.html", "/s5.html", "/i5.png", "/f5.zip" })
-				Assert.True(File.Exists(folder + file), file);
+			// Stop while a page comes in, and while the large file comes in after every page has been read, save, open again
+			// and Start: that page and what it links are saved, and the file whole
+			foreach (string[] cut in new[] { late, big })
+			{
+				Directory.Delete(folder, true);
+				cut[3] = "4000";
+				path = OpenProject(CrawlTests.NewProject(folder, addresses));
+				Click(toolbar.StopButton);
+				Assert.True(MainWindow.WaitFor(() => cut[3] == "0"), cut[0] + " was not asked for");
+				Click(toolbar.ResumeButton);
+				// the file cut off stays on the project's queues (a project that has lost it cannot be opened); a walk along the
+				// queue, as enumerating a job queue empties it
+				JobType suspended = window.Form.GetContext().suspendedDownloadJobs.Peek();
+				while (suspended != null && !suspended.url.EndsWith(cut[0]))
+					suspended = suspended.next;
+				Assert.True(cut == late || suspended != null, "big.zip is on no queue");
+				saveAndOpenAgain();
+				Assert.IsNotType<ErrorDialog>(window.Dialog<BaseForm>(() => MainWindow.Press(toolbar, toolbar.StopButton), shown => shown.Close()));
+				CloseProject(path);
+				foreach (string file in new[] { "/p5.html", "/s5.html", "/i5.png", "/f5.zip" })
+					Assert.True(File.Exists(folder + file), file);
+				Assert.Equal(big[2].Length, new FileInfo(folder + big[0]).Length);
+			}
 			server.Stop();
 		}
 

@@ -274,7 +274,8 @@ namespace Support
                         Crawl();
                         ConfigMap.SignalHandle<EventWaitHandle>(Owner.workAvailable, 'ȡ', 'Ȟ');
                     }
-                    else if (!CanRetry)
+                    // waits while another worker crawls; else (a project opened again with every page read) the main loop ends the address
+                    else if (!CanRetry && !Owner.CanStart(this))
                     {
                         Owner.WaitForSignal();
                     }

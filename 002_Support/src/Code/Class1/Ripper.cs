@@ -790,7 +790,8 @@ namespace Support
 				ResetState();
 				ApplyTimeouts();
 
-				while (!IsStopped)
+				// a worker being shut down takes no other job: the file it was cut off in stays its Kind, put back by ShutdownWorker
+				while (!IsStopped && !IsStopping)
 				{
 					if (context.currentState == 1)
 					{
