@@ -245,27 +245,6 @@ namespace Support
 
             try
             {
-                // a file still coming in (one done is on the completed or failed queue)
-                if (worker.Kind != null && worker.Kind.queue == null)
-                {
-                    if (worker.Kind is Job2)
-                    {
-                        ((Job2) worker.Kind).savePath = worker.SavePath;
-                        this.engine.GetContext().suspendedDownloadJobs.T(worker.Kind);
-                    }
-                    else
-                    {
-                        object retry = RetryJob.EnsureRetry(worker.Kind, worker.SavePath, this.engine.GetContext(), true);
-                        this.engine.GetContext().suspendedDownloadJobs.T(retry as JobType);
-                    }
-                }
-            }
-            catch
-            {
-            }
-
-            try
-            {
                 try
                 {
                     if ((worker.WorkerThread.ThreadState & ThreadState.WaitSleepJoin) != 0)
@@ -294,6 +273,28 @@ namespace Support
                 }
 
                 worker.WorkerThread = null;
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                // once the worker has ended (an idle one woken by the interrupt may take a file before Stop): a file still coming in
+                // (one done is on the completed or failed queue)
+                if (worker.Kind != null && worker.Kind.queue == null)
+                {
+                    if (worker.Kind is Job2)
+                    {
+                        ((Job2) worker.Kind).savePath = worker.SavePath;
+                        this.engine.GetContext().suspendedDownloadJobs.T(worker.Kind);
+                    }
+                    else
+                    {
+                        object retry = RetryJob.EnsureRetry(worker.Kind, worker.SavePath, this.engine.GetContext(), true);
+                        this.engine.GetContext().suspendedDownloadJobs.T(retry as JobType);
+                    }
+                }
             }
             catch
             {
