@@ -32,6 +32,8 @@ namespace DownloadAcceleratorManager.Tests
 			Assert.Equal(1, LinkHandler.isSensitiveUrlBasicStatic("http://video.example.org/watch?v=1"));
 			Assert.Equal(0, LinkHandler.isSensitiveUrlBasicStatic("http://www.video.example.org/watch?v=1"));
 			Assert.Equal(0, LinkHandler.isSensitiveUrlBasicStatic("http://m.video.example.org/watch?v=1"));
+			// the built-in list holds beside the file's
+			Assert.Equal(1, LinkHandler.isSensitiveUrlBasicStatic("https://www.facebook.com/share.php"));
 		}
 
 		[Fact]

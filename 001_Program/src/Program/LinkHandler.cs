@@ -76,7 +76,7 @@ basicUrls[25] = "adf.ly";
 basicUrls[26] = "mp3.zing.vn/video-clip/*"; basicUrls[27] = "mp3.zing.vn/bai-hat/*"; basicUrls[28] = "mp3.zing.vn/video-clip/*"; basicUrls[29] = "mp3.zing.vn/bai-hat/*"; basicUrls[30] = "nhaccuatui.com/bai-hat/*"; basicUrls[31] = "nhaccuatui.com/mv/*"; basicUrls[32] = "baomoi.com/Video"; basicUrls[33] = "baomoi.com/Video"; basicUrls[34] = "kenh14.vn/video"; basicUrls[35] = "kenh14.vn/video";
             String[] urlList = basicUrls;
             foreach (String url in urlList) {
-                DownloadLink sensitiveUrlEntry = DownloadLink.Parse(url, false);
+                DownloadLink sensitiveUrlEntry = new DownloadLink(url, "", 0);
                 addSensitiveUrlEntry(sensitiveUrlEntryArrayList, sensitiveUrlEntry);
             }
         }
