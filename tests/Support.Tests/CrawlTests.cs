@@ -49,6 +49,9 @@ namespace Support.Tests
 			string ftpFolder = folder + "-ftp";
 			Directory.CreateDirectory(ftpFolder);
 			File.WriteAllText(Path.Combine(ftpFolder, "data.bin"), "FTP");
+			// a README from an earlier crawl: the new one is saved beside it under a numbered name
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "README"), "OLD");
 			Process ftpServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + ftpPort + " -d \"" + ftpFolder + "\"") { UseShellExecute = false });
 			string projectPath = folder + ".wrc";
 			ProjectContext project = NewProject(folder, "http://site.test:" + port + "/index.html");
@@ -136,6 +139,7 @@ namespace Support.Tests
 			Assert.Contains("<script src=\"app.js\">", index);
 			Assert.Contains("href=\"README.htm\"", index);
 			Assert.Contains("url=README\"", File.ReadAllText(Path.Combine(folder, "README.htm")));
+			Assert.Contains("README", Array.ConvertAll(Directory.GetFiles(folder, "README?*"), File.ReadAllText));
 			// the start page opens from _index.html
 			Assert.Contains("<body>", File.ReadAllText(Path.Combine(folder, "_index.html")));
 			Assert.Contains("<a href=\"index.html\">", File.ReadAllText(Path.Combine(folder, "_index.html")));

@@ -308,6 +308,10 @@ namespace Support
 		{
 			int slash = path.LastIndexOf(PathSeparator);
 			int dot = path.LastIndexOf('.');
+			if (dot <= slash)
+			{
+				dot = path.Length;
+			}
 
 			object[] parts = new object[6];
 			parts[0] = path.Substring(0, slash);
@@ -383,8 +387,11 @@ namespace Support
 				}
 				catch (IOException)
 				{
+					if (--retries == 0)
+					{
+						throw;
+					}
 					newFileNameActually = ResolveFileName(newFileNameActually);
-					retries--;
 					continue;
 				}
 				break;
@@ -813,7 +820,7 @@ namespace Support
 						}
 						else
 						{
-							SavePath = ((RetryJob)(next as JobType)).savePath;
+							SavePath = next is RetryJob ? ((RetryJob)next).savePath : null;
 						}
 
 						ProcessJob(Kind, SavePath);
@@ -1013,7 +1020,7 @@ namespace Support
 			}
 
 			int query = url.LastIndexOf('?');
-			int dot = url.LastIndexOf('.');
+			int dot = (query != -1) ? url.LastIndexOf('.', query) : url.LastIndexOf('.');
 
 			if (dot++ == -1)
 			{
