@@ -50,7 +50,10 @@ namespace Support {
       }
       // Strips trailing zero parts from a version string
       internal static string GetMajorMinorVersion(string version) {
-        return version.TrimEnd('0', '.');
+        while (version.EndsWith(".0", StringComparison.Ordinal)) {
+            version = version.Substring(0, version.Length - 2);
+        }
+        return version;
         }
       // Show splash (runs on its own thread)
         private static void ShowSplash() {
