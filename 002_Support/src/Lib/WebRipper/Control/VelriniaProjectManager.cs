@@ -602,6 +602,8 @@ namespace Support
         {
             WinFormsHelpers.EnterLock<object>(syncRoot, 'Ȍ', 597);
             bool result = false;
+            try
+            {
             if (Project != null && Project.parsingStatus && Project.downloadStatus)
             {
                 if (runState.Enabled)
@@ -703,7 +705,12 @@ namespace Support
                 }
             }
 
-            System.Threading.Monitor.Exit(syncRoot);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(syncRoot);
+            }
+
             return result;
         }
 
