@@ -180,7 +180,7 @@ namespace Support
             {
                 return;
             }
-            if (!projectContext.mainJobAdapter.ContainsJob(job))
+            if (projectContext != null && !projectContext.mainJobAdapter.ContainsJob(job))
             {
                 return;
             }
