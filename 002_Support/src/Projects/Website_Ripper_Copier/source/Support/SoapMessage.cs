@@ -44,14 +44,14 @@ namespace Support
             get
             {
                 if (Source == null)
-                    return Attributes.ContainsKey("Body") ? (string)Attributes["Body"] : null;
+                    return Attributes.ContainsKey("Header") ? (string)Attributes["Header"] : null;
                 else
                     return ((IDualProperties)(Source)).Description();
             }
             set
             {
                 if (Source == null)
-                    Attributes["Body"] = value;
+                    Attributes["Header"] = value;
                 else
                     ((IDualProperties)(Source)).SetDescription(value);
             }
