@@ -350,8 +350,8 @@ namespace Support.Tests
 			});
 		}
 
-		// J14 Options > Advanced > Cookies: not accepting cookies and not importing Internet Explorer's reach the
-		// default preferences' cookie choices on OK; both are turned on again after.
+		// J14 Options > Advanced > Cookies: not accepting cookies, not importing Internet Explorer's and removing the custom
+		// ones reach the default preferences' cookie choices on OK; both are turned on again after.
 		[Fact]
 		public void OptionsAdvancedTabStoresTheCookieChoices()
 		{
@@ -360,11 +360,14 @@ namespace Support.Tests
 				tabs.MainTabs.SelectedTab = tabs.ListTab;
 				tabs.ListTabCheck.Checked = accept;
 				MainWindow.Field<CheckBox>(page, "ImportIeCookiesCheck").Checked = accept;
+				tabs.FileListView.Items.Clear(); // the custom cookies removed
 			});
+			window.Form.AppContext().preferences.GetCookiePreference().customCookies = new[] { new System.Net.Cookie("id", "1", "/", "site.test") };
 			choose(false);
 			CookiePreference cookies = window.Form.AppContext().preferences.GetCookiePreference();
 			Assert.False(cookies.shouldAcceptAndReturnCookies);
 			Assert.False(cookies.shouldImportInternetExplorerCookies);
+			Assert.Empty(cookies.customCookies);
 			choose(true);
 			Assert.True(window.Form.AppContext().preferences.GetCookiePreference().shouldAcceptAndReturnCookies);
 		}

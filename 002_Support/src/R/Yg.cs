@@ -314,6 +314,7 @@ namespace Support {
 			q.shouldImportInternetExplorerCookies = this.ImportIeCookiesCheck.Checked;
 			q.shouldUseCustomCookies = this.CustomCookiesCheck.Checked;
 			if (this.ControlRefs.FileListView.Items.Count == 0) {
+				q.customCookies = new Cookie[0];
 				return;
 			}
 			q.customCookies = new Cookie[this.ControlRefs.FileListView.Items.Count];
