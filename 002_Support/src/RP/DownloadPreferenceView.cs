@@ -125,8 +125,11 @@ namespace Support
 			userRadio.Checked = true;
 			controls.Caption.Text = UserCaption;
 			patternLabel.Text = UserPatternLabel;
-			controls.ValueBox.Text = entry.UserName;
-			controls.NameBox.Text = entry.Password;
+			if (entry != null)
+			{
+				controls.ValueBox.Text = entry.UserName;
+				controls.NameBox.Text = entry.Password;
+			}
 			passwordLabel.Visible = true;
 			controls.NameBox.Visible = true;
 			controls.ValueBox.Width = controls.NameBox.Width;
