@@ -15,7 +15,7 @@ namespace Support
     {
       switch (control.GetType())
       {
-        case var _ when control.GetType() == typeof(ButtonBase):
+        case var _ when control is ButtonBase:
           ((ButtonBase) control).FlatStyle = FlatStyle.System;
           break;
         case var _ when control.GetType() == typeof(GroupBox):
