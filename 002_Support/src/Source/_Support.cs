@@ -389,7 +389,7 @@ namespace Support
 
 		void CreateChild(
 		IStorageItem right,
-		[MarshalAs(UnmanagedType.LPWStr)]
+		[MarshalAs(UnmanagedType.Bool)]
 		bool onlyIfNotGeneric,
 		out IStorageItem composite
 		);
