@@ -168,6 +168,8 @@ namespace Support {
 
 		protected void RemoveLastJob()
 		{
+			if (jobs == null || jobs.Count == 0)
+				return;
 			int index = jobs.Count - 1;
 			DownloadJob2 job = jobs[index];
 			TerminateWorker((CrawlSession)job);
@@ -434,6 +436,8 @@ namespace Support {
 			if (jobs == null)
 				return;
 			TerminateFirstWorker();
+			for (int i = 1; i < jobs.Count; i++)
+				TerminateWorker((CrawlSession)jobs[i]);
 			DownloadJob2 job = jobs[0];
 			job.Kind = null;
 			jobs.Clear();
@@ -448,6 +452,8 @@ namespace Support {
 				projectContext.parsingStatus = (projectContext.pendingParsingJobQueue.K() < 1 && projectContext.suspendedParsingJobs.K() < 1);
 			}
 			if (jobs == null)
+				return;
+			if (jobs.Count == 0)
 				return;
 			WindowController.ResetEvent<EventWaitHandle>(workAvailable, 48, 71);
 			runningCount = 0;
