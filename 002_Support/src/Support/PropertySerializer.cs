@@ -132,7 +132,8 @@ namespace Support
 
             if (TryGetMemberAttributeValue(prop, typeof(XmlElementAttribute), "ElementName", false, ref value))
             {
-                names = ObjectConverter.Coerce<object>(value, 19, 46);
+                if (!string.IsNullOrEmpty(value as string))
+                    names = ObjectConverter.Coerce<object>(value, 19, 46);
             }
             else if (TryGetTypeAttributeValue(ConsentForm.GetPropertyType<PropertyInfo>(prop, 449, 433), typeof(XmlRootAttribute), "ElementName", true, ref value))
             {
@@ -378,8 +379,7 @@ namespace Support
 
                 if (setValue != null)
                     setValue(info, value, ref objValue);
-                else
-                    info.SetValue(value, objValue, null);
+                info.SetValue(value, objValue, null);
             }
         }
 
