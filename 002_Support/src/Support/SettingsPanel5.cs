@@ -92,7 +92,11 @@ namespace Support
         public void ReadFromView(ObjectConverter copierSettings)
         {
             DateRangePanel.ReadDateFromPickers(copierSettings, this.Header.datePicker, this.Header.timePicker);
-            copierSettings.c = short.Parse(this.ValueTextBox.Text);
+            short parsedValue;
+            if (short.TryParse(this.ValueTextBox.Text, out parsedValue))
+            {
+                copierSettings.c = parsedValue;
+            }
         }
         
         public void WriteToView(ObjectConverter copierSettings)
