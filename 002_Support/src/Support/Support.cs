@@ -33,6 +33,13 @@ namespace Velrinia.WebSpider {
         this.extensionTable = null;
       }
     }
+    [OnSerializing]
+    private void OnSerializing(StreamingContext context) {
+      this.extensionTable = new Hashtable();
+      foreach (String extension in this.__et) {
+        this.extensionTable[extension] = extension;
+      }
+    }
     #endregion
     #region ICloneable 成员
     public object Clone() {
