@@ -75,8 +75,6 @@ namespace Support
                 }
                 else if (res.c == ControlSizer.Fg.v)
                 {
-                    if (!this.Silent)
-                        this.ShowUpdateDialog(res);
                     if (MessageBox.Show(null, res.W + " " + res.O + "\n" + res.x + "\nUpdate to " + res.O + "?", res.O + " available", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         this.Handle(res);
                     }
@@ -85,7 +83,6 @@ namespace Support
                 {
                     if (!this.Silent)
                     {
-                        this.ShowUpdateDialog(res);
                         string release = res.W + " " + res.O;
                         if (MessageBox.Show(null, release + "\n" + res.x + "\nUpgrade to " + release + "?", "New version available: " + release, MessageBoxButtons.YesNo) == DialogResult.Yes) {
                             this.Handle(res);
