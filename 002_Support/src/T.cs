@@ -52,7 +52,7 @@ namespace Support
 						contentStringBuilder.Append(nextch);
 					}
 				}
-				else if (nextch == '(' && text[j - 3] == 'u' && text[j - 2] == 'r' && text[j - 1] == 'l')
+				else if (nextch == '(' && j >= 3 && text[j - 3] == 'u' && text[j - 2] == 'r' && text[j - 1] == 'l')
 				{
 					inContent = true;
 					tempstart = j + 1;
