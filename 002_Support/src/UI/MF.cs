@@ -181,6 +181,8 @@ namespace Support
         public void Process(Velrinia.WebSpider.ProjectContext f, ParsingThreadManager aa, DownloadManager ab)
         {
             Monitor.Enter(this.syncLock);
+            try
+            {
 
             object message = null;
 
@@ -384,7 +386,11 @@ namespace Support
             SetTrayText(message as string);
             #endregion
 
-            Monitor.Exit(this.syncLock);
+            }
+            finally
+            {
+                Monitor.Exit(this.syncLock);
+            }
         }
 
         public void SetBusy(bool f)
