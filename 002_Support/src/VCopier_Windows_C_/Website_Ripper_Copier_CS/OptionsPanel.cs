@@ -77,7 +77,11 @@ namespace Support
         public void SaveSettings(ListTrimmer settings)
         {
             dateRange.owner.PullFromPickers(settings);
-            settings.Level = short.Parse(urlTextBox.Text);
+            short level;
+            if (short.TryParse(urlTextBox.Text, out level))
+            {
+                settings.Level = level;
+            }
             settings.Options = BuildFlags();
         }
 
