@@ -19,6 +19,7 @@ namespace Velrinia.WebSpider
 		public object Clone()
 		{
 			PrivacyPreference privacyPreference = new PrivacyPreference();
+			privacyPreference.shouldEncryptProject = shouldEncryptProject;
 			if (projectAuthentication != null)
 			{
 				privacyPreference.projectAuthentication = (Authentication)projectAuthentication.Clone();
