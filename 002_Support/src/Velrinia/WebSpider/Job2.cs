@@ -35,6 +35,7 @@ using System.Windows.Forms;
             copy.queue = queue;
             copy.type = type;
             copy.lastModified = lastModified;
+            copy.savePath = savePath;
             return copy;
         }
 
