@@ -990,8 +990,22 @@ namespace Support
                 bool hasMultipleJobs = context.mainJobAdapter.JobCount() > 1;
                 IList<HashSet<string>> linkSets = context.mainJobAdapter.parsedLinkSets;
                 context.mainJobAdapter.parsedLinkSets = null;
-                ProjectMenu.InvokeMethod<MethodBase, object>(state.E, null, new object[] { stream, context, 1, 3 }, 594, 532);
-                context.mainJobAdapter.parsedLinkSets = linkSets;
+                try
+                {
+                    ProjectMenu.InvokeMethod<MethodBase, object>(state.E, null, new object[] { stream, context, 1, 3 }, 594, 532);
+                }
+                finally
+                {
+                    context.mainJobAdapter.parsedLinkSets = linkSets;
+                    context.pendingParsingJobQueue = pendingParsing;
+                    context.completedParsingJobs = completedParsing;
+                    context.failedParsingJobs = failedParsing;
+                    context.suspendedParsingJobs = suspendedParsing;
+                    context.pendingDownloadJobQueue = pendingDownload;
+                    context.completedDownloadJobs = completedDownload;
+                    context.failedDownloadJobs = failedDownload;
+                    context.suspendedDownloadJobs = suspendedDownload;
+                }
 
                 bool skipPending;
                 if (!FileEncoder.PayloadLoader.IsLoaded())
@@ -1011,14 +1025,6 @@ namespace Support
                 WriteQueue(completedParsing);
                 WriteQueue(skipPending ? null : pendingParsing);
 
-                context.pendingParsingJobQueue = pendingParsing;
-                context.completedParsingJobs = completedParsing;
-                context.failedParsingJobs = failedParsing;
-                context.suspendedParsingJobs = suspendedParsing;
-                context.pendingDownloadJobQueue = pendingDownload;
-                context.completedDownloadJobs = completedDownload;
-                context.failedDownloadJobs = failedDownload;
-                context.suspendedDownloadJobs = suspendedDownload;
                 if (hasMultipleJobs)
                 {
                     foreach (HashSet<string> linkSet in linkSets)
