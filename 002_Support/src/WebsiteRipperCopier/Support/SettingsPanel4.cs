@@ -92,7 +92,7 @@ public class SettingsPanel4 : System.Windows.Forms.UserControl, IDateStamp
       daysList.ClearSelected();
 
       int[] days = item.r;
-      for ( int i = 0; i < days.Length; ++i )
+      for ( int i = 0; days != null && i < days.Length; ++i )
       {
          daysList.SetItemChecked( days[i] - 1, true );
       }
@@ -532,7 +532,7 @@ public class SettingsPanel4 : System.Windows.Forms.UserControl, IDateStamp
    private void OnModeChanged( object sender, System.EventArgs e )
    {
       filterControls.primaryCombo.Enabled = primaryRadio.Checked;
-      filterControls.secondaryCombo.Enabled = !filterControls.tertiaryCombo.Enabled;
+      filterControls.secondaryCombo.Enabled = secondaryRadio.Checked;
       filterControls.tertiaryCombo.Enabled = filterControls.secondaryCombo.Enabled;
 
       entry.Enabled( IsExpired() );
