@@ -45,7 +45,7 @@ namespace Velrinia.WebSpider
 
         void IDisposable.Dispose()
         {
-            Clear();
+            current = null;
         }
 
         public bool MoveNext()
@@ -84,12 +84,12 @@ namespace Velrinia.WebSpider
         {
             if (j == null)
                 return;
+            if (j.queue != null)
+            {
+                j.queue.Unlink(j);
+            }
             lock (this)
             {
-                if (j.queue != null)
-                {
-                    j.queue.Unlink(j);
-                }
 
                 if (head == null)
                     head = j;
@@ -254,6 +254,7 @@ namespace Velrinia.WebSpider
             {
                 j1.previous = j.previous;
                 j1.next = j.next;
+                j1.queue = this;
 
                 if (head == j)
                 {
