@@ -213,7 +213,18 @@ namespace Support
         /// </summary>
         private bool Apply( bool isTest )
         {
-            return SaveSettings( this, this.self, isTest, this.nf.pathTextBox.Text, int.Parse( this.nf.valueTextBox.Text ), this.userNameTextBox.Text, this.emailTextBox.Text, this.passwordTextBox.Text );
+            int port;
+            try
+            {
+                port = int.Parse( this.nf.valueTextBox.Text );
+            }
+            catch( Exception ex ) when ( ex is FormatException || ex is OverflowException )
+            {
+                MessageBox.Show( this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                return false;
+            }
+
+            return SaveSettings( this, this.self, isTest, this.nf.pathTextBox.Text, port, this.userNameTextBox.Text, this.emailTextBox.Text, this.passwordTextBox.Text );
         }
 
         private void checkBox1_CheckedChanged( object sender, EventArgs e )
