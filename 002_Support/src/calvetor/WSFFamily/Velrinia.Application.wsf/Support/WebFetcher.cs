@@ -451,7 +451,7 @@ namespace Support
 					{
 						continue;
 					}
-					String[] pair = TextProcessingException.SplitText<string>(line, new Char[] { ':' }, 369, 283);
+					String[] pair = line.Split(new Char[] { ':' }, 2);
 					if (pair.Length != 2)
 					{
 						errors = PatternMatches.ConcatStrings<string, string>(errors, DialogHost2.ControlLayout.R<object, string, object>(ParameterEncoder.P((char)145, 1284315853, typeof(EndpointListForm), 8), (object)(num + 1), line, (char)568, 567), 126, '#');
