@@ -249,7 +249,6 @@ namespace Support
 				
 				if (c == ' ' || c == '\r' || c == '\n' || c == '\t')
 				{
-					text.Append('<');
 					text.Append(c);
 					tagOpen = false;
 					continue;
