@@ -654,7 +654,10 @@ namespace Support
                 DialogResult result = ShowUnsavedChangesPrompt(view);
                 if (result == DialogResult.Yes)
                 {
-                    view.ActiveSession().GetProjectView().HasSaveFilePath();
+                    if (!view.ActiveSession().GetProjectView().HasSaveFilePath())
+                    {
+                        return false;
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {
