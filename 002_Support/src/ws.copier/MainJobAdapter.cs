@@ -376,7 +376,7 @@ namespace Velrinia.WebSpider
 				return null;
 			}
 
-			_ca = new string[currentJobIndex + 1];
+			_ca = new string[Math.Min(currentJobIndex + 1, __jl.Count)];
 
 			for (i = 0; i < _ca.Length; i++)
 			{
@@ -456,8 +456,8 @@ namespace Velrinia.WebSpider
 				currentJobIndex = __jl.Count - 1;
 			}
 
-			GetCurrentStatistics().Reset();
-			GetCurrentLinkSet().Clear();
+			GetCurrentStatistics()?.Reset();
+			GetCurrentLinkSet()?.Clear();
 		}
 
 		public JobType FindJobByLink(JobType j, bool _b_testUsingObjectReference)
