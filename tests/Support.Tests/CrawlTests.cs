@@ -56,7 +56,7 @@ namespace Support.Tests
 			string projectPath = folder + ".wrc";
 			ProjectContext project = NewProject(folder, "http://site.test:" + port + "/index.html");
 			project.parsingConstrains.SetFilters(Defaults.LoadState.Idle, new[] { "logout" });
-			project.parsingConstrains.IsLocked(true);
+			project.parsingConstrains.SetUrlExclusionEnabled(true);
 			PersistenceHelper.SaveBinary<ProjectContext>(projectPath, project, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
 
 			// notification on, as the program stores its options on exit: the settings file, and the general options

@@ -98,7 +98,7 @@ namespace Support.Tests
 				});
 				ParsingConstrains constrains = window.Form.GetContext().parsingConstrains;
 				Assert.Equal(new[] { "logout" }, constrains.GetFilters(Defaults.LoadState.Idle));
-				Assert.True(constrains.IsPublished());
+				Assert.True(constrains.IsUrlExclusionEnabled());
 			}
 			finally
 			{

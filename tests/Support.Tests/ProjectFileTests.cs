@@ -22,7 +22,7 @@ namespace Support.Tests
 			project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1:8000/docs/", null, null));
 			project.parsingConstrains.depth = 3;
 			project.parsingConstrains.SetFilters(Defaults.LoadState.Idle, new[] { "*logout*" });
-			project.parsingConstrains.IsLocked(true);
+			project.parsingConstrains.SetUrlExclusionEnabled(true);
 			project.preferences.savePreference.saveDirectory = "/tmp/ripped";
 			project.preferences.downloadPreference.connectionNumber = 3;
 			project.pendingParsingJobQueue.Enqueue(new Job2(1, "http://127.0.0.1:8000/a.html", null, null));
@@ -34,7 +34,7 @@ namespace Support.Tests
 			Assert.Equal(project.mainJobAdapter.GetUrls(), back.mainJobAdapter.GetUrls());
 			Assert.Equal(3, back.parsingConstrains.depth);
 			Assert.Equal(new[] { "*logout*" }, back.parsingConstrains.GetFilters(Defaults.LoadState.Idle));
-			Assert.True(back.parsingConstrains.IsPublished());
+			Assert.True(back.parsingConstrains.IsUrlExclusionEnabled());
 			Assert.Equal("/tmp/ripped", back.preferences.savePreference.saveDirectory);
 			Assert.Equal(3, back.preferences.downloadPreference.connectionNumber);
 			Assert.Equal(1, back.pendingParsingJobQueue.GetCount());

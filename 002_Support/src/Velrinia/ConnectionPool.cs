@@ -374,23 +374,23 @@ namespace Support
     public interface IDocumentExporter
     {
         string[] ReadValues(Defaults.LoadState p0);
-        bool IsHidden();
-        bool IsLocked();
-        bool IsArchived();
-        bool IsPublished();
-        bool IsDraft();
-        bool IsSearchable();
+        bool IsDescriptionInclusionEnabled();
+        bool IsDescriptionExclusionEnabled();
+        bool IsUrlInclusionEnabled();
+        bool IsUrlExclusionEnabled();
+        bool IsFileNameInclusionEnabled();
+        bool IsFileNameExclusionEnabled();
         string[] ReadFields(Defaults.LoadState p0);
         string[] ReadNames(Defaults.LoadState p0);
         string[] ReadLinks(Defaults.LoadState p0);
         string[] ReadAliases(Defaults.LoadState p0);
         string[] ReadHistory(Defaults.LoadState p0);
-        void IsTemporary(bool p0);
-        void IsCached(bool p0);
-        void IsHidden(bool p0);
-        void IsLocked(bool p0);
-        void IsArchived(bool p0);
-        void IsPublished(bool p0);
+        void SetDescriptionInclusionEnabled(bool p0);
+        void SetDescriptionExclusionEnabled(bool p0);
+        void SetUrlInclusionEnabled(bool p0);
+        void SetUrlExclusionEnabled(bool p0);
+        void SetFileNameInclusionEnabled(bool p0);
+        void SetFileNameExclusionEnabled(bool p0);
         void WriteFields(Defaults.LoadState p0, string[] p1);
         void WriteValues(Defaults.LoadState p0, string[] p1);
         void WriteNames(Defaults.LoadState p0, string[] p1);

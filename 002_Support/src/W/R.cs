@@ -309,33 +309,33 @@ namespace Support
         protected bool MatchesRules(IDocumentExporter constraints, PageDescriptor item, RegexRuleTable rules)
         {
             string text = item.Url;
-            if (constraints.IsHidden()
+            if (constraints.IsDescriptionInclusionEnabled()
                 && !ContainsAny(text, constraints.ReadFields(Defaults.LoadState.Idle))
                 && !rules.Matches(RegexRuleTable.RuleMode.Include, RegexRuleTable.RuleCategory.Domains, text))
             {
                 return false;
             }
-            if (constraints.IsLocked()
+            if (constraints.IsDescriptionExclusionEnabled()
                 && (ContainsAny(text, constraints.ReadValues(Defaults.LoadState.Idle))
                     || rules.Matches(RegexRuleTable.RuleMode.Include, RegexRuleTable.RuleCategory.Urls, text)))
             {
                 return false;
             }
             text = item.Title;
-            if (constraints.IsArchived()
+            if (constraints.IsUrlInclusionEnabled()
                 && !ContainsAny(text, constraints.ReadNames(Defaults.LoadState.Idle))
                 && !rules.Matches(RegexRuleTable.RuleMode.Include, RegexRuleTable.RuleCategory.Texts, text))
             {
                 return false;
             }
-            if (constraints.IsPublished()
+            if (constraints.IsUrlExclusionEnabled()
                 && (ContainsAny(text, constraints.ReadLinks(Defaults.LoadState.Idle))
                     || rules.Matches(RegexRuleTable.RuleMode.Include, RegexRuleTable.RuleCategory.Patterns, text)))
             {
                 return false;
             }
             string fileName = null;
-            if (constraints.IsDraft())
+            if (constraints.IsFileNameInclusionEnabled())
             {
                 fileName = DownloadWorker.ExtractFileName(ref item.Title, true);
                 if (!ContainsAny(fileName, constraints.ReadAliases(Defaults.LoadState.Idle))
@@ -344,7 +344,7 @@ namespace Support
                     return false;
                 }
             }
-            if (constraints.IsSearchable())
+            if (constraints.IsFileNameExclusionEnabled())
             {
                 if (fileName == null)
                 {

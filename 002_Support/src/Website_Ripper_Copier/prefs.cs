@@ -1192,12 +1192,12 @@ namespace Support
 			}
 			IDocumentExporter constrains = GetConstrains();
 
-			Inc1CheckBox.Checked = constrains.IsHidden();
-			Exc1CheckBox.Checked = constrains.IsLocked();
-			Inc2CheckBox.Checked = constrains.IsArchived();
-			Exc2CheckBox.Checked = constrains.IsPublished();
-			Inc3CheckBox.Checked = constrains.IsDraft();
-			Exc3CheckBox.Checked = constrains.IsSearchable();
+			Inc1CheckBox.Checked = constrains.IsDescriptionInclusionEnabled();
+			Exc1CheckBox.Checked = constrains.IsDescriptionExclusionEnabled();
+			Inc2CheckBox.Checked = constrains.IsUrlInclusionEnabled();
+			Exc2CheckBox.Checked = constrains.IsUrlExclusionEnabled();
+			Inc3CheckBox.Checked = constrains.IsFileNameInclusionEnabled();
+			Exc3CheckBox.Checked = constrains.IsFileNameExclusionEnabled();
 
 			Inc1PlainTextBox.Text = this.ConcatLines(constrains.ReadFields(Defaults.LoadState.Idle));
 			Inc1WildcardTextBox.Text = this.ConcatLines(constrains.ReadFields(Defaults.LoadState.Loading));
@@ -1485,12 +1485,12 @@ namespace Support
 			constrains.WriteHistory(Defaults.LoadState.Loading, exc3wild);
 			constrains.WriteHistory(Defaults.LoadState.Loaded, exc3regex);
 
-			constrains.IsTemporary(!constrains.IsAllowed(Defaults.ItemKind.Unknown) && Inc1CheckBox.Checked);
-			constrains.IsCached(!constrains.IsAllowed(Defaults.ItemKind.File) && Exc1CheckBox.Checked);
-			constrains.IsHidden(!constrains.IsAllowed(Defaults.ItemKind.Folder) && Inc2CheckBox.Checked);
-			constrains.IsLocked(!constrains.IsAllowed(Defaults.ItemKind.Link) && Exc2CheckBox.Checked);
-			constrains.IsArchived(!constrains.IsAllowed(Defaults.ItemKind.Archive) && Inc3CheckBox.Checked);
-			constrains.IsPublished(!constrains.IsAllowed(Defaults.ItemKind.Root) && Exc3CheckBox.Checked);
+			constrains.SetDescriptionInclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.Unknown) && Inc1CheckBox.Checked);
+			constrains.SetDescriptionExclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.File) && Exc1CheckBox.Checked);
+			constrains.SetUrlInclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.Folder) && Inc2CheckBox.Checked);
+			constrains.SetUrlExclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.Link) && Exc2CheckBox.Checked);
+			constrains.SetFileNameInclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.Archive) && Inc3CheckBox.Checked);
+			constrains.SetFileNameExclusionEnabled(!constrains.IsAllowed(Defaults.ItemKind.Root) && Exc3CheckBox.Checked);
 			DialogResult = DialogResult.OK;
 		}
 

@@ -116,18 +116,18 @@ namespace Velrinia.WebSpider {
     }
 
     #region Pubic Properties
-    public bool IsHidden() { return isDescriptionInclusionConstrainEnabled; }
-    public bool IsLocked() { return isDescriptionExclusionConstrainEnabled; }
-    public bool IsArchived() { return isUrlInclusionConstrainEnabled; }
-    public bool IsPublished() { return isUrlExclusionConstrainEnabled; }
-    public bool IsDraft() { return isFileNameInclusionConstrainEnabled; }
-    public bool IsSearchable() { return isFileNameExclusionConstrainEnabled; }
-    public void IsTemporary(bool value) { isDescriptionInclusionConstrainEnabled = value; }
-    public void IsCached(bool value) { isDescriptionExclusionConstrainEnabled = value; }
-    public void IsHidden(bool value) { isUrlInclusionConstrainEnabled = value; }
-    public void IsLocked(bool value) { isUrlExclusionConstrainEnabled = value; }
-    public void IsArchived(bool value) { isFileNameInclusionConstrainEnabled = value; }
-    public void IsPublished(bool value) { isFileNameExclusionConstrainEnabled = value; }
+    public bool IsDescriptionInclusionEnabled() { return isDescriptionInclusionConstrainEnabled; }
+    public bool IsDescriptionExclusionEnabled() { return isDescriptionExclusionConstrainEnabled; }
+    public bool IsUrlInclusionEnabled() { return isUrlInclusionConstrainEnabled; }
+    public bool IsUrlExclusionEnabled() { return isUrlExclusionConstrainEnabled; }
+    public bool IsFileNameInclusionEnabled() { return isFileNameInclusionConstrainEnabled; }
+    public bool IsFileNameExclusionEnabled() { return isFileNameExclusionConstrainEnabled; }
+    public void SetDescriptionInclusionEnabled(bool value) { isDescriptionInclusionConstrainEnabled = value; }
+    public void SetDescriptionExclusionEnabled(bool value) { isDescriptionExclusionConstrainEnabled = value; }
+    public void SetUrlInclusionEnabled(bool value) { isUrlInclusionConstrainEnabled = value; }
+    public void SetUrlExclusionEnabled(bool value) { isUrlExclusionConstrainEnabled = value; }
+    public void SetFileNameInclusionEnabled(bool value) { isFileNameInclusionConstrainEnabled = value; }
+    public void SetFileNameExclusionEnabled(bool value) { isFileNameExclusionConstrainEnabled = value; }
     #endregion
 
     #region [ Barely Public properties and methods ]
@@ -269,7 +269,7 @@ namespace Velrinia.WebSpider {
       WriteNames(collectionType, value);
     }
     public void u(bool value) {
-      IsHidden(value);
+      SetUrlInclusionEnabled(value);
     }
     public void x() {
       ResetConstraints();

@@ -257,62 +257,62 @@ namespace Velrinia.WebSpider
 			return aString;
 		}
 
-		public bool IsHidden()
+		public bool IsDescriptionInclusionEnabled()
 		{
 			return isDescriptionInclusionConstrainEnabled;
 		}
 
-		public bool IsLocked()
+		public bool IsDescriptionExclusionEnabled()
 		{
 			return isDescriptionExclusionConstrainEnabled;
 		}
 
-		public bool IsArchived()
+		public bool IsUrlInclusionEnabled()
 		{
 			return isUrlInclusionConstrainEnabled;
 		}
 
-		public bool IsPublished()
+		public bool IsUrlExclusionEnabled()
 		{
 			return isUrlExclusionConstrainEnabled;
 		}
 
-		public bool IsDraft()
+		public bool IsFileNameInclusionEnabled()
 		{
 			return isFileNameInclusionConstrainEnabled;
 		}
 
-		public bool IsSearchable()
+		public bool IsFileNameExclusionEnabled()
 		{
 			return isFileNameExclusionConstrainEnabled;
 		}
 
-		public void IsTemporary(bool value)
+		public void SetDescriptionInclusionEnabled(bool value)
 		{
 			isDescriptionInclusionConstrainEnabled= value;
 		}
 
-		public void IsCached(bool value)
+		public void SetDescriptionExclusionEnabled(bool value)
 		{
 			isDescriptionExclusionConstrainEnabled= value;
 		}
 
-		public void IsHidden(bool value)
+		public void SetUrlInclusionEnabled(bool value)
 		{
 			isUrlInclusionConstrainEnabled = value;
 		}
 
-		public void IsLocked(bool value)
+		public void SetUrlExclusionEnabled(bool value)
 		{
 			isUrlExclusionConstrainEnabled = value;
 		}
 
-		public void IsArchived(bool value)
+		public void SetFileNameInclusionEnabled(bool value)
 		{
 			isFileNameInclusionConstrainEnabled = value;
 		}
 
-		public void IsPublished(bool value)
+		public void SetFileNameExclusionEnabled(bool value)
 		{
 			isFileNameExclusionConstrainEnabled = value;
 		}
