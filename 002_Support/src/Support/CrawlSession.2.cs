@@ -309,7 +309,7 @@ namespace Support
                         {
                             WindowController.SleepFor(1000, 567, 570);
                         }
-                        while (!CanRetry && !Callback.GetScheduler().HasActiveWorkers());
+                        while (!CanRetry && !Callback.GetScheduler().AreAllWorkersPaused());
 
                         if (CanRetry)
                         {

@@ -194,7 +194,7 @@ namespace Support
             this.engine.BeginInvoke(this.engine.GetHistory(), null);
         }
 
-        public bool HasActiveWorkers()
+        public bool AreAllWorkersPaused()
         {
             if (this.workers == null)
             {
