@@ -489,7 +489,7 @@ namespace Support
                 return false;
             }
             view.SetTitle(dialog.FileName);
-            return OpenProjectCore(dialog.FileName, context, manager, view);
+            return SaveProjectToFile(dialog.FileName, context, manager, view);
         }
 
         protected static void BuildTreeSnapshot(ProjectContext context, ParsingThreadManager manager, IWebSpiderView view)
@@ -549,7 +549,7 @@ namespace Support
             }
         }
 
-        public static bool OpenProjectCore(string path, ProjectContext context, ParsingThreadManager manager, IWebSpiderView view)
+        public static bool SaveProjectToFile(string path, ProjectContext context, ParsingThreadManager manager, IWebSpiderView view)
         {
             if (path == null || context == null)
             {
@@ -625,12 +625,12 @@ namespace Support
             return view.IsBusy();
         }
 
-        public bool HasSaveFilePath()
+        public bool SaveProject()
         {
             string path = view.GetContext().saveFilePath;
             if (path != null && path.Trim() != PreferencesPanel3.LookupString(1421701377, 0, 4L))
             {
-                return OpenProjectCore(path, view.GetContext(), view.GetProject(), view);
+                return SaveProjectToFile(path, view.GetContext(), view.GetProject(), view);
             }
             return SaveProjectFromDialog(view.GetContext(), view.GetProject(), view);
         }
@@ -654,7 +654,7 @@ namespace Support
                 DialogResult result = ShowUnsavedChangesPrompt(view);
                 if (result == DialogResult.Yes)
                 {
-                    if (!view.ActiveSession().GetProjectView().HasSaveFilePath())
+                    if (!view.ActiveSession().GetProjectView().SaveProject())
                     {
                         return false;
                     }

@@ -317,7 +317,7 @@ namespace Support
         {
             Host.AppendLog(NativeHelpers.ResourceStrings.MessageKey09);
             DialogHost2.Uw.j<Timer>(AutoSaveTimer, 'ſ', 281);
-            Host.ActiveSession().GetProjectView().HasSaveFilePath();
+            Host.ActiveSession().GetProjectView().SaveProject();
             IWebSpiderView acE = Host;
             TimeSpan num1 = (TimeSpan)Project.GetElapsedTime();
             acE.AppendLog(NativeHelpers.ResourceStrings.ResolveName(num1.ToString()));
@@ -622,7 +622,7 @@ namespace Support
                     ((IProjectProcessor)Host).Process(Project, JobSource, JobStore);
                     if (Host.AppContext().generalOptions.autoSaveOnProjectCompletion)
                     {
-                        Host.ActiveSession().GetProjectView().HasSaveFilePath();
+                        Host.ActiveSession().GetProjectView().SaveProject();
                     }
 
                     if (!interactive)

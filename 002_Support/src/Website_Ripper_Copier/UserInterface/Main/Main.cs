@@ -186,7 +186,7 @@ namespace Support
 
         public bool IsBusy()
         {
-            return ActiveSession().GetProjectView().HasSaveFilePath();
+            return ActiveSession().GetProjectView().SaveProject();
         }
 
         public bool OpenProject(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager threadManager, IWebSpiderView view)
