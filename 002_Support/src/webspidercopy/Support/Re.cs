@@ -121,7 +121,10 @@ namespace Support
                 DialogResult result = this.PromptSaveChanges();
                 if (result == DialogResult.Yes)
                 {
-                    this.CheckProjectState();
+                    if (!this.CheckProjectState())
+                    {
+                        return false;
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {
@@ -141,7 +144,10 @@ namespace Support
             DialogResult result = this.PromptSaveChanges();
             if (result == DialogResult.Yes)
             {
-                this.CheckProjectState();
+                if (!this.CheckProjectState())
+                {
+                    return;
+                }
             }
             else if (result == DialogResult.Cancel)
             {
@@ -164,7 +170,10 @@ namespace Support
                 DialogResult result = this.PromptSaveChanges();
                 if (result == DialogResult.Yes)
                 {
-                    this.CheckProjectState();
+                    if (!this.CheckProjectState())
+                    {
+                        return false;
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {
@@ -185,7 +194,10 @@ namespace Support
             DialogResult result = this.PromptSaveChanges();
             if (result == DialogResult.Yes)
             {
-                this.CheckProjectState();
+                if (!this.CheckProjectState())
+                {
+                    return;
+                }
             }
             else if (result == DialogResult.Cancel)
             {
