@@ -130,9 +130,9 @@ namespace Support
 
 		bool IsPaused();
 
-		bool IsBusy();
+		bool SaveProject();
 
-		bool OpenProject(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager parser, IWebSpiderView view);
+		bool SaveProjectAs(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager parser, IWebSpiderView view);
 
 		bool ValidateItem(ItemRef item);
 

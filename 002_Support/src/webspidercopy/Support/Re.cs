@@ -51,7 +51,7 @@ namespace Support
             }
             else if (sender == menu.projectNewItem || sender == toolBar.NewButton)
             {
-                this.ConfirmExit();
+                this.NewProject();
             }
             else if (sender == menu.projectOpenItem || sender == toolBar.OpenButton)
             {
@@ -59,7 +59,7 @@ namespace Support
             }
             else if (sender == menu.projectSaveGroup || sender == toolBar.SaveButton)
             {
-                this.CheckProjectState();
+                this.SaveCurrentProject();
             }
             else if (sender == menu.projectCloseItem || sender == toolBar.PrintButton)
             {
@@ -121,7 +121,7 @@ namespace Support
                 DialogResult result = this.PromptSaveChanges();
                 if (result == DialogResult.Yes)
                 {
-                    if (!this.CheckProjectState())
+                    if (!this.SaveCurrentProject())
                     {
                         return false;
                     }
@@ -144,7 +144,7 @@ namespace Support
             DialogResult result = this.PromptSaveChanges();
             if (result == DialogResult.Yes)
             {
-                if (!this.CheckProjectState())
+                if (!this.SaveCurrentProject())
                 {
                     return;
                 }
@@ -170,7 +170,7 @@ namespace Support
                 DialogResult result = this.PromptSaveChanges();
                 if (result == DialogResult.Yes)
                 {
-                    if (!this.CheckProjectState())
+                    if (!this.SaveCurrentProject())
                     {
                         return false;
                     }
@@ -194,7 +194,7 @@ namespace Support
             DialogResult result = this.PromptSaveChanges();
             if (result == DialogResult.Yes)
             {
-                if (!this.CheckProjectState())
+                if (!this.SaveCurrentProject())
                 {
                     return;
                 }
@@ -470,7 +470,7 @@ namespace Support
             return true;
         }
 
-        public void ConfirmExit()
+        public void NewProject()
         {
             if (this.TryCloseProject(true) && new ProjectSettingsForm(view).ShowDialog((IWin32Window)view) == DialogResult.OK)
             {
@@ -480,7 +480,7 @@ namespace Support
 
         public static bool SaveProjectFromDialog(ProjectContext context, ParsingThreadManager manager, IWebSpiderView view)
         {
-            return view.OpenProject(context, manager, view);
+            return view.SaveProjectAs(context, manager, view);
         }
 
         public static bool ShowSaveFileDialog(ProjectContext context, ParsingThreadManager manager, IWebSpiderView view)
@@ -632,9 +632,9 @@ namespace Support
             return true;
         }
 
-        public bool CheckProjectState()
+        public bool SaveCurrentProject()
         {
-            return view.IsBusy();
+            return view.SaveProject();
         }
 
         public bool SaveProject()

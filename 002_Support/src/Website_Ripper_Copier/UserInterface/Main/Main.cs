@@ -184,12 +184,12 @@ namespace Support
             return AppVersion;
         }
 
-        public bool IsBusy()
+        public bool SaveProject()
         {
             return ActiveSession().GetProjectView().SaveProject();
         }
 
-        public bool OpenProject(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager threadManager, IWebSpiderView view)
+        public bool SaveProjectAs(Velrinia.WebSpider.ProjectContext context, ParsingThreadManager threadManager, IWebSpiderView view)
         {
             return MainForm6.ShowSaveFileDialog(context, threadManager, view);
         }
