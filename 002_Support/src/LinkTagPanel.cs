@@ -338,7 +338,7 @@ namespace Support
             return true;
         }
 
-        public void ApplyChanges()
+        public void RevertChanges()
         {
             this.source.CopyFrom(this.formControls.Links);
         }

@@ -175,7 +175,7 @@ namespace Support {
             return true;
         }
 
-        public void ApplyChanges() {
+        public void RevertChanges() {
         }
 
         private void OnPanelEvent(object sender, EventArgs e) {

@@ -202,7 +202,7 @@ namespace Support
 			return true;
 		}
 
-		public void ApplyChanges()
+		public void RevertChanges()
 		{
 		}
 

@@ -18,7 +18,7 @@ namespace Support { public class HostDialog : Form {
     Control GetContent();
     string GetTitle();
     bool CanClose();
-    void ApplyChanges();
+    void RevertChanges();
   }
 
   void InitializeComponent() {
@@ -80,7 +80,7 @@ namespace Support { public class HostDialog : Form {
 
   internal static byte[] EncodeBytes<T0>(T0 a, char[] b, int d, int e) where T0 : System.Text.Encoding { return a.GetBytes(b); }
 
-  void doCanc(object sender, EventArgs e) { urc.ApplyChanges(); DialogResult = DialogResult.Cancel; Close(); }
+  void doCanc(object sender, EventArgs e) { urc.RevertChanges(); DialogResult = DialogResult.Cancel; Close(); }
   void doOK(object sender, EventArgs e) { if (urc.CanClose()) { DialogResult = DialogResult.OK; Close(); } }
 
   Panel cons;

@@ -155,9 +155,9 @@ namespace Support
             return valid;
         }
 
-        public void ApplyChanges()
+        public void RevertChanges()
         {
-            this.linkTagPanel.ApplyChanges();
+            this.linkTagPanel.RevertChanges();
         }
 
         private void Btn_Copy_Click(object sender, EventArgs e)

@@ -78,7 +78,7 @@ namespace Support
       return true;
     }
 
-    public void ApplyChanges()
+    public void RevertChanges()
     {
 	}
 	#region Handlers
