@@ -56,7 +56,7 @@ namespace Support.Tests
 			proxy.proxyServerEnabled = false;
 		}
 
-		// J12 Project > Project Settings on an open project: the link depth of page 2 reaches the project; the idle project stays idle.
+		// Project > Project Settings on an open project: the link depth of page 2 reaches the project; the idle project stays idle.
 		[Fact]
 		public void ProjectSettingsStoresTheLinkDepth()
 		{
@@ -78,7 +78,7 @@ namespace Support.Tests
 			}
 		}
 
-		// J11 Project Settings > page 2 > URL filters: an exclusion entered in the filter dialog reaches the project's parsing filters.
+		// Project Settings > page 2 > URL filters: an exclusion entered in the filter dialog reaches the project's parsing filters.
 		[Fact]
 		public void ProjectSettingsFilterDialogStoresTheUrlExclusion()
 		{
@@ -106,7 +106,7 @@ namespace Support.Tests
 			}
 		}
 
-		// J15 Project Settings, start-address page, login button, Add: a user name and password for a URL pattern reach
+		// Project Settings, start-address page, login button, Add: a user name and password for a URL pattern reach
 		// the open project's login entries when the list and the project dialog are confirmed.
 		[Fact]
 		public void ProjectSettingsStoresAWebsiteLogin()
@@ -148,7 +148,7 @@ namespace Support.Tests
 			}
 		}
 
-		// J16 a password entered on the privacy tab of Project Settings' preferences page is saved with the project
+		// a password entered on the privacy tab of Project Settings' preferences page is saved with the project
 		// (File > Save Project); opening it again asks for it: a wrong one keeps the project shut, the right one opens it.
 		[Fact]
 		public void ProjectPasswordIsAskedWhenTheProjectOpensAgain()
@@ -184,7 +184,7 @@ namespace Support.Tests
 			CloseProject(path);
 		}
 
-		// J2 File > New Project: the wizard paged through with a local site's address and a temp save folder; its last
+		// File > New Project: the wizard paged through with a local site's address and a temp save folder; its last
 		// Next saves the project file (Save As dialog) and starts the crawl, which saves both pages into the folder.
 		[Fact]
 		public void NewProjectWizardSavesTheProjectAndCrawlsTheSite()
@@ -236,7 +236,7 @@ namespace Support.Tests
 			Assert.Equal("<html>two</html>", File.ReadAllText(Path.Combine(site, "page2.html")));
 		}
 
-		// J7 run control through the toolbar on a slow local site with two start addresses (the first links the second): Pause while files come in, Start (resume) goes on
+		// run control through the toolbar on a slow local site with two start addresses (the first links the second): Pause while files come in, Start (resume) goes on
 		// fetching, Stop, and Start again (the current address restarted) runs to the end with every file saved; then Restart the
 		// Current Address on the finished project, and Go On with the Next Address and Run All Addresses Again on new ones; last,
 		// Stop while a page comes in, and while a large file comes in, save, open again and Start.
@@ -350,7 +350,7 @@ namespace Support.Tests
 			});
 		}
 
-		// J14 Options > Advanced > Cookies: not accepting cookies, not importing Internet Explorer's and removing the custom
+		// Options > Advanced > Cookies: not accepting cookies, not importing Internet Explorer's and removing the custom
 		// ones reach the default preferences' cookie choices on OK; both are turned on again after.
 		[Fact]
 		public void OptionsAdvancedTabStoresTheCookieChoices()
@@ -372,7 +372,7 @@ namespace Support.Tests
 			Assert.True(window.Form.AppContext().preferences.GetCookiePreference().shouldAcceptAndReturnCookies);
 		}
 
-		// J18 Options > Advanced > user agent button: the custom user agent chosen in its dialog reaches the default
+		// Options > Advanced > user agent button: the custom user agent chosen in its dialog reaches the default
 		// preferences; the default user agent is chosen again after.
 		[Fact]
 		public void OptionsAdvancedTabStoresACustomUserAgent()
@@ -396,7 +396,7 @@ namespace Support.Tests
 			Assert.Null(window.Form.AppContext().preferences.n());
 		}
 
-		// J11 Options > File Types, Add: a category with its extensions and a minimum size entered in the size-range
+		// Options > File Types, Add: a category with its extensions and a minimum size entered in the size-range
 		// dialog reaches the favourite file types on OK; Remove and OK put the list back as it was.
 		[Fact]
 		public void OptionsFileTypesTabStoresAFileTypeWithItsSizeRange()
@@ -442,7 +442,7 @@ namespace Support.Tests
 			Assert.Equal(before, window.Form.AppContext().myFavoritesOptions.myFavoriteFileTypes.Select(type => type.category).ToArray());
 		}
 
-		// J26 File > New Project, Next to the start addresses, the URL-series button: the numbered addresses it
+		// File > New Project, Next to the start addresses, the URL-series button: the numbered addresses it
 		// generates fill the start-address list and, on Next, the new project's start addresses; the wizard is cancelled.
 		[Fact]
 		public void NewProjectWizardGeneratesAUrlSeries()
@@ -472,7 +472,7 @@ namespace Support.Tests
 			Assert.Null(window.Form.GetContext());
 		}
 
-		// J23 link tree context menu > Edit on the start address's node (an idle project has none: given its node and link
+		// link tree context menu > Edit on the start address's node (an idle project has none: given its node and link
 		// as a starting crawl gives them): the address changed in the job dialog reaches the project's start addresses and the node.
 		[Fact]
 		public void LinkTreeEditChangesTheStartAddress()
@@ -504,7 +504,7 @@ namespace Support.Tests
 			}
 		}
 
-		// J30 an error in a window's message handler shows the error report with its message; Continue with "do not
+		// an error in a window's message handler shows the error report with its message; Continue with "do not
 		// show this message again" ticked keeps the later errors quiet.
 		[Fact]
 		public void ThreadErrorShowsTheErrorReportUntilItIsSilenced()

@@ -21,13 +21,13 @@ namespace Support.Tests
 			this.window = window;
 		}
 
-		// J22: Tools > Scheduler..., New Task: a project file of a local site, a start time (Once) and a name; Finish
+		// Tools > Scheduler..., New Task: a project file of a local site, a start time (Once) and a name; Finish
 		// lists the task in the scheduler window and stores it in the task folder; Edit shows its name and keeps its
 		// file; the command line the task stores, started as the scheduler starts it, crawls the site; Delete removes it.
 		[Fact]
 		public void SchedulerWizardCreatesATaskTheWindowLists()
 		{
-			string name = "J22 scheduled test";
+			string name = "scheduled test";
 			int port = CrawlTests.FreePort();
 			HttpListener server = CrawlTests.Serve(port, new[] { new[] { "/index.html", "text/html", "<html><a href=\"page2.html\">Two</a></html>" }, new[] { "/page2.html", "text/html", "<html>Two</html>" } }, 0);
 			string folder = Path.Combine(Path.GetTempPath(), "j22-" + port);
