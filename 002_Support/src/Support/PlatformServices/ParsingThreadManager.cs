@@ -447,7 +447,7 @@ namespace Support {
 		protected void StartPendingJobs()
 		{
 			ProjectContext projectContext = (ProjectContext)engine.GetContext();
-			if ((object)projectContext != null)
+			if (projectContext != null)
 			{
 				projectContext.parsingStatus = (projectContext.pendingParsingJobQueue.K() < 1 && projectContext.suspendedParsingJobs.K() < 1);
 			}

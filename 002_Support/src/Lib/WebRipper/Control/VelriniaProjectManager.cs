@@ -132,15 +132,15 @@ namespace Support
 
         protected void ResetState()
         {
-            Project = (ProjectContext)null;
-            DownloadPreference = (DownloadPreference)null;
-            InputQueue = (JobQueue)null;
-            OutputQueue = (JobQueue)null;
-            JobSource = (ParsingThreadManager)null;
-            CurrentJob = (CrawlSession)null;
-            JobStore = (DownloadManager)null;
-            ActiveJobs = (List<DownloadJob2>)null;
-            CurrentJobType = (JobType)null;
+            Project = null;
+            DownloadPreference = null;
+            InputQueue = null;
+            OutputQueue = null;
+            JobSource = null;
+            CurrentJob = null;
+            JobStore = null;
+            ActiveJobs = null;
+            CurrentJobType = null;
         }
 
         public void InitializeLocked(ProjectContext a, ParsingThreadManager k, DownloadManager t)
@@ -184,8 +184,8 @@ namespace Support
                 }
                 else
                 {
-                    CurrentJob = (CrawlSession)null;
-                    JobList = (List<DownloadJob2>)null;
+                    CurrentJob = null;
+                    JobList = null;
                 }
 
                 JobStore = t;
@@ -195,7 +195,7 @@ namespace Support
                 }
                 else
                 {
-                    ActiveJobs = (List<DownloadJob2>)null;
+                    ActiveJobs = null;
                 }
 
                 UpdateScheduler();
