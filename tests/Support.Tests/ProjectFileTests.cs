@@ -63,5 +63,23 @@ namespace Support.Tests
 			Assert.Equal(3128, back.proxyServerOptions.port);
 			Assert.Equal("/tmp/site.wrc", back.GetRecentProject(0));
 		}
+
+		// Files in the earlier format (the header and the object as the formatter writes them) still open; one that
+		// holds something else than the program's data is refused, not built.
+		[Fact]
+		public void EarlierFormatOpensTheProgramsDataOnly()
+		{
+			ApplicationContext options = new ApplicationContext();
+			options.windowSize = new System.Drawing.Size(900, 600);
+			options.AddRecentProject("/tmp/site.wrc");
+			string path = Path.Combine(Path.GetTempPath(), "settings-file-test.dat");
+			PersistenceHelper.SerializeBinary<ApplicationContext>(PersistenceHelper.FileOperation.Load, path, options, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
+			ApplicationContext back = (ApplicationContext)PersistenceHelper.LoadBinary<ApplicationContext>(path, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName, true, true, null);
+			Assert.Equal(new System.Drawing.Size(900, 600), back.windowSize);
+			Assert.Equal("/tmp/site.wrc", back.GetRecentProject(0));
+
+			PersistenceHelper.SerializeBinary<System.Uri>(PersistenceHelper.FileOperation.Load, path, new System.Uri("http://127.0.0.1/"), MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName);
+			Assert.Throws<System.Runtime.Serialization.SerializationException>(() => PersistenceHelper.LoadBinary<ApplicationContext>(path, MainForm.AppTitle, Application.ProductVersion, MainForm.CacheFolderName, true, true, null));
+		}
 	}
 }

@@ -160,6 +160,7 @@ namespace Support
                 catch (Exception)
                 {
                     formatter = new BinaryFormatter();
+                    formatter.Binder = new TypeNameBinder();
                     DateRangePanel.SetStreamPosition<Stream>(stream, 0L, 473, 441);
                     key = (string)AsyncHelpers.AsyncState.V<BinaryFormatter, Stream>(formatter, stream, 841, 806);
                 }
@@ -184,7 +185,6 @@ namespace Support
                 }
                 if (formatter != null)
                 {
-                    formatter.Binder = new TypeNameBinder();
                     object legacy = formatter.Deserialize(stream);
                     usedLegacyFormat = true;
                     return legacy;
@@ -314,8 +314,16 @@ namespace Support
                 {
                     assemblyName = ProjectTypeFullName;
                 }
-                return Type.GetType(string.Format(FlatStyleApplier.DecryptCachedString(null, typeof(LinkTagCollection), 1198584104, 5), typeName, assemblyName));
+                Type type = Type.GetType(string.Format(FlatStyleApplier.DecryptCachedString(null, typeof(LinkTagCollection), 1198584104, 5), typeName, assemblyName));
+                // a project or settings file holds only the program's own types, enums and these few others
+                if (type == null || type.Assembly != typeof(TypeNameBinder).Assembly && !type.IsEnum && Array.IndexOf(FrameworkTypes, type) < 0)
+                {
+                    throw new SerializationException(typeName);
+                }
+                return type;
             }
+
+            private static readonly Type[] FrameworkTypes = { typeof(System.Collections.ArrayList), typeof(System.Collections.Hashtable), typeof(System.Drawing.Point), typeof(System.Drawing.Size) };
 
             static TypeNameBinder()
             {
