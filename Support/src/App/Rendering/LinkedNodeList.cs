@@ -35,9 +35,9 @@ namespace App.Rendering {
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
 			return GetEnumerator();
 		}
-		/// <summary>Disposes the enumerator and clears the list.</summary>
+		/// <summary>Disposes the enumerator; the list keeps its elements.</summary>
 		void System.IDisposable.Dispose() {
-			Clear();
+			l = null;
 		}
 
 		/// <summary>Advances the enumerator to the next element of the collection.</summary>
@@ -238,6 +238,9 @@ namespace App.Rendering {
 			LinkedNodeList c = this;
 			System.Threading.Monitor.Enter((object)c);
 			try {
+				if (newNode.P != null) {
+					newNode.P.Remove(newNode);
+				}
 				newNode.a = oldNode.a;
 				newNode.W = oldNode.W;
 				if ((object)i==(object)oldNode) {
@@ -258,6 +261,7 @@ namespace App.Rendering {
 					newNode.W.a = newNode;
 					newNode.a.W = newNode;
 				}
+				newNode.P = this;
 				if (newNode.q != null) {
 					newNode.q.Tag = (object)newNode;
 				}
