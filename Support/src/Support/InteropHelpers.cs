@@ -369,9 +369,9 @@ namespace Support
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		int IsDirtyItem();
 
-		void SaveItem(IByteStream stream);
+		void LoadItem(IByteStream stream);
 
-		void LoadItem(
+		void SaveItem(
 		IByteStream stream, 
 		[MarshalAs(UnmanagedType.Bool)]
 		bool clearDirty
